@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no members.
+/// </summary>
+public class MyLocationController : MonoBehaviour {
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NotDestroy : MonoBehaviour
+{
+	protected void Awake()
+	{
+		DontDestroyOnLoad (gameObject);
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+public class Skill_DodgeBoost : PlayerSkill
+{
+    protected override void config()
+    {
+        isTargetSpell = true;
+        chargeTime = 0f;
+        showAttackAnimate = false;
+    }
+
+    protected override IEnumerator castTask()
+    {
+        // Applies the buff one frame after the cast begins.
+        yield return 0;
+
+        int buffId = skillId;
+        GameObject src = Resources.Load("Prefab/Skill/Buff") as GameObject;
+        GameObject go = UnityEngine.Object.Instantiate(src) as GameObject;
+        CommonUI.addChild(caster.gameObject, go);
+
+        Buff buff = go.GetComponent<Buff>();
+        buff.buffId = buffId;
+        buff.buffName = "Dodge Boost";
+        buff.dodge = 0.7f;
+        // Whole seconds only; period is truncated.
+        buff.totalTime = (int)period;
+        buff.caster = caster;
+        buff.target = caster;
+
+        hitCasterSelf();
+        playCastSound();
+    }
+
+    void playCastSound()
+    {
+        if (CommonUI.isObjectInView(caster.gameObject))
+        {
+            AudioPlayer.current.playSound("Skill/skillDetective");
+        }
+    }
+    
+    /// <summary>
+    /// Empty override, so hitting self applies only the buff.
+    /// </summary>
+    protected override void hitTarget(Player target, HitTargetInfo hurtInfo, int targetIdx)
+    {
+    }
+}
