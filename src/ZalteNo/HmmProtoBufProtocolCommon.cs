@@ -150,7 +150,10 @@ namespace ZalteNo
             NONE = 1,
             
             [global::ProtoBuf.ProtoEnum(Name=@"SUCCESS", Value=2)]
-            SUCCESS = 2
+            SUCCESS = 2,
+            
+            [global::ProtoBuf.ProtoEnum(Name=@"BOARD_MESSAGE_NOT_EXIST", Value=3)]
+            BOARD_MESSAGE_NOT_EXIST = 3
         }
 	
 		private ProtoBuf.IExtension extensionObject;

@@ -416,7 +416,10 @@ namespace ZalteNo
       NONE = 1,
             
       [ProtoEnum(Name=@"SUCCESS", Value=2)]
-      SUCCESS = 2
+      SUCCESS = 2,
+            
+      [ProtoEnum(Name=@"SEND_MESSAGE_TIMEOUT", Value=3)]
+      SEND_MESSAGE_TIMEOUT = 3
     }
   
   }

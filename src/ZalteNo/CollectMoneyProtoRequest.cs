@@ -1,0 +1,68 @@
+using ProtoBuf;
+
+namespace ZalteNo
+{
+    /// <summary>
+    /// Collects the money of the user's own lucky cat.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = "CollectMoneyProtoRequest")]
+    public class CollectMoneyProtoRequest : global::ProtoBuf.IExtensible
+    {
+        private string _userId;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = "userId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string userId
+        {
+            get { return _userId; }
+            set { _userId = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    /// <summary>
+    /// userMoney is the balance after collecting, collectMoney the amount added.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = "CollectMoneyProtoResponse")]
+    public class CollectMoneyProtoResponse : global::ProtoBuf.IExtensible
+    {
+        private CollectMoneyProtoResponse.ResponseCode _code;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = "code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public CollectMoneyProtoResponse.ResponseCode code
+        {
+            get { return _code; }
+            set { _code = value; }
+        }
+        private long _userMoney = default(long);
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = "userMoney", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(long))]
+        public long userMoney
+        {
+            get { return _userMoney; }
+            set { _userMoney = value; }
+        }
+        private int _collectMoney = default(int);
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = "collectMoney", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int collectMoney
+        {
+            get { return _collectMoney; }
+            set { _collectMoney = value; }
+        }
+
+        [global::ProtoBuf.ProtoContract(Name = "ResponseCode")]
+        public enum ResponseCode
+        {
+            [global::ProtoBuf.ProtoEnum(Name = "NONE", Value = 1)]
+            NONE = 1,
+
+            [global::ProtoBuf.ProtoEnum(Name = "SUCCESS", Value = 2)]
+            SUCCESS = 2
+        }
+
+        private IExtension extensionObject;
+        IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,261 @@
+// Stand-in for the game's servers: the game HTTP server (port 9090), the map HTTP server (10168)
+// and the socket server, answering what the client sends from a small in-memory state that its
+// requests change. Not a rebuild of the real server: it lets the client's code run.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using LitJson;
+using ProtoBuf;
+using ZalteNo;
+
+namespace GameServer
+{
+	public partial class Server : IDisposable
+	{
+		public const int gamePort = 9090;
+		public const int mapPort = 10168;
+
+		/// <summary>The host name the server list hands out and the listeners bind to.</summary>
+		public readonly string host;
+		public readonly int socketPort;
+
+		readonly object gate = new object();
+		readonly Dictionary<string, Func<HttpRequest, object>> routes = new Dictionary<string, Func<HttpRequest, object>>();
+		readonly Dictionary<Type, Handler> handlers = new Dictionary<Type, Handler>();
+		static readonly Dictionary<string, Type> protoTypes = typeof(HmmSocketMessage).Assembly.GetTypes()
+			.Where(t => t.Namespace == "ZalteNo" && t.IsDefined(typeof(ProtoContractAttribute), false) && !t.IsNested)
+			.GroupBy(t => Regex.Replace(t.Name, "Proto(Request|Response)$", "$1"))
+			.ToDictionary(g => g.Key, g => g.OrderBy(t => t.Name.Length).First());
+
+		HttpListener http;
+		TcpListener tcp;
+		volatile bool running;
+
+		delegate object Handler(Session session, object request, object response);
+
+		public class HttpRequest
+		{
+			public string path;
+			public NameValueCollection query;
+			public JsonData body;
+		}
+
+		/// <summary>One client connection of the socket server.</summary>
+		public class Session
+		{
+			public string userId;
+			readonly Stream stream;
+
+			public Session(Stream stream)
+			{
+				this.stream = stream;
+			}
+
+			public void send(HmmSocketMessage message)
+			{
+				lock (this)
+				{
+					Serializer.SerializeWithLengthPrefix(stream, message, PrefixStyle.Fixed32BigEndian);
+				}
+			}
+		}
+
+		public Server(string host = "game.example", int socketPort = 9100)
+		{
+			this.host = host;
+			this.socketPort = socketPort;
+			addHttpRoutes();
+			addSocketHandlers();
+		}
+
+		public void Start()
+		{
+			running = true;
+			http = new HttpListener();
+			http.Prefixes.Add(string.Format("http://{0}:{1}/", host, gamePort));
+			http.Prefixes.Add(string.Format("http://{0}:{1}/", host, mapPort));
+			http.Start();
+			new Thread(httpLoop) { IsBackground = true }.Start();
+
+			IPAddress address = Dns.GetHostAddresses(host).First(a => a.AddressFamily == AddressFamily.InterNetwork);
+			tcp = new TcpListener(address, socketPort);
+			tcp.Start();
+			new Thread(socketLoop) { IsBackground = true }.Start();
+		}
+
+		public void Dispose()
+		{
+			running = false;
+			if (http != null) http.Close();
+			if (tcp != null) tcp.Stop();
+		}
+
+		#region HTTP
+		void route(string path, Func<HttpRequest, object> answer)
+		{
+			routes[path] = answer;
+		}
+
+		void httpLoop()
+		{
+			while (running)
+			{
+				HttpListenerContext context;
+				try { context = http.GetContext(); }
+				catch (Exception) { return; }
+				ThreadPool.QueueUserWorkItem(_ => serveHttp(context));
+			}
+		}
+
+		void serveHttp(HttpListenerContext context)
+		{
+			var response = context.Response;
+			try
+			{
+				string path = Regex.Replace(context.Request.Url.AbsolutePath, "/+", "/").Trim('/');
+				Func<HttpRequest, object> answer;
+				if (!routes.TryGetValue(path, out answer))
+				{
+					response.StatusCode = 404;
+					return;
+				}
+				var request = new HttpRequest { path = path, query = context.Request.QueryString };
+				using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+				{
+					string text = reader.ReadToEnd();
+					request.body = text.Length > 0 ? JsonMapper.ToObject(text) : new JsonData();
+				}
+				object result;
+				lock (gate)
+				{
+					result = answer(request);
+				}
+				byte[] bytes = Encoding.UTF8.GetBytes(result as string ?? JsonMapper.ToJson(result));
+				response.ContentType = "application/json";
+				response.OutputStream.Write(bytes, 0, bytes.Length);
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine("GameServer=> http: " + e);
+				response.StatusCode = 500;
+			}
+			finally
+			{
+				response.Close();
+			}
+		}
+		#endregion
+
+		#region Socket
+		/// <summary>Registers the answer to one request kind; the reply kind is the request's, with Response for Request.</summary>
+		void on<TRequest, TResponse>(Func<Session, TRequest, TResponse, TResponse> answer)
+		{
+			handlers[typeof(TRequest)] = (session, request, response) => answer(session, (TRequest)request, (TResponse)response);
+		}
+
+		void socketLoop()
+		{
+			while (running)
+			{
+				TcpClient client;
+				try { client = tcp.AcceptTcpClient(); }
+				catch (Exception) { return; }
+				new Thread(() => serveSocket(client)) { IsBackground = true }.Start();
+			}
+		}
+
+		void serveSocket(TcpClient client)
+		{
+			using (client)
+			{
+				var session = new Session(client.GetStream());
+				try
+				{
+					while (running)
+					{
+						var message = Serializer.DeserializeWithLengthPrefix<HmmSocketMessage>(client.GetStream(), PrefixStyle.Fixed32BigEndian);
+						if (message == null)
+							break;
+						session.send(answer(session, message));
+					}
+				}
+				catch (IOException) { }
+				catch (ObjectDisposedException) { }
+			}
+		}
+
+		HmmSocketMessage answer(Session session, HmmSocketMessage message)
+		{
+			var reply = new HmmSocketMessage { requestId = message.requestId, messageType = message.messageType };
+			string kind = message.messageType.ToString();
+			HmmSocketMessage.MessageType replyKind;
+			Type requestType, responseType;
+			if (!kind.EndsWith("Request") || !Enum.TryParse(kind.Substring(0, kind.Length - 7) + "Response", out replyKind)
+				|| !protoTypes.TryGetValue(kind, out requestType))
+			{
+				reply.code = HmmSocketMessage.CodeType.InvalidSocketMessageType;
+				return reply;
+			}
+			reply.messageType = replyKind;
+			try
+			{
+				object request = Serializer.NonGeneric.Deserialize(requestType, new MemoryStream(message.nestedProtoMsg ?? new byte[0]));
+				// A reply kind with no message class (the client reads nothing of it) goes without a payload.
+				if (!responseTypes.TryGetValue(replyKind.ToString(), out responseType))
+					protoTypes.TryGetValue(replyKind.ToString(), out responseType);
+				object response = responseType == null ? null : blank(responseType, 0);
+				Handler handler;
+				if (handlers.TryGetValue(requestType, out handler))
+				{
+					lock (gate)
+					{
+						response = handler(session, request, response);
+					}
+				}
+				if (response != null)
+				{
+					var stream = new MemoryStream();
+					Serializer.NonGeneric.Serialize(stream, response);
+					reply.nestedProtoMsg = stream.ToArray();
+					reply.checksum = reply.nestedProtoMsg.Sum(b => (int)b);
+				}
+				reply.code = HmmSocketMessage.CodeType.Success;
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine("GameServer=> {0}: {1}", kind, e);
+				reply.code = HmmSocketMessage.CodeType.ServerErrorWhenHandling;
+			}
+			return reply;
+		}
+
+		/// <summary>A response with code SUCCESS and its required fields filled, so that it can be written.</summary>
+		static object blank(Type type, int depth)
+		{
+			object value = Activator.CreateInstance(type);
+			foreach (PropertyInfo property in type.GetProperties())
+			{
+				var member = property.GetCustomAttribute<ProtoMemberAttribute>();
+				if (member == null || !property.CanWrite)
+					continue;
+				Type propertyType = property.PropertyType;
+				if (property.Name == "code" && propertyType.IsEnum && Enum.IsDefined(propertyType, "SUCCESS"))
+					property.SetValue(value, Enum.Parse(propertyType, "SUCCESS"));
+				else if (member.IsRequired && propertyType == typeof(string))
+					property.SetValue(value, string.Empty);
+				else if (member.IsRequired && propertyType.IsClass && propertyType != typeof(byte[]) && depth < 4)
+					property.SetValue(value, blank(propertyType, depth + 1));
+			}
+			return value;
+		}
+		#endregion
+	}
+}
