@@ -93,7 +93,7 @@ public class ArrowCtrl : MonoBehaviour
         }
         else
         {
-            if (UserData.sharedData().basic.sex == Gender.Male)
+            if (UserData.sharedData().basic.sex == kSex.male)
             {
                 foreach (UITexture tex in texturs)
                 {

@@ -132,7 +132,7 @@ public class AuctionPanel : MonoBehaviour {
       // mapBuilder.blocks.
       int regionId = LocationManager.current.regionId;
 
-      Block block = MainSceneController.sharedController().mapBuilder.blocks[4];
+      MapBlock block = MainSceneController.sharedController().mapBuilder.blocks[4];
       int blockId = block.blockId;
 
       SocketManager.sharedManager().fetchEstateAuctions((int)sellingType, blockId, regionId, (successInfo) =>

@@ -124,7 +124,7 @@ public class Buff : MonoBehaviour
 			if(hotHeal > 0 && hotCycle > 0 && ((elapsedTime % hotCycle) == 0))
 			{
 				// Only takes effect when the boss is the caster or the target.
-				if(Skill.getCasterType(caster) == Skill.kType.boss || Skill.getTargetType(target) == Skill.kType.boss)
+				if(Skill.getCasterType(caster) == (int)Skill.kType.boss || Skill.getTargetType(target) == (int)Skill.kType.boss)
 				{
 					target.healedOnce(hotHeal);
 				}

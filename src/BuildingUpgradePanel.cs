@@ -294,7 +294,7 @@ public class BuildingUpgradePanel : MonoBehaviour
 				// The local name changes only after the server accepts it.
 				building.buildingInfo.name = buildingName;
 				building.reload ();
-				showBuildingName ();
+				this.showBuildingName ();
 				      
 			}, (Hashtable failureInfo) => {
 				LoadingPanel.remove ();

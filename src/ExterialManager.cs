@@ -18,6 +18,8 @@ public class ExterialManager
     // 外装分類.
     public enum kClassify {
 		door = 1,	// 扉.
+		window = 2,	// 窓.
+		refrigerator = 3,	// 冷蔵庫.
 		landingField = 8,	// 地面
 		roof = 9,	// 屋根.
 	}

@@ -58,7 +58,7 @@ public class FriendItem : MonoBehaviour {
                                                         });
             }
         } else {
-            if(playerInfo.sex == PlayerSex.male) {
+            if(playerInfo.sex == kSex.male) {
                 playerIcon.mainTexture = Resources.Load("PlayerTexture/PlayerHeadDefault_male") as Texture2D;
             } else {
                 playerIcon.mainTexture = Resources.Load("PlayerTexture/PlayerHeadDefault_female") as Texture2D;

@@ -88,7 +88,7 @@ public class GoBar : MonoBehaviour {
                                                        tip.transform.localPosition = new Vector3(0.0f, -100.0f, 0.0f);
                                                        tip.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 
-                                                       tip.prop = new PropInfo(PropInfo.kPropInfoType.cube, awardCubeCnt);
+                                                       tip.prop = new PropInfo((int)PropInfo.kPropId.cube, awardCubeCnt);
 
                                                        showCollectCubeEffect();
                                                    }, 

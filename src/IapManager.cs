@@ -85,7 +85,7 @@ public class IapManager {
 		if (iapInfo == null) {
 			return string.Empty;
 		}
-		string key = HashtableExtension.strForKey (iapInfo, "summary", string.Empty);
+		string key = HashtableExtension.valueForKey<string> (iapInfo, "summary", string.Empty);
 		return Localization.Get (key);
 	}
 	

@@ -11,7 +11,7 @@ public class ImageLoader : MonoBehaviour
         return AppDelegate.current.GetComponent<ImageLoader>();
     }
 
-    public void startLoading(string urlStr, System.Action<WWW> completion, System.Action downfail, bool isJpg)
+    public void startLoading(string urlStr, System.Action<WWW> completion, System.Action downfail = null, bool isJpg = true)
     {
         // The cache file name is the URL's hash code, so two URLs with equal hashes share one
         // file.

@@ -101,7 +101,7 @@ public class MainSceneController : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		cloudMask = CloudMask.createCloud(forMainScene: true);
+		cloudMask = CloudMask.createCloud(true);
 
 		this.initInteractionBar();
 
@@ -287,7 +287,7 @@ public class MainSceneController : MonoBehaviour
 	{
 		BuildingInfo buildingInfo = new BuildingInfo();
 		buildingInfo.owner = owner;
-		buildingInfo.estateType = (int)Estate.kType.home;
+		buildingInfo.estateType = (int)EstateManager.kEstateType.villa;
 
 		this.goIntoRoom(buildingInfo);
 	}
@@ -333,7 +333,7 @@ public class MainSceneController : MonoBehaviour
 			                                                   this.interactionBar.onComplete.onClick = () =>
 			                                                   {
 				                                                   FurnitureInteractionRewardPanel panel = CommonUI.createUI<FurnitureInteractionRewardPanel>();
-				                                                   panel.rewardChest = EstateManager.sharedManager().getRewardChest(targetHomeLevel: targetHomeLevel);
+				                                                   panel.rewardChest = EstateManager.sharedManager().getRewardChest(targetHomeLevel);
 			                                                   };
 			                                                   
 			                                                   // MEMO: there are 5 kind of action
@@ -483,7 +483,7 @@ public class MainSceneController : MonoBehaviour
 		}
 
 		// Moves are refused while the character is in a coma.
-		this.myCharacter.moveToPos(targetPos, null, sendMsg:true);
+		this.myCharacter.moveToPos(targetPos);
     }
 
 	void createWorldBoss()
@@ -674,8 +674,8 @@ public class MainSceneController : MonoBehaviour
 				// fills, and the completion callback turns it off again.
 				maskCollider.enabled = true;
 
-				radialProgress.startProgress(from: 0, to: 1.0f, duration: interval,
-				                             onComplete: () =>
+				radialProgress.startProgress(src: 0, dst: 1.0f, duration: interval,
+				                             completion: () =>
 				                             {
 					                             maskCollider.enabled = false;
 				                             });
@@ -781,7 +781,7 @@ public class MainSceneController : MonoBehaviour
             {
                 BuildingInfo buildingInfo = new BuildingInfo();
                 buildingInfo.owner = guild.captain;
-                buildingInfo.estateType = (int)Estate.kGuildHall;
+                buildingInfo.estateType = (int)EstateManager.kEstateType.guildHall;
                 buildingInfo.uniquePos = guild.hallPos;
                 this.goIntoRoom(buildingInfo);
             }

@@ -237,7 +237,7 @@ public class MainSceneMap : MonoBehaviour {
 		sceneController.beaconNode.transform.position = lolaToGlobalPos(LocationManager.current.gameLola);
 		sceneController.myCharacter.resetModelPos();
 		sceneController.myCharacter.lola = LocationManager.current.gameLola;
-		sceneController.focusOnMe();
+		sceneController.focusOnMe(false);
 		if (LocationManager.isLolaValid(seeLola))
 		{ // 如果是sight灯塔时，隐藏步行点
 			// In sight mode the beacon moves to (1000, 1, 1000), away from the map, so the walk

@@ -95,7 +95,7 @@ public class MerchantPanel : MonoBehaviour {
 				item.priceFactor = 6f;
 				// The first three slots cost gold and the rest cost cube; every slot gets the same
 				// factor of 6.
-				item.priceType = (i < 3 ? kMoneyType.gold : kMoneyType.cube);
+				item.priceType = (i < 3 ? kMoneyType.coin : kMoneyType.cube);
 			}
 			CommonUI.addChild(container.gameObject, itemNode);
 		}

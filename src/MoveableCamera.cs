@@ -337,7 +337,7 @@ public class MoveableCamera : MonoBehaviour
 	/// <param name='obj'>
 	/// Object.
 	/// </param>
-	public void moveCameraToObj(GameObject obj, bool animation, System.Action completion)
+	public void moveCameraToObj(GameObject obj, bool animation = false, System.Action completion = null)
 	{
 		CoroutineHelper.current.StartCoroutine(moveCameraToObjTask(obj, animation, completion));
 	}

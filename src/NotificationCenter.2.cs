@@ -51,7 +51,7 @@ public class NotificationCenter
     }
 
 
-    public void postNotification(string name, Hashtable userInfo)
+    public void postNotification(string name, Hashtable userInfo = null)
     {
 		if (!_notiTable.ContainsKey(name))
 		{

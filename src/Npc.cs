@@ -20,6 +20,12 @@ public class Npc : Player {
         towerEntrance       = 6,
     }
 
+    // Npcs the code places itself, by npcId (their rows in the NpcSetting table).
+    public enum FixNpc : int
+    {
+        FairyQueen          = 100,
+    }
+
     public int npcId;
     public string npcName;
     public bool canChat = true;

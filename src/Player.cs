@@ -10,6 +10,12 @@ public class Player : MonoBehaviour {
     public const float kScaleInRoom = 0.6f;
     public const float kMoveRangeDefault = 10f;
 
+    // Caster and target types of a hit, numbered as Skill's kCasterType/kTargetType constants.
+    public enum kType {
+        BossPlayer = Skill.kCasterTypeBoss,
+        NpcPlayer = Skill.kCasterTypeEnemy
+    }
+
     public MainSceneController sceneController;
     public RoomSceneController roomSceneController;
     public LBSCoordinate lola = new LBSCoordinate();

@@ -42,7 +42,7 @@ public class PlayerNameBoard : MonoBehaviour {
 	/// Shows the bar, sets or animates it to percent, then hides it one second later and calls
 	/// completion; with animation the delay starts only after the one-second fill ends.
 	/// </summary>
-	public void setHpPercent(float percent,bool animated,Action completion) {
+	public void setHpPercent(float percent,bool animated = true,Action completion = null) {
 		hpBarBg.enabled = true;
 		hpBar.enabled = true;
 		if (animated)

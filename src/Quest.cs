@@ -301,7 +301,11 @@ public class Quest
         accepted = 1,
         canComplete = 2,
         completed = 3,
-        givenUp = 4
+        givenUp = 4,
+        hasNext = 5,
+        // Other names for canAccept (not accepted yet), used by the checkGoals guards.
+        noAccepted = canAccept,
+        undefined = canAccept
     }
 
     public enum kType

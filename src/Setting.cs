@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.IO;
 using System;
-using Assets.Scripts.Common.Variables;
 
 public class Setting : MonoBehaviour
 {

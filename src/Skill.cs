@@ -21,6 +21,13 @@ public class Skill {
     public const int kTargetTypeEnemy = 3;
     public const int kTargetTypeMe = 4;
 
+    // The same numbers by name: PLAYER is the local character, OTHERPLAYER another player.
+    public enum kType {
+        OTHERPLAYER = kCasterTypePlayer,
+        boss = kCasterTypeBoss,
+        PLAYER = kCasterTypeMe
+    }
+
     [Serializable]
     public class HitTargetInfo {
         public string targetId;

@@ -144,7 +144,7 @@ public class Skill_Fan : BossSkill
     {
         // The hit sound plays only when the main player is hit; its name comes from the caster's
         // model id.
-        if (Skill.getTargetType(target) == kTargetType.mainPlayer)
+        if (Skill.getTargetType(target) == kTargetTypeMe)
         {
             string name = string.Format("Player/{0}_hit", caster.model.modelId);
             AudioPlayer.current.playSound(name);

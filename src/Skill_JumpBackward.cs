@@ -46,7 +46,7 @@ public class Skill_JumpBackward : PlayerSkill
     {
         // Only the main player is checked against the movement bounds; other casters can always
         // jump.
-        if (getCasterType() == kTargetType.mainPlayer)
+        if (getCasterType() == kCasterTypeMe)
         {
             // 超出移动范围
             MyCharacter myCharacter = MainSceneController.sharedController().myCharacter;

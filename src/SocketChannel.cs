@@ -203,7 +203,13 @@ public class SocketChannel
     }
 
     private void ReceiveCallback(IAsyncResult AR){
-        int read = _clientSocket.EndReceive(AR);
+        int read = 0;
+        try {
+            read = _clientSocket.EndReceive(AR);
+        } catch (Exception e) {
+            // The socket was closed (logout, reset) while this receive was pending.
+            Debug.Log("SocketChannel=> receive ended: " + e.Message);
+        }
         if(read <= 0){
             return;
         }

@@ -195,7 +195,7 @@ public sealed partial class SocketManager
 
     #region chat api
 
-    public void sendWorldChat(string str_sender, string str_content, Action<Hashtable> success, Action<Hashtable> failure)
+    public void sendWorldChat(string str_sender, string str_content, Action<Hashtable> success = null, Action<Hashtable> failure = null)
     {
         var chat = new BroadcastChatProtoRequest();
         chat.sender = str_sender;
@@ -235,7 +235,7 @@ public sealed partial class SocketManager
         }, null);
     }
 
-    public void sendGuildChat(string str_sender, string str_content, Action<Hashtable> success, Action<Hashtable> failure)
+    public void sendGuildChat(string str_sender, string str_content, Action<Hashtable> success = null, Action<Hashtable> failure = null)
     {
         var chat = new GuildChatProtoRequest();
         chat.userId = str_sender;
@@ -353,7 +353,7 @@ public sealed partial class SocketManager
         });
     }
 
-    public void fetchFriendList(Action<Hashtable> success, Action<Hashtable> failure)
+    public void fetchFriendList(Action<Hashtable> success, Action<Hashtable> failure = null)
     {
         var request = new QueryUserFriendsListProtoRequest();
         request.userId = UserData.getId();
@@ -371,7 +371,7 @@ public sealed partial class SocketManager
     }
     #endregion
 
-    public void fetchWorldPlayerList(int rank, Action<Hashtable> success, Action<Hashtable> failure)
+    public void fetchWorldPlayerList(int rank, Action<Hashtable> success, Action<Hashtable> failure = null)
     {
         var request = new QueryWorldUserRankingListProtoRequest();
         request.userId = UserData.getId();
@@ -399,7 +399,7 @@ public sealed partial class SocketManager
         }, null);
     }
 
-    public void fetchCityPlayerList(int rank, Action<Hashtable> success, Action<Hashtable> failure)
+    public void fetchCityPlayerList(int rank, Action<Hashtable> success, Action<Hashtable> failure = null)
     {
         var request = new QueryRegionUserRankingListProtoRequest();
         request.userId = UserData.getId();
@@ -432,7 +432,7 @@ public sealed partial class SocketManager
     /// 贊助玩家
     /// playerid得到特殊貨幣
     /// </summary>
-    public  void sponsorPlayer(string playerid,Action<Hashtable> success, Action<Hashtable> failure)
+    public  void sponsorPlayer(string playerid,Action<Hashtable> success, Action<Hashtable> failure = null)
     {
 
         var request = new SponsorProtoRequest();

@@ -21,7 +21,7 @@ public sealed partial class SocketManager {
     public void fetchManufactureShopkeeperInfo(
                 RoomSceneController controller,
                 Action<Hashtable> success,
-                Action<Hashtable> failure)
+                Action<Hashtable> failure = null)
     {
         // Identifies the shop by owner id, building type and its grid position; the same six
         // fields are filled for every shop request below.
@@ -241,7 +241,7 @@ public sealed partial class SocketManager {
     public void collectShopkeeperMoney(
                 RoomSceneController controller,
                 Action<Hashtable> success,
-                Action<Hashtable> failure)
+                Action<Hashtable> failure = null)
     {
         CollectShopkeeperMoneyProtoRequest request = new CollectShopkeeperMoneyProtoRequest();
         request.userId = UserData.getId();

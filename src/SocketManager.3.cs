@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Collections.Generic;
 using System.Collections;
 using System.IO.Compression;
-using System.Runtime.Remoting.Contexts;
 
 
 public sealed partial class SocketManager
@@ -61,7 +60,7 @@ public sealed partial class SocketManager
             }, null
         );
     }
-    public void commitUnlockBuildingNum(Action<Hashtable> success, Action<Hashtable> failure)
+    public void commitUnlockBuildingNum(Action<Hashtable> success, Action<Hashtable> failure = null)
     {
         var request = new ZalteNo.UnlockBuildingProtoRequest();
         request.userId = UserData.getId();
@@ -437,7 +436,7 @@ public sealed partial class SocketManager
         this.fetchGuildInfoList(ZalteNo.QueryGuildListProtoRequest.QueryGuildListOption.RANDOM_SEARCH,success,failure);
     }
 
-    public void fetchGuildRankList(Action<Hashtable> success, Action<Hashtable> failure)
+    public void fetchGuildRankList(Action<Hashtable> success, Action<Hashtable> failure = null)
     {
         // The ranking list shares one request type with the recommended list; only the option
         // differs.
@@ -518,7 +517,7 @@ public sealed partial class SocketManager
         );
     }
 
-    public void refreshMyGuildInfo(Action<Hashtable> success, Action<Hashtable> failure)
+    public void refreshMyGuildInfo(Action<Hashtable> success = null, Action<Hashtable> failure = null)
     {
         var request = new ZalteNo.QueryUserGuildInfoProtoRequest();
         request.userId = UserData.getId();

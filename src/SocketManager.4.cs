@@ -1,10 +1,8 @@
-using HmmUnityLib;
 using ZalteNo;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
-[System.Serializable]
 public sealed partial class SocketManager {
 
 	#region Apply For Guild
@@ -154,7 +152,7 @@ public sealed partial class SocketManager {
 	#endregion
 
 	#region Fetch Guild Upgrade Energy
-	public void fetchGuildUpgradeEnergy(string guildId, Action<Hashtable> success, Action<Hashtable> failure) {
+	public void fetchGuildUpgradeEnergy(string guildId, Action<Hashtable> success, Action<Hashtable> failure = null) {
 		var request = new QueryGuildEnergyProtoRequest();
 		request.userId = UserData.getId();
 		request.guild = guildId;
@@ -310,7 +308,7 @@ public sealed partial class SocketManager {
 		this.protoDeserialize<UpdateUserLoLaProtoResponse>(buffer, requestId, null, null);
 	}
 
-	public void commitMapLola(LBSCoordinate start, LBSCoordinate end, Action<Hashtable> success, Action<Hashtable> failure) {
+	public void commitMapLola(LBSCoordinate start, LBSCoordinate end, Action<Hashtable> success = null, Action<Hashtable> failure = null) {
 		var request = new ReportUserBlocksLoLaRequest();
 		request.userId = UserData.getId();
 		// The region comes from the current location, not from the corner coordinates; start is

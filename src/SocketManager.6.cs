@@ -200,7 +200,7 @@ public sealed partial class SocketManager {
     }
 
     //获取一个BOSS的信息
-    public void fetchWorldBossInfo(string bossId, Action<Hashtable> success, Action<Hashtable> failure) {
+    public void fetchWorldBossInfo(string bossId, Action<Hashtable> success, Action<Hashtable> failure = null) {
         ZalteNo.RefreshWorldBossInfoProtoRequest request = new ZalteNo.RefreshWorldBossInfoProtoRequest();
         // Unlike the other requests, this one sends no user id, only the boss id.
         request.bossId = bossId;

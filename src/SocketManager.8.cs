@@ -571,7 +571,7 @@ public sealed partial class SocketManager
             UserRoomInteriorProto.InteriorPartProto interiorPartProto = new UserRoomInteriorProto.InteriorPartProto();
             interiorPartProto.id = furniture.furnitureId;
 
-            MyExtension.Vector3Int furniturePos = new MyExtension.Vector3Int(furniture.transform.position);
+            Vector3Int furniturePos = new Vector3Int(furniture.transform.position);
             // World positions are rounded to whole bricks with Mathf.RoundToInt, which rounds .5
             // to the even number: 2.5 becomes 2 and 3.5 becomes 4. A piece left exactly halfway
             // can therefore move by one after a save and reload.

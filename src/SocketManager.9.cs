@@ -287,7 +287,7 @@ public sealed partial class SocketManager
     /// The owner id is sent separately from the player id, so one player can query another player's
     /// room. The location fields are set only when buildingPos is not null.
     /// </summary>
-    public void fetchRoomInteractionList(int estateType, string owner, UniquePos buildingPos, Action<Hashtable> success, Action<Hashtable> failure)
+    public void fetchRoomInteractionList(int estateType, string owner, UniquePos buildingPos, Action<Hashtable> success, Action<Hashtable> failure = null)
     {
         var req = new QueryRoomPartTimeProtoRequest();
         req.userId = UserData.getId();
@@ -473,7 +473,7 @@ public sealed partial class SocketManager
 
     #region MESSAGEBOARD
 
-    public void fetchMsgBoard(string boardOwner, Action<Hashtable> success, Action<Hashtable> failure)
+    public void fetchMsgBoard(string boardOwner, Action<Hashtable> success, Action<Hashtable> failure = null)
     {
         var req = new QueryMessageBoardProtoRequest();
         req.userId = UserData.getId();

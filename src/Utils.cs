@@ -484,7 +484,7 @@ public static class Utils
 	}
 
 	//字符串是否有效
-	public static bool isValidString(string str)
+	public static bool isValidString(this string str)
 	{
 		return str != null && str.Length != 0;
 	}
@@ -530,6 +530,14 @@ public static class Utils
 			{
 				act();
 			}, delay);
+		}
+	}
+
+	public static void safeInvoke(Action act)
+	{
+		if (act != null)
+		{
+			act();
 		}
 	}
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Assets.Scripts.Common.Variables;
 
 public class VariableBridge : MonoBehaviour
 {

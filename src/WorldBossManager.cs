@@ -1,8 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using ClientServiceCommon;
-using HSCommon.Entity;
-using HSCommon.Service;
 
 //世界BOSS管理类
 public class WorldBossManager

@@ -1,0 +1,91 @@
+// Stand-in for NGUI (EventDelegate): a callback that is either a code delegate or a target
+// behaviour plus a method name (as a view wires it), and the helpers that keep lists of them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using UnityEngine;
+
+[Serializable]
+public class EventDelegate
+{
+	public delegate void Callback();
+
+	public MonoBehaviour target;
+	public string methodName;
+
+	[NonSerialized] Callback mCallback;
+
+	public EventDelegate() { }
+
+	public EventDelegate(Callback call) { mCallback = call; }
+
+	public EventDelegate(MonoBehaviour target, string methodName)
+	{
+		this.target = target;
+		this.methodName = methodName;
+	}
+
+	public bool Execute()
+	{
+		if (mCallback != null)
+		{
+			mCallback();
+			return true;
+		}
+		if (target == null || string.IsNullOrEmpty(methodName)) return false;
+		// A view names the target by its object, so the method may sit on another behaviour there.
+		MonoBehaviour[] owners = target.GetComponents<MonoBehaviour>();
+		foreach (MonoBehaviour mb in new[] { target }.Concat(owners))
+		{
+			MethodInfo m = mb.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			if (m == null) continue;
+			try
+			{
+				m.Invoke(mb, null);
+			}
+			catch (TargetInvocationException e)
+			{
+				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+			}
+			return true;
+		}
+		Debug.LogError("EventDelegate: " + target.name + " has no method " + methodName + "()");
+		return false;
+	}
+
+	bool Same(EventDelegate other)
+	{
+		if (mCallback != null) return other.mCallback == mCallback;
+		return other.mCallback == null && other.target == target && other.methodName == methodName;
+	}
+
+	public static void Execute(List<EventDelegate> list)
+	{
+		if (list == null) return;
+		// A copy, so a callback may add or remove delegates while the list runs.
+		foreach (EventDelegate del in list.ToArray())
+		{
+			if (del != null) del.Execute();
+		}
+	}
+
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, new EventDelegate(callback)); }
+
+	public static EventDelegate Add(List<EventDelegate> list, EventDelegate ev)
+	{
+		if (list == null) return null;
+		foreach (EventDelegate del in list)
+			if (del != null && del.Same(ev)) return del;
+		list.Add(ev);
+		return ev;
+	}
+
+	public static void Set(List<EventDelegate> list, Callback callback)
+	{
+		if (list == null) return;
+		list.Clear();
+		list.Add(new EventDelegate(callback));
+	}
+}

@@ -1,0 +1,191 @@
+// The start, standing in for the Unity player: it creates the first scene, runs frames in real
+// time, sets up each scene that the code loads (its root objects and components only; the engine
+// stand-in's serialized-field rule fills the rest) and turns typed lines into input.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace UnityPlayer
+{
+	public class Player
+	{
+		public const int frameMilliseconds = 33;
+
+		readonly TextWriter output;
+		readonly Stopwatch clock = Stopwatch.StartNew();
+		double lastFrame;
+
+		public Player(TextWriter output)
+		{
+			this.output = output;
+		}
+
+		public void Start()
+		{
+			Host.sceneLoader = setupScene;
+			setupScene(SceneName.login);
+			Frame();
+		}
+
+		public void Stop()
+		{
+			foreach (GameObject root in Host.Roots().ToList())
+				root.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+		}
+
+		/// <summary>One frame, as long as the real time since the last one.</summary>
+		public void Frame()
+		{
+			double now = clock.Elapsed.TotalSeconds;
+			Host.Frame((float)(now - lastFrame));
+			lastFrame = now;
+		}
+
+		/// <summary>Runs frames in real time for the given seconds.</summary>
+		public void Wait(double seconds)
+		{
+			double end = clock.Elapsed.TotalSeconds + seconds;
+			do
+			{
+				System.Threading.Thread.Sleep(frameMilliseconds);
+				Frame();
+			} while (clock.Elapsed.TotalSeconds < end);
+		}
+
+		/// <summary>Runs one command line; false when it asks to quit.</summary>
+		public bool Run(string line)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#"))
+				return true;
+			string argument = words.Length > 1 ? words[1] : string.Empty;
+			GameObject target;
+			switch (words[0])
+			{
+				case "quit":
+					return false;
+				case "show":
+					output.Write(Show());
+					break;
+				case "wait":
+					Wait(double.Parse(argument, System.Globalization.CultureInfo.InvariantCulture));
+					break;
+				case "key":
+					Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument, true));
+					break;
+				case "click":
+					if ((target = find(argument)) != null)
+						UICamera.Click(target);
+					break;
+				case "type":
+					string[] parts = argument.Split(new[] { ' ' }, 2);
+					UIInput field = (target = find(parts[0])) == null ? null : target.GetComponent<UIInput>();
+					if (field != null)
+					{
+						field.value = parts.Length > 1 ? parts[1] : string.Empty;
+						field.Submit();
+					}
+					else if (target != null)
+						output.WriteLine("no input field at " + parts[0]);
+					break;
+				default:
+					output.WriteLine("unknown command: " + words[0] + " (show, click PATH, type PATH TEXT, key NAME, wait SECONDS, quit)");
+					break;
+			}
+			return true;
+		}
+
+		/// <summary>The active objects that show text or take input, one a line: path, then what it shows.</summary>
+		public string Show()
+		{
+			var text = new StringBuilder();
+			foreach (GameObject root in Host.Roots())
+				describe(root.transform, root.name, text);
+			return text.ToString();
+		}
+
+		void describe(Transform node, string path, StringBuilder text)
+		{
+			if (!node.gameObject.activeSelf)
+				return;
+			var parts = new List<string>();
+			UIInput input = node.GetComponent<UIInput>();
+			UILabel label = node.GetComponent<UILabel>();
+			if (input != null)
+				parts.Add("[input] \"" + input.value + "\"");
+			else if (label != null && !string.IsNullOrEmpty(label.text))
+				parts.Add("\"" + label.text + "\"");
+			if (clickable(node.gameObject))
+				parts.Add("[button]");
+			if (parts.Count > 0)
+				text.AppendLine(path + "  " + string.Join(" ", parts));
+			for (int i = 0; i < node.childCount; i++)
+			{
+				Transform child = node.GetChild(i);
+				describe(child, path + "/" + child.name, text);
+			}
+		}
+
+		static bool clickable(GameObject go)
+		{
+			UIEventListener listener = go.GetComponent<UIEventListener>();
+			if (listener != null && (listener.onClick != null || listener.onPress != null))
+				return true;
+			return go.GetComponents<MonoBehaviour>().Any(b => b != null &&
+				b.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
+		}
+
+		GameObject find(string path)
+		{
+			string[] names = path.Split(new[] { '/' }, 2);
+			GameObject root = Host.Roots().FirstOrDefault(r => r.name == names[0] && r.activeSelf);
+			Transform node = root == null ? null : names.Length == 1 ? root.transform : root.transform.Find(names[1]);
+			if (node == null || !node.gameObject.activeInHierarchy)
+			{
+				output.WriteLine("nothing active at " + path);
+				return null;
+			}
+			return node.gameObject;
+		}
+
+		#region Scenes
+		/// <summary>
+		/// The root objects of each scene that the code needs: the app's managers (kept across
+		/// scenes), the UI root with its camera, and the scene's controller under it.
+		/// </summary>
+		void setupScene(string scene)
+		{
+			if (AppDelegate.current == null)
+			{
+				Host.Spawn("AppDelegate", typeof(NotDestroy), typeof(AppDelegate), typeof(HttpManager), typeof(AssetBundleLoader),
+					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
+					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(SocialManager), typeof(MailBox));
+			}
+			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
+			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
+
+			Type controller = null;
+			switch (scene)
+			{
+				case SceneName.login: controller = typeof(LoginSceneController); break;
+				case SceneName.reg: controller = typeof(RegSceneController); break;
+				case SceneName.createCharacter: controller = typeof(CreateCharacterSceneController); break;
+				case SceneName.main: controller = typeof(MainSceneController); break;
+				case SceneName.room: controller = typeof(RoomSceneController); break;
+				case SceneName.towerScene: controller = typeof(TowerSceneController); break;
+				case SceneName.comicsScene: controller = typeof(ComicsSceneController); break;
+				case SceneName.buildingCustomize: controller = typeof(BuildingCustomizeController); break;
+			}
+			if (controller != null)
+				Host.Spawn(scene, controller).transform.parent = uiRoot.transform;
+			else
+				UnityEngine.Debug.LogWarning("UnityPlayer=> scene " + scene + " has no controller here");
+		}
+		#endregion
+	}
+}
