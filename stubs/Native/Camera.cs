@@ -30,7 +30,7 @@ public class AndroidCamera
 
 public static class IOSCamera
 {
-	public static event Action<IOSImagePickResult> OnImagePicked;
+	public static Action<IOSImagePickResult> OnImagePicked;
 }
 
 public class AndroidImagePickResult

@@ -26,7 +26,7 @@ public class IOSInAppPurchaseManager
 
 	public static event Action<SA.Common.Models.Result> OnStoreKitInitComplete;
 	public static event Action<IOSStoreKitResult> OnTransactionComplete;
-	public static event Action<IOSStoreKitVerificationResponse> OnVerificationComplete;
+	public static Action<IOSStoreKitVerificationResponse> OnVerificationComplete;
 
 	static IOSInAppPurchaseManager _instance;
 

@@ -27,7 +27,7 @@ namespace UnityEngine
 				if (file != null)
 				{
 					GameObject go = (GameObject)Cached("prefab:" + file, () => View.LoadPrefab(file, Path.GetFileName(path)));
-					return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : go;
+					return go != null && typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : go;
 				}
 			}
 			if (type == typeof(Object) || type == typeof(TextAsset))

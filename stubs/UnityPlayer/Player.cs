@@ -154,6 +154,11 @@ namespace UnityPlayer
 		}
 
 		#region Scenes
+		/// <summary>The parts of a scene that start hidden and that its controller shows when their time comes.</summary>
+		static readonly Dictionary<string, string[]> hiddenAtStart = new Dictionary<string, string[]> {
+			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
+		};
+
 		/// <summary>
 		/// The root objects of each scene that the code needs: the app's managers (kept across
 		/// scenes), the UI root with its camera, and the scene's controller under it.
@@ -164,7 +169,7 @@ namespace UnityPlayer
 			{
 				Host.Spawn("AppDelegate", typeof(NotDestroy), typeof(AppDelegate), typeof(HttpManager), typeof(AssetBundleLoader),
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
-					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(SocialManager), typeof(MailBox));
+					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox));
 			}
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
@@ -175,14 +180,25 @@ namespace UnityPlayer
 				case SceneName.login: controller = typeof(LoginSceneController); break;
 				case SceneName.reg: controller = typeof(RegSceneController); break;
 				case SceneName.createCharacter: controller = typeof(CreateCharacterSceneController); break;
-				case SceneName.main: controller = typeof(MainSceneController); break;
+				case SceneName.main:
+					controller = typeof(MainSceneController);
+					Host.Spawn("SocialManager", typeof(SocialManager));
+					Host.Spawn("BrickPool", typeof(BrickPool));
+					break;
 				case SceneName.room: controller = typeof(RoomSceneController); break;
 				case SceneName.towerScene: controller = typeof(TowerSceneController); break;
 				case SceneName.comicsScene: controller = typeof(ComicsSceneController); break;
 				case SceneName.buildingCustomize: controller = typeof(BuildingCustomizeController); break;
 			}
 			if (controller != null)
-				Host.Spawn(scene, controller).transform.parent = uiRoot.transform;
+			{
+				GameObject root = Host.Spawn(scene, controller);
+				root.transform.parent = uiRoot.transform;
+				string[] hidden;
+				if (hiddenAtStart.TryGetValue(scene, out hidden))
+					foreach (string name in hidden)
+						root.transform.Find(name).gameObject.SetActive(false);
+			}
 			else
 				UnityEngine.Debug.LogWarning("UnityPlayer=> scene " + scene + " has no controller here");
 		}
