@@ -237,7 +237,7 @@ namespace GameServer
 			return reply;
 		}
 
-		/// <summary>A response with code SUCCESS and its required fields filled, so that it can be written.</summary>
+		/// <summary>A response with code SUCCESS, its strings empty and its messages blank ones, as the client reads them.</summary>
 		static object blank(Type type, int depth)
 		{
 			object value = Activator.CreateInstance(type);
@@ -249,9 +249,9 @@ namespace GameServer
 				Type propertyType = property.PropertyType;
 				if (property.Name == "code" && propertyType.IsEnum && Enum.IsDefined(propertyType, "SUCCESS"))
 					property.SetValue(value, Enum.Parse(propertyType, "SUCCESS"));
-				else if (member.IsRequired && propertyType == typeof(string))
+				else if (propertyType == typeof(string) && property.GetValue(value) == null)
 					property.SetValue(value, string.Empty);
-				else if (member.IsRequired && propertyType.IsClass && propertyType != typeof(byte[]) && depth < 4)
+				else if (propertyType.IsDefined(typeof(ProtoContractAttribute), false) && propertyType.IsClass && depth < 3)
 					property.SetValue(value, blank(propertyType, depth + 1));
 			}
 			return value;

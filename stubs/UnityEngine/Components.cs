@@ -99,8 +99,6 @@ namespace UnityEngine
 	{
 		Material m_Material;
 
-		public bool enabled { get; set; } = true;
-
 		// Reading gives this renderer its own material, as in Unity.
 		public Material material
 		{
@@ -115,16 +113,16 @@ namespace UnityEngine
 		public int fontSize { get; set; }
 	}
 
+	// A source on a device with no sound output: it keeps its settings and plays nothing.
 	public sealed class AudioSource : Behaviour
 	{
 		float m_Volume = 1f;
 
 		public AudioClip clip { get; set; }
 		public float volume { get { return m_Volume; } set { m_Volume = Mathf.Clamp01(value); } }
-		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 
@@ -201,8 +199,6 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		int m_Mask;
-
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
 
 		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 

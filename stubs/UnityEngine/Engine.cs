@@ -334,8 +334,10 @@ namespace UnityEngine
 			while (s_FixedAccumulator >= Time.fixedDeltaTime)
 			{
 				s_FixedAccumulator -= Time.fixedDeltaTime;
+				Time.s_InFixedStep = true;
 				CallEach("FixedUpdate");
 				RunCoroutines(Phase.Fixed);
+				Time.s_InFixedStep = false;
 			}
 
 			CallEach("Update");

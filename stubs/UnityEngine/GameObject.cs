@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): GameObject — active state, components, Find, SendMessage.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {

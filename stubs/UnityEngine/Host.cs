@@ -17,6 +17,10 @@ namespace UnityEngine
 			set { s_ResourcesRoot = value; }
 		}
 
+		// Types that only a scene holds (its controllers): a field of such a type points at the one
+		// alive in the scene, or stays null, as a reference from a prefab to a scene object is.
+		public static readonly HashSet<Type> sceneOnlyTypes = new HashSet<Type>();
+
 		// Called by SceneManager.LoadScene (at the end of the frame) with the scene name.
 		public static Action<string> sceneLoader;
 

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine): Object, Component and Behaviour — the object model's base.
-using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {

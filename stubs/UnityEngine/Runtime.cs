@@ -9,16 +9,20 @@ namespace UnityEngine
 {
 	public static class Time
 	{
+		static float s_DeltaTime;
+		internal static bool s_InFixedStep;
+
 		public static float time { get; private set; }
-		public static float deltaTime { get; private set; }
+		// Inside FixedUpdate it is the fixed step, as in Unity.
+		public static float deltaTime { get { return s_InFixedStep ? fixedDeltaTime : s_DeltaTime; } }
 		internal const float fixedDeltaTime = 0.02f;
 		internal static int frameCount { get; private set; }
 
 		internal static void Advance(float dt)
 		{
 			frameCount++;
-			deltaTime = dt;
-			time += deltaTime;
+			s_DeltaTime = dt;
+			time += dt;
 		}
 	}
 

@@ -28,6 +28,17 @@ namespace UnityPlayer
 		public void Start()
 		{
 			Host.sceneLoader = setupScene;
+			Host.sceneOnlyTypes.UnionWith(new[] { typeof(LoginSceneController), typeof(RegSceneController), typeof(CreateCharacterSceneController),
+				typeof(MainSceneController), typeof(RoomSceneController), typeof(TowerSceneController), typeof(ComicsSceneController),
+				typeof(BuildingCustomizeController) });
+			// The device's position, "latitude,longitude", as a setting; without it the device has no fix.
+			string location = Environment.GetEnvironmentVariable("UNITY_LOCATION");
+			if (!string.IsNullOrEmpty(location))
+			{
+				string[] parts = location.Split(',');
+				Host.SetLocation(double.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture),
+					double.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture), 10f);
+			}
 			setupScene(SceneName.login);
 			Frame();
 		}
@@ -169,7 +180,7 @@ namespace UnityPlayer
 			{
 				Host.Spawn("AppDelegate", typeof(NotDestroy), typeof(AppDelegate), typeof(HttpManager), typeof(AssetBundleLoader),
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
-					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox));
+					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge));
 			}
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
