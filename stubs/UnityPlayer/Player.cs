@@ -82,6 +82,7 @@ namespace UnityPlayer
 					return false;
 				case "show":
 					output.Write(Show());
+					output.WriteLine("--");
 					break;
 				case "wait":
 					Wait(double.Parse(argument, System.Globalization.CultureInfo.InvariantCulture));
@@ -91,18 +92,27 @@ namespace UnityPlayer
 					break;
 				case "click":
 					if ((target = find(argument)) != null)
-						UICamera.Click(target);
+					{
+						// A tap lands on a collider, which every button of a screen has (a blank stand-in has none).
+						if (target.GetComponent<Collider>() == null)
+							target.AddComponent<BoxCollider>();
+						if (!UICamera.Click(target))
+							output.WriteLine(argument + " takes no taps now");
+					}
 					break;
 				case "type":
-					string[] parts = argument.Split(new[] { ' ' }, 2);
-					UIInput field = (target = find(parts[0])) == null ? null : target.GetComponent<UIInput>();
+					// Names may hold spaces ("UI Root"): the path is the longest start of the line that leads to an object.
+					int cut = argument.Length;
+					while (cut > 0 && lookUp(argument.Substring(0, cut)) == null)
+						cut = argument.LastIndexOf(' ', cut - 1);
+					UIInput field = (target = find(cut > 0 ? argument.Substring(0, cut) : argument)) == null ? null : target.GetComponent<UIInput>();
 					if (field != null)
 					{
-						field.value = parts.Length > 1 ? parts[1] : string.Empty;
+						field.value = cut < argument.Length ? argument.Substring(cut + 1) : string.Empty;
 						field.Submit();
 					}
 					else if (target != null)
-						output.WriteLine("no input field at " + parts[0]);
+						output.WriteLine("no input field at " + argument.Substring(0, cut));
 					break;
 				default:
 					output.WriteLine("unknown command: " + words[0] + " (show, click PATH, type PATH TEXT, key NAME, wait SECONDS, quit)");
@@ -153,15 +163,18 @@ namespace UnityPlayer
 
 		GameObject find(string path)
 		{
+			GameObject found = lookUp(path);
+			if (found == null)
+				output.WriteLine("nothing active at " + path);
+			return found;
+		}
+
+		static GameObject lookUp(string path)
+		{
 			string[] names = path.Split(new[] { '/' }, 2);
 			GameObject root = Host.Roots().FirstOrDefault(r => r.name == names[0] && r.activeSelf);
 			Transform node = root == null ? null : names.Length == 1 ? root.transform : root.transform.Find(names[1]);
-			if (node == null || !node.gameObject.activeInHierarchy)
-			{
-				output.WriteLine("nothing active at " + path);
-				return null;
-			}
-			return node.gameObject;
+			return node == null || !node.gameObject.activeInHierarchy ? null : node.gameObject;
 		}
 
 		#region Scenes
@@ -170,9 +183,14 @@ namespace UnityPlayer
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
 		};
 
+		/// <summary>A button that the scene, not the code, wires to its controller: the button, then the controller's method.</summary>
+		static readonly Dictionary<string, string[]> wiredAtStart = new Dictionary<string, string[]> {
+			{ SceneName.main, new[] { "avatarNode", "didPressPlayerHeadBtn" } },
+		};
+
 		/// <summary>
 		/// The root objects of each scene that the code needs: the app's managers (kept across
-		/// scenes), the UI root with its camera, and the scene's controller under it.
+		/// scenes), the main camera, the UI root with its camera, and the scene's controller under it.
 		/// </summary>
 		void setupScene(string scene)
 		{
@@ -180,8 +198,9 @@ namespace UnityPlayer
 			{
 				Host.Spawn("AppDelegate", typeof(NotDestroy), typeof(AppDelegate), typeof(HttpManager), typeof(AssetBundleLoader),
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
-					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge));
+					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
+			Host.Spawn("Main Camera", typeof(Camera)).tag = "MainCamera";
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -209,6 +228,13 @@ namespace UnityPlayer
 				if (hiddenAtStart.TryGetValue(scene, out hidden))
 					foreach (string name in hidden)
 						root.transform.Find(name).gameObject.SetActive(false);
+				string[] wired;
+				if (wiredAtStart.TryGetValue(scene, out wired))
+				{
+					Component target = root.GetComponent(controller);
+					UIEventListener.Get(root.transform.Find(wired[0]).gameObject).onClick =
+						(UIEventListener.VoidDelegate)Delegate.CreateDelegate(typeof(UIEventListener.VoidDelegate), target, wired[1]);
+				}
 			}
 			else
 				UnityEngine.Debug.LogWarning("UnityPlayer=> scene " + scene + " has no controller here");
