@@ -21,6 +21,9 @@ namespace UnityEngine
 		// alive in the scene, or stays null, as a reference from a prefab to a scene object is.
 		public static readonly HashSet<Type> sceneOnlyTypes = new HashSet<Type>();
 
+		// Set by Application.Quit: the player stops.
+		public static bool quitRequested;
+
 		// Called by SceneManager.LoadScene (at the end of the frame) with the scene name.
 		public static Action<string> sceneLoader;
 

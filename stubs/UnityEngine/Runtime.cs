@@ -164,7 +164,7 @@ namespace UnityEngine
 
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 
-		public static void Quit() { Debug.Log("Application.Quit"); }
+		public static void Quit() { Debug.Log("Application.Quit"); Host.quitRequested = true; }
 	}
 
 	public static class PlayerPrefs

@@ -65,7 +65,7 @@ namespace UnityPlayer
 			{
 				System.Threading.Thread.Sleep(frameMilliseconds);
 				Frame();
-			} while (clock.Elapsed.TotalSeconds < end);
+			} while (clock.Elapsed.TotalSeconds < end && !Host.quitRequested);
 		}
 
 		/// <summary>Runs one command line; false when it asks to quit.</summary>

@@ -22,7 +22,7 @@ namespace UnityPlayer
 
 			var player = new Player(Console.Out);
 			player.Start();
-			while (!lines.IsCompleted)
+			while (!lines.IsCompleted && !UnityEngine.Host.quitRequested)
 			{
 				string line;
 				if (lines.TryTake(out line, Player.frameMilliseconds))
