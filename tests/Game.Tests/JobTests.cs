@@ -183,6 +183,7 @@ public class JobTests
 			game.Do("type " + bind + "mobileField 0987654321");
 			game.Do("click " + bind + "verifyBtn");
 			game.Await("A verification code has been sent to your phone.");
+			game.Do("click UI Root/Camera/OSD/btn1");
 			game.Do("type " + bind + "verifyField 000000");
 			game.Do("type " + bind + "pwField secret1");
 			game.Do("type " + bind + "pwConfirmField secret1");
@@ -194,6 +195,15 @@ public class JobTests
 			game.Do("click " + bind + "okBtn");
 			game.Await("Your phone number is now bound to this account.");
 			Assert.Equal(server.users.Values.Single().userId, server.accounts["0987654321"].userId);
+
+			game.Do("click UI Root/Camera/OSD/btn1");
+			game.Await(server.notice);
+			game.Do("click " + login + "noticeCloseBtn");
+			game.Await(login + "loginPanel/loginBtn");
+			game.Do("type " + login + "loginPanel/accountField 0987654321");
+			game.Do("type " + login + "loginPanel/pwField secret1");
+			game.Do("click " + login + "loginPanel/loginBtn");
+			game.Await(serverItem);
 		}
 	}
 }
