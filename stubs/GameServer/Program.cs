@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: starts them and runs until stopped (Ctrl+C or end of input).
+// Stand-in for the game's servers: starts them and runs until stopped (Ctrl+C).
 using System;
 using System.Threading;
 

@@ -39,33 +39,13 @@ namespace GameServer
 		TcpListener tcp;
 		volatile bool running;
 
-		delegate object Handler(Session session, object request, object response);
+		delegate object Handler(object request, object response);
 
 		public class HttpRequest
 		{
 			public string path;
 			public NameValueCollection query;
 			public JsonData body;
-		}
-
-		/// <summary>One client connection of the socket server.</summary>
-		public class Session
-		{
-			public string userId;
-			readonly Stream stream;
-
-			public Session(Stream stream)
-			{
-				this.stream = stream;
-			}
-
-			public void send(HmmSocketMessage message)
-			{
-				lock (this)
-				{
-					Serializer.SerializeWithLengthPrefix(stream, message, PrefixStyle.Fixed32BigEndian);
-				}
-			}
 		}
 
 		public Server(string host = "game.example", int socketPort = 9100)
@@ -156,9 +136,9 @@ namespace GameServer
 
 		#region Socket
 		/// <summary>Registers the answer to one request kind; the reply kind is the request's, with Response for Request.</summary>
-		void on<TRequest, TResponse>(Func<Session, TRequest, TResponse, TResponse> answer)
+		void on<TRequest, TResponse>(Func<TRequest, TResponse, TResponse> answer)
 		{
-			handlers[typeof(TRequest)] = (session, request, response) => answer(session, (TRequest)request, (TResponse)response);
+			handlers[typeof(TRequest)] = (request, response) => answer((TRequest)request, (TResponse)response);
 		}
 
 		void socketLoop()
@@ -176,15 +156,15 @@ namespace GameServer
 		{
 			using (client)
 			{
-				var session = new Session(client.GetStream());
+				Stream stream = client.GetStream();
 				try
 				{
 					while (running)
 					{
-						var message = Serializer.DeserializeWithLengthPrefix<HmmSocketMessage>(client.GetStream(), PrefixStyle.Fixed32BigEndian);
+						var message = Serializer.DeserializeWithLengthPrefix<HmmSocketMessage>(stream, PrefixStyle.Fixed32BigEndian);
 						if (message == null)
 							break;
-						session.send(answer(session, message));
+						Serializer.SerializeWithLengthPrefix(stream, answer(message), PrefixStyle.Fixed32BigEndian);
 					}
 				}
 				catch (IOException) { }
@@ -192,7 +172,7 @@ namespace GameServer
 			}
 		}
 
-		HmmSocketMessage answer(Session session, HmmSocketMessage message)
+		HmmSocketMessage answer(HmmSocketMessage message)
 		{
 			var reply = new HmmSocketMessage { requestId = message.requestId, messageType = message.messageType };
 			string kind = message.messageType.ToString();
@@ -217,7 +197,7 @@ namespace GameServer
 				{
 					lock (gate)
 					{
-						response = handler(session, request, response);
+						response = handler(request, response);
 					}
 				}
 				if (response != null)

@@ -34,11 +34,7 @@ namespace GameServer
 
 		void addSocketHandlers()
 		{
-			on<ReportClientUserIdRequest, object>((session, request, response) => {
-				session.userId = request.userId;
-				return response;
-			});
-			on<QueryUserProfileRequest, QueryUserProfileResponse>((session, request, response) => {
+			on<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
 				Profile user;
 				if (!users.TryGetValue(request.userId, out user))
 				{
@@ -59,14 +55,14 @@ namespace GameServer
 				response.career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 };
 				return response;
 			});
-			on<RandomNewCharaterNameProtoRequest, RandomNewCharaterNameProtoResponse>((session, request, response) => {
+			on<RandomNewCharaterNameProtoRequest, RandomNewCharaterNameProtoResponse>((request, response) => {
 				do
 				{
 					response.newCharaterName = namePieces[random.Next(5)] + namePieces[5 + random.Next(5)] + random.Next(100);
 				} while (users.Values.Any(u => u.name == response.newCharaterName));
 				return response;
 			});
-			on<CreateUserProfileRequest, CreateUserProfileResponse>((session, request, response) => {
+			on<CreateUserProfileRequest, CreateUserProfileResponse>((request, response) => {
 				Profile user;
 				if (!users.TryGetValue(request.userId, out user))
 					response.code = CreateUserProfileResponse.ResponseCode.INVALID_USERID;
