@@ -66,33 +66,9 @@ public class LoginManager : MonoBehaviour
     /// </summary>
     public void login(string account, string pw, Action success, Action<int> failure)
     {
-        HttpManager.sharedManager().commitLogin(account, pw, serverIdx, (JsonData result) =>
-        {
-            int errCode = getErrCode(result);
-            string userId = getString(result, "userId");
-            if (errCode == 0 && string.IsNullOrEmpty(userId))
-            {
-                errCode = kErrUnknown;
-            }
-            if (errCode != 0)
-            {
-                Debug.LogFormat("LoginManager=> login failed, code = {0}", errCode);
-                if (failure != null)
-                    failure(errCode);
-                return;
-            }
-
-            PlayerPrefs.SetString(kKeyAccount, account);
-            PlayerPrefs.SetString(kKeyPassword, pw);
-            signIn(userId, true);
-
-            if (success != null)
-                success();
-        }, (WWW response) =>
-        {
-            if (failure != null)
-                failure(kErrHostDown);
-        });
+        HttpManager.sharedManager().commitLogin(account, pw, serverIdx,
+            (JsonData result) => didSignIn(result, account, pw, true, success, failure),
+            (WWW response) => hostDown(failure));
     }
 
     /// <summary>
@@ -100,33 +76,41 @@ public class LoginManager : MonoBehaviour
     /// </summary>
     public void anonymousLogin(Action success, Action<int> failure)
     {
-        HttpManager.sharedManager().commitAnonymousLogin((JsonData result) =>
-        {
-            int errCode = getErrCode(result);
-            string userId = getString(result, "userId");
-            if (errCode == 0 && string.IsNullOrEmpty(userId))
-            {
-                errCode = kErrUnknown;
-            }
-            if (errCode != 0)
-            {
-                Debug.LogFormat("LoginManager=> anonymous login failed, code = {0}", errCode);
-                if (failure != null)
-                    failure(errCode);
-                return;
-            }
+        HttpManager.sharedManager().commitAnonymousLogin(
+            (JsonData result) => didSignIn(result, string.Empty, string.Empty, false, success, failure),
+            (WWW response) => hostDown(failure));
+    }
 
-            PlayerPrefs.SetString(kKeyAccount, string.Empty);
-            PlayerPrefs.SetString(kKeyPassword, string.Empty);
-            signIn(userId, false);
-
-            if (success != null)
-                success();
-        }, (WWW response) =>
+    // A sign-in reply: a success carries the user id; the account (empty for an anonymous one) is
+    // saved for the next launch.
+    private void didSignIn(JsonData result, string account, string pw, bool formal, Action success, Action<int> failure)
+    {
+        int errCode = getErrCode(result);
+        string userId = getString(result, "userId");
+        if (errCode == 0 && string.IsNullOrEmpty(userId))
         {
+            errCode = kErrUnknown;
+        }
+        if (errCode != 0)
+        {
+            Debug.LogFormat("LoginManager=> {0} failed, code = {1}", formal ? "login" : "anonymous login", errCode);
             if (failure != null)
-                failure(kErrHostDown);
-        });
+                failure(errCode);
+            return;
+        }
+
+        PlayerPrefs.SetString(kKeyAccount, account);
+        PlayerPrefs.SetString(kKeyPassword, pw);
+        signIn(userId, formal);
+
+        if (success != null)
+            success();
+    }
+
+    private static void hostDown(Action<int> failure)
+    {
+        if (failure != null)
+            failure(kErrHostDown);
     }
 
     /// <summary>
@@ -162,11 +146,7 @@ public class LoginManager : MonoBehaviour
             {
                 if (success != null)
                     success();
-            }, () =>
-            {
-                if (failure != null)
-                    failure(kErrHostDown);
-            });
+            }, () => hostDown(failure));
         };
 
         if (formal)
@@ -208,11 +188,7 @@ public class LoginManager : MonoBehaviour
 
             if (success != null)
                 success();
-        }, (WWW response) =>
-        {
-            if (failure != null)
-                failure(kErrHostDown);
-        });
+        }, (WWW response) => hostDown(failure));
     }
 
     private void signIn(string userId, bool formal)
