@@ -35,6 +35,8 @@ namespace GameServer
 			.GroupBy(t => Regex.Replace(t.Name, "Proto(Request|Response)$", "$1"))
 			.ToDictionary(g => g.Key, g => g.OrderBy(t => t.Name.Length).First());
 
+		/// <summary>Each signed-in user's socket, as its ReportClientUserIdRequest named it: where pushes go.</summary>
+		readonly Dictionary<string, Stream> clients = new Dictionary<string, Stream>();
 		HttpListener http;
 		TcpListener tcp;
 		volatile bool running;
@@ -164,15 +166,40 @@ namespace GameServer
 						var message = Serializer.DeserializeWithLengthPrefix<HmmSocketMessage>(stream, PrefixStyle.Fixed32BigEndian);
 						if (message == null)
 							break;
-						Serializer.SerializeWithLengthPrefix(stream, answer(message), PrefixStyle.Fixed32BigEndian);
+						HmmSocketMessage reply = answer(message, stream);
+						lock (stream)
+							Serializer.SerializeWithLengthPrefix(stream, reply, PrefixStyle.Fixed32BigEndian);
 					}
 				}
 				catch (IOException) { }
 				catch (ObjectDisposedException) { }
+				lock (gate)
+					foreach (string userId in clients.Where(c => c.Value == stream).Select(c => c.Key).ToList())
+						clients.Remove(userId);
 			}
 		}
 
-		HmmSocketMessage answer(HmmSocketMessage message)
+		/// <summary>Sends a push of the given kind to a signed-in user; false when that user is not connected.</summary>
+		public bool push(string userId, HmmSocketMessage.MessageType kind, object message)
+		{
+			Stream stream;
+			lock (gate)
+				if (userId == null || !clients.TryGetValue(userId, out stream))
+					return false;
+			var payload = new MemoryStream();
+			Serializer.NonGeneric.Serialize(payload, message);
+			var push = new HmmSocketMessage { requestId = string.Empty, messageType = kind, code = HmmSocketMessage.CodeType.Success, nestedProtoMsg = payload.ToArray() };
+			push.checksum = push.nestedProtoMsg.Sum(b => (int)b);
+			try
+			{
+				lock (stream)
+					Serializer.SerializeWithLengthPrefix(stream, push, PrefixStyle.Fixed32BigEndian);
+				return true;
+			}
+			catch (Exception) { return false; }
+		}
+
+		HmmSocketMessage answer(HmmSocketMessage message, Stream stream)
 		{
 			var reply = new HmmSocketMessage { requestId = message.requestId, messageType = message.messageType };
 			string kind = message.messageType.ToString();
@@ -193,6 +220,10 @@ namespace GameServer
 					protoTypes.TryGetValue(replyKind.ToString(), out responseType);
 				object response = responseType == null ? null : blank(responseType, 0);
 				Handler handler;
+				var report = request as ReportClientUserIdRequest;
+				if (report != null && report.userId != null)
+					lock (gate)
+						clients[report.userId] = stream;
 				if (handlers.TryGetValue(requestType, out handler))
 				{
 					lock (gate)
@@ -202,9 +233,9 @@ namespace GameServer
 				}
 				if (response != null)
 				{
-					var stream = new MemoryStream();
-					Serializer.NonGeneric.Serialize(stream, response);
-					reply.nestedProtoMsg = stream.ToArray();
+					var payload = new MemoryStream();
+					Serializer.NonGeneric.Serialize(payload, response);
+					reply.nestedProtoMsg = payload.ToArray();
 					reply.checksum = reply.nestedProtoMsg.Sum(b => (int)b);
 				}
 				reply.code = HmmSocketMessage.CodeType.Success;

@@ -21,6 +21,14 @@ namespace GameServer
 			public int level = 1;
 			public int exp;
 			public int careerId = 1;
+			/// <summary>The inventory: prop id, then how many.</summary>
+			public readonly Dictionary<int, int> inventory = new Dictionary<int, int>();
+
+			/// <summary>The inventory as the responses' userProp lists carry it.</summary>
+			public List<PropInfoProto> props()
+			{
+				return inventory.Select(p => new PropInfoProto { propId = p.Key, propCount = p.Value }).ToList();
+			}
 		}
 
 		public readonly Dictionary<string, Profile> users = new Dictionary<string, Profile>();
@@ -53,6 +61,12 @@ namespace GameServer
 				response.level = user.level;
 				response.exp = user.exp;
 				response.career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 };
+				return response;
+			});
+			on<QueryUserInventoryProtoRequest, QueryUserInventoryProtoResponse>((request, response) => {
+				Profile user;
+				if (users.TryGetValue(request.userId, out user))
+					response.userProp.AddRange(user.props());
 				return response;
 			});
 			on<RandomNewCharaterNameProtoRequest, RandomNewCharaterNameProtoResponse>((request, response) => {

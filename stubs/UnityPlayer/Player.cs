@@ -91,14 +91,18 @@ namespace UnityPlayer
 					Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument, true));
 					break;
 				case "click":
+				case "press":
 					if ((target = find(argument)) != null)
 					{
 						// A tap lands on a collider, which every button of a screen has (a blank stand-in has none).
 						if (target.GetComponent<Collider>() == null)
 							target.AddComponent<BoxCollider>();
-						if (!UICamera.Click(target))
+						if (!(words[0] == "click" ? UICamera.Click(target) : UICamera.Press(target)))
 							output.WriteLine(argument + " takes no taps now");
 					}
+					break;
+				case "release":
+					UICamera.Release();
 					break;
 				case "type":
 					// Names may hold spaces ("UI Root"): the path is the longest start of the line that leads to an object.
@@ -115,7 +119,7 @@ namespace UnityPlayer
 						output.WriteLine("no input field at " + argument.Substring(0, cut));
 					break;
 				default:
-					output.WriteLine("unknown command: " + words[0] + " (show, click PATH, type PATH TEXT, key NAME, wait SECONDS, quit)");
+					output.WriteLine("unknown command: " + words[0] + " (show, click PATH, press PATH, release, type PATH TEXT, key NAME, wait SECONDS, quit)");
 					break;
 			}
 			return true;
@@ -183,9 +187,13 @@ namespace UnityPlayer
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
 		};
 
-		/// <summary>A button that the scene, not the code, wires to its controller: the button, then the controller's method.</summary>
+		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
 		static readonly Dictionary<string, string[]> wiredAtStart = new Dictionary<string, string[]> {
-			{ SceneName.main, new[] { "avatarNode", "didPressPlayerHeadBtn" } },
+			{ SceneName.main, new[] { "avatarNode", "didPressPlayerHeadBtn", "homeBtn", "didPressHomeBtn", "estateBtn", "didPressEstateBtn",
+				"auctionBtn", "didPressAuctionBtn", "shopBtn", "didPressShopBtn", "questBtn", "didPressQuestBtn", "backPackBtn", "didPressBackPackBtn",
+				"friendBtn", "didPressFriendBtn", "chatBtn", "didPressChatBtn", "focusBtn", "didPressFocusBtn", "mapBtn", "didPressMapBtn",
+				"guildBtn", "didPressGuildBtn", "emotionBtn", "didPressEmotionBtn", "petBtn", "didPressPetBtn", "locateBtn", "didPressLocateBtn",
+				"uiAuctionSeeNode/auctionSeeBackBtn", "didPressAuctionSeeBackBtn", "signBtn", "didPressSignBtn" } },
 		};
 
 		/// <summary>
@@ -232,12 +240,33 @@ namespace UnityPlayer
 				if (wiredAtStart.TryGetValue(scene, out wired))
 				{
 					Component target = root.GetComponent(controller);
-					UIEventListener.Get(root.transform.Find(wired[0]).gameObject).onClick =
-						(UIEventListener.VoidDelegate)Delegate.CreateDelegate(typeof(UIEventListener.VoidDelegate), target, wired[1]);
+					for (int i = 0; i < wired.Length; i += 2)
+						UIEventListener.Get(child(root, wired[i])).onClick = handler(target, wired[i + 1]);
 				}
 			}
 			else
 				UnityEngine.Debug.LogWarning("UnityPlayer=> scene " + scene + " has no controller here");
+		}
+
+		/// <summary>The scene's object at path, made where neither the code nor a view made it.</summary>
+		static GameObject child(GameObject root, string path)
+		{
+			Transform node = root.transform.Find(path);
+			if (node != null)
+				return node.gameObject;
+			int cut = path.LastIndexOf('/');
+			GameObject made = new GameObject(path.Substring(cut + 1));
+			made.transform.parent = cut < 0 ? root.transform : child(root, path.Substring(0, cut)).transform;
+			return made;
+		}
+
+		/// <summary>A click handler calling the controller's method, with the button or with nothing, as the method takes.</summary>
+		static UIEventListener.VoidDelegate handler(Component target, string method)
+		{
+			MethodInfo info = target.GetType().GetMethod(method);
+			if (info.GetParameters().Length == 1)
+				return (UIEventListener.VoidDelegate)Delegate.CreateDelegate(typeof(UIEventListener.VoidDelegate), target, info);
+			return go => info.Invoke(target, null);
 		}
 		#endregion
 	}

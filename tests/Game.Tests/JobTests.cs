@@ -12,7 +12,7 @@ public class JobTests
 	const string serverItem = "UI Root/Camera/ServerPanel/container/ServerListItem";
 	const string create = "UI Root/CreateCharacterScene/";
 
-	static Server started()
+	internal static Server started()
 	{
 		var server = new Server();
 		server.Start();
@@ -20,13 +20,33 @@ public class JobTests
 	}
 
 	/// <summary>From a fresh launch through the terms and the notice to the login panel.</summary>
-	static void toLoginPanel(Session game, Server server)
+	internal static void toLoginPanel(Session game, Server server)
 	{
 		game.Await("Terms of Use");
 		game.Do("click " + login + "declareAgreeBtn");
 		game.Await(server.notice);
 		game.Do("click " + login + "noticeCloseBtn");
 		game.Await(login + "loginPanel/anonymousBtn");
+	}
+
+	/// <summary>
+	/// A player with the given profile (made with a phone account) signs in and reaches the map, as
+	/// the README's start does; the map is built once the money node and the blocks show.
+	/// </summary>
+	internal static Session toMap(Server server, Server.Profile profile)
+	{
+		server.users[profile.userId] = profile;
+		string phone = "0900" + (server.accounts.Count + 1).ToString("D6");
+		server.accounts[phone] = new Server.Account { account = phone, userId = profile.userId, password = Utils.md5Encrypt("secret1") };
+		var game = new Session();
+		toLoginPanel(game, server);
+		game.Do("type " + login + "loginPanel/accountField " + phone);
+		game.Do("type " + login + "loginPanel/pwField secret1");
+		game.Do("click " + login + "loginPanel/loginBtn");
+		game.Await(serverItem);
+		game.Do("click " + serverItem);
+		game.Await("moneyNode/coinLabel", 40);
+		return game;
 	}
 
 	static void toCreateCharacter(Session game, Server server)
