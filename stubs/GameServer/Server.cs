@@ -56,7 +56,23 @@ namespace GameServer
 			this.socketPort = socketPort;
 			addHttpRoutes();
 			addSocketHandlers();
+			addMap(); addEstates(); addBuildings(); addHome(); addProduction(); addCombat();
+			addQuests(); addSocial(); addGuild(); addInventory(); addSettings(); addStore();
 		}
+
+		// Each area of the game adds its HTTP routes and socket answers in its own file.
+		partial void addMap();
+		partial void addEstates();
+		partial void addBuildings();
+		partial void addHome();
+		partial void addProduction();
+		partial void addCombat();
+		partial void addQuests();
+		partial void addSocial();
+		partial void addGuild();
+		partial void addInventory();
+		partial void addSettings();
+		partial void addStore();
 
 		public void Start()
 		{
