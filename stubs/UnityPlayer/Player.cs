@@ -47,6 +47,9 @@ namespace UnityPlayer
 		{
 			foreach (GameObject root in Host.Roots().ToList())
 				root.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+			// Then, as Unity does on quitting, every object ends (OnDisable, OnDestroy).
+			foreach (GameObject root in Host.Roots().ToList())
+				UnityEngine.Object.DestroyImmediate(root);
 		}
 
 		/// <summary>One frame, as long as the real time since the last one.</summary>

@@ -1,0 +1,68 @@
+using System.IO;
+using GameServer;
+using Xunit;
+
+// Settings and profile: the settings panel, nickname, photos, log out, game tips and daily data.
+public class SettingsTests
+{
+	const string panel = "UI Root/Camera/SettingPanel/";
+
+	/// <summary>Waits until the player's log holds the text (what a stand-in logs, such as a page it would open).</summary>
+	internal static void logged(Session game, string text)
+	{
+		for (System.DateTime until = System.DateTime.Now.AddSeconds(20); !game.Output.Contains(text); System.Threading.Thread.Sleep(100))
+			if (System.DateTime.Now > until)
+				throw new Xunit.Sdk.XunitException("never logged: " + text + "\n" + game.Output);
+	}
+
+	[Fact]
+	public void TheSoundTogglesAreKeptAfterANewStart()
+	{
+		using (var server = JobTests.started())
+		{
+			string data;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Tuner" }))
+			{
+				data = game.dataPath;
+				game.Do("click UI Root/MainScene/avatarNode");
+				game.Await(panel + "nameLabel  \"Tuner\"");
+				game.Do("click " + panel + "musicToggle");
+				game.Do("click " + panel + "followUsBtn");
+				logged(game, "Native stand-in: would open in the in-app browser https://www.facebook.com/");
+				game.Do("click UI Root/MainScene/signBtn");
+				logged(game, "would open in the in-app browser http://game.example:9090/user/v1/signu1");
+			}
+			Assert.True(File.Exists(Path.Combine(data, "dataCache", "setting.dat")));
+			using (var reader = new BinaryReader(File.OpenRead(Path.Combine(data, "dataCache", "setting.dat"))))
+			{
+				Assert.True(reader.ReadBoolean());
+				Assert.False(reader.ReadBoolean());
+			}
+		}
+	}
+
+	[Fact]
+	public void ANewNicknameShowsOnMySettingsAndAnEmptyOneIsNotSent()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "OldName" }))
+		{
+			game.Do("click UI Root/MainScene/avatarNode");
+			game.Await(panel + "renameBtn");
+			game.Do("click " + panel + "renameBtn");
+			string rename = "UI Root/Camera/ChangeNicknamePanel/";
+			game.Await(rename + "confirmBtn");
+			game.Do("type " + rename + "inputField   ");
+			game.Do("click " + rename + "confirmBtn");
+			game.Await("Please enter a nickname.");
+			Assert.Equal("OldName", server.users["u1"].name);
+
+			game.Do("type " + rename + "inputField NewName");
+			game.Do("click " + rename + "confirmBtn");
+			game.Await("Your nickname has been changed.");
+			Assert.Equal("NewName", server.users["u1"].name);
+			game.Do("click UI Root/MainScene/avatarNode");
+			game.Await(panel + "nameLabel  \"NewName\"");
+		}
+	}
+}
