@@ -65,4 +65,49 @@ public class SettingsTests
 			game.Await(panel + "nameLabel  \"NewName\"");
 		}
 	}
+
+	[Fact]
+	public void LoggingOutReturnsToTheLoginPanelAndTheNextStartDoesNotSignIn()
+	{
+		using (var server = JobTests.started())
+		{
+			string data;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Leaver" }))
+			{
+				data = game.dataPath;
+				game.Do("click UI Root/MainScene/avatarNode");
+				game.Await(panel + "logoutBtn");
+				game.Do("click " + panel + "logoutBtn");
+				game.Await(server.notice);
+				game.Do("click UI Root/LoginScene/noticeCloseBtn");
+				game.Await("UI Root/LoginScene/loginPanel/loginBtn");
+			}
+			using (var game = new Session(data))
+			{
+				game.Await(server.notice);
+				game.Do("click UI Root/LoginScene/noticeCloseBtn");
+				string shown = game.Await("UI Root/LoginScene/loginPanel/loginBtn");
+				Assert.DoesNotContain("ServerPanel", shown);
+			}
+		}
+	}
+
+	[Fact]
+	public void TheGameTipShowsWhileTheMapLoadsAndTheRateDialogOpensTheRatingPageOnce()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Rater" }))
+		{
+			Assert.Contains("UI Root/GameTipPanel/tipLabel  \"Tip: ", game.Output);
+			game.Do("click UI Root/MainScene/avatarNode");
+			game.Await(panel + "faqBtn");
+			game.Do("click " + panel + "faqBtn");
+			game.Await("UI Root/Camera/RateAppDialog/okBtn");
+			game.Do("click UI Root/Camera/RateAppDialog/okBtn");
+			logged(game, "would open the Google Play rating page market://details?id=");
+			game.Do("click UI Root/MainScene/avatarNode");
+			game.Do("click " + panel + "faqBtn");
+			Assert.DoesNotContain("RateAppDialog", game.Await("UI Root/MainScene/avatarNode"));
+		}
+	}
 }
