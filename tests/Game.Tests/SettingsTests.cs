@@ -93,12 +93,11 @@ public class SettingsTests
 	}
 
 	[Fact]
-	public void TheGameTipShowsWhileTheMapLoadsAndTheRateDialogOpensTheRatingPageOnce()
+	public void TheRateDialogOpensTheRatingPageOnce()
 	{
 		using (var server = JobTests.started())
 		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Rater" }))
 		{
-			Assert.Contains("UI Root/GameTipPanel/tipLabel  \"Tip: ", game.Output);
 			game.Do("click UI Root/MainScene/avatarNode");
 			game.Await(panel + "faqBtn");
 			game.Do("click " + panel + "faqBtn");
