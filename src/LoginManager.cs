@@ -226,6 +226,7 @@ public class LoginManager : MonoBehaviour
             }
             else
             {
+                UserData.sharedData().fetchInventory();
                 Director.replaceScene(SceneName.main);
             }
         }, (failureInfo) =>

@@ -9,6 +9,18 @@ public class SocialTests
 {
 	const string chat = "UI Root/Camera/ChatPanel/";
 
+	/// <summary>Waits for the server stand-in's state to show what a request changed.</summary>
+	static void until(Func<bool> done)
+	{
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (!done())
+		{
+			if (DateTime.Now > end)
+				throw new Xunit.Sdk.XunitException("the server's state never changed");
+			System.Threading.Thread.Sleep(100);
+		}
+	}
+
 	static void openWorldChat(Session game)
 	{
 		game.Do("click UI Root/MainScene/chatBtn");
@@ -67,7 +79,43 @@ public class SocialTests
 			bob.Do("click UI Root/Camera/OSD/btn1");
 			bob.Await("Friend removed.");
 			Assert.Empty(server.friends["ua"]);
-			System.IO.File.WriteAllText("/tmp/social/out.txt", bob.Output);
+		}
+	}
+
+	static Server.Profile[] friendsAliceAndBob(Server server)
+	{
+		server.friends["ua"] = new System.Collections.Generic.HashSet<string> { "ub" };
+		server.friends["ub"] = new System.Collections.Generic.HashSet<string> { "ua" };
+		return new[] { new Server.Profile { userId = "ua", name = "Alice" }, new Server.Profile { userId = "ub", name = "Bob" } };
+	}
+
+	[Fact]
+	public void AGiftToAFriendLeavesMyInventoryAndArrivesAsAGiftMail()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Profile[] both = friendsAliceAndBob(server);
+			both[0].diamond = 150;
+			both[0].inventory[100101] = 2;
+			using (var alice = JobTests.toMap(server, both[0]))
+			using (var bob = JobTests.toMap(server, both[1]))
+			{
+				alice.Do("click UI Root/MainScene/friendBtn");
+				alice.Await(friends + "grid/FriendItem/btnGift");
+				alice.Do("click " + friends + "grid/FriendItem/btnGift");
+				alice.Await("SendGiftPanel/propName  \"Plain Wallpaper\"");
+				alice.Do("click UI Root/Camera/SendGiftPanel/btnSendGift");
+				alice.Await("Gift sent.");
+				Assert.Equal(1, both[0].inventory[100101]);
+				Assert.Equal(50, both[0].diamond);
+
+				bob.Await(mail, 40);
+				bob.Do("click " + mail);
+				bob.Await("Alice sent you a gift.");
+				bob.Do("click UI Root/Camera/MailDetail_Gift/recvBtn");
+				until(() => both[1].inventory.ContainsKey(100101));
+				Assert.Empty(server.mails);
+			}
 		}
 	}
 }
