@@ -118,4 +118,36 @@ public class SocialTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AMailToAFriendShowsOnTheirMapAndTheReplyGoesBackWhileTheMailReadIsGone()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Profile[] both = friendsAliceAndBob(server);
+			using (var alice = JobTests.toMap(server, both[0]))
+			using (var bob = JobTests.toMap(server, both[1]))
+			{
+				alice.Do("click UI Root/MainScene/friendBtn");
+				alice.Await(friends + "grid/FriendItem/btnChat");
+				alice.Do("click " + friends + "grid/FriendItem/btnChat");
+				alice.Await("FriendSendMailNode/receiveName  \"Bob\"");
+				alice.Do("type UI Root/Camera/FriendSendMailNode/uiInput see you at noon");
+				alice.Do("click UI Root/Camera/FriendSendMailNode/btnSend");
+				until(() => server.mails.Count == 1);
+
+				bob.Await(mail, 40);
+				bob.Do("click " + mail);
+				bob.Await("MailDetail_Chat/content  \"see you at noon\"");
+				bob.Await("MailDetail_Chat/senderName  \"Alice\"");
+				bob.Do("click UI Root/Camera/MailDetail_Chat/btnReply");
+				bob.Await("ReplyFriendMailNode/btnReply");
+				bob.Do("type UI Root/Camera/ReplyFriendMailNode/uiInput fine");
+				bob.Do("click UI Root/Camera/ReplyFriendMailNode/btnReply");
+				until(() => server.mails.Count == 1 && server.mails[0].receiver == "ua");
+				Assert.Equal("fine", server.mails[0].content);
+				Assert.Equal((int)Mail.kType.chat, server.mails[0].type);
+			}
+		}
+	}
 }
