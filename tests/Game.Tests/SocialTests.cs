@@ -150,4 +150,26 @@ public class SocialTests
 			}
 		}
 	}
+
+	[Fact]
+	public void ASponsorshipArrivesAsAMailWhoseMoneyIsTakenOnce()
+	{
+		using (var server = JobTests.started())
+		{
+			var alice = new Server.Profile { userId = "ua", name = "Alice" };
+			var bob = new Server.Profile { userId = "ub", name = "Bob", money = 1000 };
+			server.users["ua"] = alice;
+			server.mails.Add(new ZalteNo.MailMessageProto { mailId = 7, sender = "ua", receiver = "ub", type = (int)Mail.kType.sponsor, content = "120" });
+			using (var game = JobTests.toMap(server, bob))
+			{
+				game.Await(mail, 40);
+				game.Do("click " + mail);
+				game.Await("MailDetail_SponsorResponse/name  \"Alice\"");
+				game.Await("MailDetail_SponsorResponse/money  \"120\"");
+				game.Do("click UI Root/Camera/MailDetail_SponsorResponse/btnOK");
+				game.Await("moneyNode/coinLabel  \"1120\"");
+				Assert.Empty(server.mails);
+			}
+		}
+	}
 }
