@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: the social answers (chat and its pushes, friends, mail, gifts,
-// sponsoring, other players' profiles, ranking lists, invites), from the in-memory state below.
+// sponsoring, other players' profiles, ranking lists), from the in-memory state below.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,10 +17,6 @@ namespace GameServer
 		public readonly List<string> worldChat = new List<string>();
 		/// <summary>Each user's reputation (nothing here raises it; a test may set it).</summary>
 		public readonly Dictionary<string, int> reputation = new Dictionary<string, int>();
-		/// <summary>Each user's invite code, and who signed up with which code.</summary>
-		public readonly Dictionary<string, string> inviteCodes = new Dictionary<string, string>();
-		public readonly Dictionary<string, string> invitedBy = new Dictionary<string, string>();
-		public readonly HashSet<string> inviteRewarded = new HashSet<string>();
 		int lastMailId;
 
 		HashSet<string> friendsOf(string userId)
