@@ -1,0 +1,175 @@
+using System;
+using System.Linq;
+using GameServer;
+using Xunit;
+
+// The social jobs: chat, friends, mail, gifts, player cards, invites, ranking, emotions; two
+// players are two Sessions against one server stand-in.
+public class SocialTests
+{
+	const string chat = "UI Root/Camera/ChatPanel/";
+
+	/// <summary>Waits for the server stand-in's state to show what a request changed.</summary>
+	static void until(Func<bool> done)
+	{
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (!done())
+		{
+			if (DateTime.Now > end)
+				throw new Xunit.Sdk.XunitException("the server's state never changed");
+			System.Threading.Thread.Sleep(100);
+		}
+	}
+
+	static void openWorldChat(Session game)
+	{
+		game.Do("click UI Root/MainScene/chatBtn");
+		game.Await(chat + "worldBtn");
+		game.Do("click " + chat + "worldBtn");
+	}
+
+	[Fact]
+	public void AWorldChatLineReachesTheOtherPlayerAndAnEmptyLineIsNotSent()
+	{
+		using (var server = JobTests.started())
+		using (var alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice" }))
+		using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob" }))
+		{
+			openWorldChat(alice);
+			openWorldChat(bob);
+			alice.Do("click " + chat + "sendChatBtn");
+			alice.Do("type " + chat + "chatInput hello from alice");
+			alice.Do("click " + chat + "sendChatBtn");
+			string shown = bob.Await("talkContent  \"hello from alice\"");
+			Assert.Contains("talkerName  \"[FF84DE]Alice[-]\"", shown);
+			Assert.Equal(new[] { "hello from alice" }, server.worldChat);
+		}
+	}
+
+	const string friends = "UI Root/Camera/FriendPanel/";
+	const string mail = "UI Root/MainScene/harvestNode/container/HarvestItem";
+
+	[Fact]
+	public void AFriendAskedByNameAcceptsFromTheMailAndIsRemovedAgain()
+	{
+		using (var server = JobTests.started())
+		using (var alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice" }))
+		using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob" }))
+		{
+			alice.Do("click UI Root/MainScene/friendBtn");
+			alice.Await(friends + "btnFindFriend");
+			alice.Do("type " + friends + "uiInput Nobody");
+			alice.Do("click " + friends + "btnFindFriend");
+			alice.Await("This player does not exist.");
+			alice.Do("type " + friends + "uiInput Bob");
+			alice.Do("click " + friends + "btnFindFriend");
+			alice.Await("You have already sent a friend request to this player.");
+
+			bob.Await(mail, 40);
+			bob.Do("click " + mail);
+			bob.Await("Alice wants to be your friend.");
+			bob.Do("click UI Root/Camera/MailDetail_FriendRequest/acceptBtn");
+			bob.Do("click UI Root/MainScene/friendBtn");
+			string shown = bob.Await("playerName  \"Alice\"");
+			Assert.Contains("friendCount  \"1/150\"", shown);
+			Assert.Contains("ub", server.friends["ua"]);
+
+			bob.Do("click " + friends + "grid/FriendItem/btnDelete");
+			bob.Await("Remove this friend?");
+			bob.Do("click UI Root/Camera/OSD/btn1");
+			bob.Await("Friend removed.");
+			Assert.Empty(server.friends["ua"]);
+		}
+	}
+
+	static Server.Profile[] friendsAliceAndBob(Server server)
+	{
+		server.friends["ua"] = new System.Collections.Generic.HashSet<string> { "ub" };
+		server.friends["ub"] = new System.Collections.Generic.HashSet<string> { "ua" };
+		return new[] { new Server.Profile { userId = "ua", name = "Alice" }, new Server.Profile { userId = "ub", name = "Bob" } };
+	}
+
+	[Fact]
+	public void AGiftToAFriendLeavesMyInventoryAndArrivesAsAGiftMail()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Profile[] both = friendsAliceAndBob(server);
+			both[0].diamond = 150;
+			both[0].inventory[100101] = 2;
+			using (var alice = JobTests.toMap(server, both[0]))
+			using (var bob = JobTests.toMap(server, both[1]))
+			{
+				alice.Do("click UI Root/MainScene/friendBtn");
+				alice.Await(friends + "grid/FriendItem/btnGift");
+				alice.Do("click " + friends + "grid/FriendItem/btnGift");
+				alice.Await("SendGiftPanel/propName  \"Plain Wallpaper\"");
+				alice.Do("click UI Root/Camera/SendGiftPanel/btnSendGift");
+				alice.Await("Gift sent.");
+				Assert.Equal(1, both[0].inventory[100101]);
+				Assert.Equal(50, both[0].diamond);
+
+				bob.Await(mail, 40);
+				bob.Do("click " + mail);
+				bob.Await("Alice sent you a gift.");
+				bob.Do("click UI Root/Camera/MailDetail_Gift/recvBtn");
+				until(() => both[1].inventory.ContainsKey(100101));
+				Assert.Empty(server.mails);
+			}
+		}
+	}
+
+	[Fact]
+	public void AMailToAFriendShowsOnTheirMapAndTheReplyGoesBackWhileTheMailReadIsGone()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Profile[] both = friendsAliceAndBob(server);
+			using (var alice = JobTests.toMap(server, both[0]))
+			using (var bob = JobTests.toMap(server, both[1]))
+			{
+				alice.Do("click UI Root/MainScene/friendBtn");
+				alice.Await(friends + "grid/FriendItem/btnChat");
+				alice.Do("click " + friends + "grid/FriendItem/btnChat");
+				alice.Await("FriendSendMailNode/receiveName  \"Bob\"");
+				alice.Do("type UI Root/Camera/FriendSendMailNode/uiInput see you at noon");
+				alice.Do("click UI Root/Camera/FriendSendMailNode/btnSend");
+				until(() => server.mails.Count == 1);
+
+				bob.Await(mail, 40);
+				bob.Do("click " + mail);
+				bob.Await("MailDetail_Chat/content  \"see you at noon\"");
+				bob.Await("MailDetail_Chat/senderName  \"Alice\"");
+				bob.Do("click UI Root/Camera/MailDetail_Chat/btnReply");
+				bob.Await("ReplyFriendMailNode/btnReply");
+				bob.Do("type UI Root/Camera/ReplyFriendMailNode/uiInput fine");
+				bob.Do("click UI Root/Camera/ReplyFriendMailNode/btnReply");
+				until(() => server.mails.Count == 1 && server.mails[0].receiver == "ua");
+				Assert.Equal("fine", server.mails[0].content);
+				Assert.Equal((int)Mail.kType.chat, server.mails[0].type);
+			}
+		}
+	}
+
+	[Fact]
+	public void ASponsorshipArrivesAsAMailWhoseMoneyIsTakenOnce()
+	{
+		using (var server = JobTests.started())
+		{
+			var alice = new Server.Profile { userId = "ua", name = "Alice" };
+			var bob = new Server.Profile { userId = "ub", name = "Bob", money = 1000 };
+			server.users["ua"] = alice;
+			server.mails.Add(new ZalteNo.MailMessageProto { mailId = 7, sender = "ua", receiver = "ub", type = (int)Mail.kType.sponsor, content = "120" });
+			using (var game = JobTests.toMap(server, bob))
+			{
+				game.Await(mail, 40);
+				game.Do("click " + mail);
+				game.Await("MailDetail_SponsorResponse/name  \"Alice\"");
+				game.Await("MailDetail_SponsorResponse/money  \"120\"");
+				game.Do("click UI Root/Camera/MailDetail_SponsorResponse/btnOK");
+				game.Await("moneyNode/coinLabel  \"1120\"");
+				Assert.Empty(server.mails);
+			}
+		}
+	}
+}
