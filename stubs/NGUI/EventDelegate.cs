@@ -1,5 +1,6 @@
 // Stand-in for NGUI (EventDelegate): a callback that is either a code delegate or a target
-// behaviour plus a method name (as a view wires it), and the helpers that keep lists of them.
+// behaviour plus a method name and its arguments (as a view wires them), and the helpers that
+// keep lists of them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,8 +13,16 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
+	/// <summary>An argument that a view passes to the method: the object it names.</summary>
+	[Serializable]
+	public class Parameter
+	{
+		public UnityEngine.Object obj;
+	}
+
 	public MonoBehaviour target;
 	public string methodName;
+	public Parameter[] parameters;
 
 	[NonSerialized] Callback mCallback;
 
@@ -39,11 +48,13 @@ public class EventDelegate
 		MonoBehaviour[] owners = target.GetComponents<MonoBehaviour>();
 		foreach (MonoBehaviour mb in new[] { target }.Concat(owners))
 		{
-			MethodInfo m = mb.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			int count = parameters == null ? 0 : parameters.Length;
+			MethodInfo m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				.FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == count);
 			if (m == null) continue;
 			try
 			{
-				m.Invoke(mb, null);
+				m.Invoke(mb, m.GetParameters().Select((p, i) => argument(parameters[i].obj, p.ParameterType)).ToArray());
 			}
 			catch (TargetInvocationException e)
 			{
@@ -51,8 +62,16 @@ public class EventDelegate
 			}
 			return true;
 		}
-		Debug.LogError("EventDelegate: " + target.name + " has no method " + methodName + "()");
+		Debug.LogError("EventDelegate: " + target.name + " has no method " + methodName + " taking " + (parameters == null ? 0 : parameters.Length) + " arguments");
 		return false;
+	}
+
+	// A view names an object; a parameter typed as one of its components gets that component.
+	static object argument(UnityEngine.Object obj, Type type)
+	{
+		if (obj == null || type.IsInstanceOfType(obj) || !typeof(Component).IsAssignableFrom(type)) return obj;
+		GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
+		return go.GetComponent(type);
 	}
 
 	bool Same(EventDelegate other)

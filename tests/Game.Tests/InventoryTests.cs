@@ -27,4 +27,53 @@ public class InventoryTests
 			}
 		}
 	}
+
+	const string pets = "UI Root/Camera/PetPanel/";
+
+	[Fact]
+	public void APetIsCombinedFromItsPiecesThenSummonedAndCancelled()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "u1", name = "Owner" };
+			profile.inventory[10002] = 109;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Do("click " + main + "petBtn");
+				game.Await(pets + "container/PetPanelItem/pieceLabel  \"109/10\"");
+				game.Do("click " + pets + "combineBtn");
+				// The pieces left are still the most one can hold.
+				game.Await("You cannot hold any more Puppy Piece.");
+				Assert.Equal(99, profile.inventory[10002]);
+				Assert.Equal(1, profile.inventory[10001]);
+
+				game.Do("click " + pets + "summonBtn");
+				game.Await(pets + "cancelSummonBtn");
+				Assert.Equal(1, server.pets["u1"]);
+				game.Do("click " + pets + "cancelSummonBtn");
+				game.Await(pets + "summonBtn");
+				Assert.Equal(0, server.pets["u1"]);
+			}
+		}
+	}
+
+	[Fact]
+	public void CombiningWithTooFewPiecesWarnsAndSendsNothing()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "u1", name = "Owner" };
+			profile.inventory[10002] = 3;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Do("click " + main + "petBtn");
+				game.Await(pets + "container/PetPanelItem/pieceLabel  \"3/10\"");
+				// Enough on the server now: a combine sent would succeed there.
+				profile.inventory[10002] = 10;
+				game.Do("click " + pets + "combineBtn");
+				game.Await("You do not have enough pet pieces.");
+				Assert.False(profile.inventory.ContainsKey(10001));
+			}
+		}
+	}
 }
