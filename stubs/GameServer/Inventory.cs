@@ -13,6 +13,8 @@ namespace GameServer
 		public readonly Dictionary<string, int> pets = new Dictionary<string, int>();
 		/// <summary>Each user's mount: mount id and colour.</summary>
 		public readonly Dictionary<string, MountInfoProto> mounts = new Dictionary<string, MountInfoProto>();
+		/// <summary>Each user's reputation, which a mount demands (the homes' luxury gives it in play).</summary>
+		public readonly Dictionary<string, int> reputations = new Dictionary<string, int>();
 
 		static List<Hashtable> table(string name)
 		{
@@ -44,7 +46,7 @@ namespace GameServer
 				return response;
 			});
 
-			// The profile carries the pet and the mount chosen last.
+			// The profile carries the pet and the mount chosen last, and the reputation.
 			Handler profile = handlers[typeof(QueryUserProfileRequest)];
 			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
 				var answer = (QueryUserProfileResponse)profile(request, response);
@@ -55,6 +57,9 @@ namespace GameServer
 					answer.userPet = new PetInfoProto { petId = petId, petLevel = petLevel(users[userId], petId) };
 				if (mounts.TryGetValue(userId, out mount))
 					answer.mount = mount;
+				int reputation;
+				if (reputations.TryGetValue(userId, out reputation))
+					answer.reputation = reputation;
 				return answer;
 			};
 
