@@ -227,7 +227,6 @@ public class LoginManager : MonoBehaviour
             }
             else
             {
-                UserData.sharedData().fetchInventory();
                 Director.replaceScene(SceneName.main);
             }
         }, (failureInfo) =>
