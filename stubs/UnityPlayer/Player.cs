@@ -185,6 +185,7 @@ namespace UnityPlayer
 		/// <summary>The parts of a scene that start hidden and that its controller shows when their time comes.</summary>
 		static readonly Dictionary<string, string[]> hiddenAtStart = new Dictionary<string, string[]> {
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
+			{ SceneName.room, new[] { "floorGridNode" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
@@ -194,6 +195,20 @@ namespace UnityPlayer
 				"friendBtn", "didPressFriendBtn", "chatBtn", "didPressChatBtn", "focusBtn", "didPressFocusBtn", "mapBtn", "didPressMapBtn",
 				"guildBtn", "didPressGuildBtn", "emotionBtn", "didPressEmotionBtn", "petBtn", "didPressPetBtn", "locateBtn", "didPressLocateBtn",
 				"uiAuctionSeeNode/auctionSeeBackBtn", "didPressAuctionSeeBackBtn", "signBtn", "didPressSignBtn" } },
+			{ SceneName.room, new[] { "storageBtn", "didPressStorageBtn" } },
+		};
+
+		/// <summary>The switches (UIToggle) that the scene wires to its controller: each one's path, then the method its onChange calls.</summary>
+		static readonly Dictionary<string, string[]> toggledAtStart = new Dictionary<string, string[]> {
+			{ SceneName.room, new[] { "editBtn", "didPressEditBtn" } },
+		};
+
+		/// <summary>
+		/// The scenes whose controller holds the whole scene (its camera and UI) in the field named
+		/// here, which the code hides while another scene is pushed over it.
+		/// </summary>
+		static readonly Dictionary<string, string> wholeSceneField = new Dictionary<string, string> {
+			{ SceneName.main, "scene" }, { SceneName.room, "scene" },
 		};
 
 		/// <summary>
@@ -208,7 +223,8 @@ namespace UnityPlayer
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
-			Host.Spawn("Main Camera", typeof(Camera)).tag = "MainCamera";
+			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) } : new[] { typeof(Camera) });
+			mainCamera.tag = "MainCamera";
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -242,6 +258,23 @@ namespace UnityPlayer
 					Component target = root.GetComponent(controller);
 					for (int i = 0; i < wired.Length; i += 2)
 						UIEventListener.Get(child(root, wired[i])).onClick = handler(target, wired[i + 1]);
+				}
+				if (toggledAtStart.TryGetValue(scene, out wired))
+					for (int i = 0; i < wired.Length; i += 2)
+					{
+						GameObject toggle = child(root, wired[i]);
+						(toggle.GetComponent<UIToggle>() ?? toggle.AddComponent<UIToggle>()).onChange.Add(new EventDelegate((MonoBehaviour)root.GetComponent(controller), wired[i + 1]));
+					}
+				string field;
+				if (wholeSceneField.TryGetValue(scene, out field))
+				{
+					controller.GetField(field).SetValue(root.GetComponent(controller), uiRoot);
+					mainCamera.transform.parent = uiRoot.transform;
+				}
+				if (scene == SceneName.room)
+				{
+					child(root, "floorNode").AddComponent<RoomWallFloor>().isFloor = true;
+					child(root, "wallNode").AddComponent<RoomWallFloor>();
 				}
 			}
 			else
