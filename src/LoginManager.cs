@@ -209,8 +209,8 @@ public class LoginManager : MonoBehaviour
     #region Enter game
     /// <summary>
     /// With the socket connected: saves the chosen server for the next launch, fetches the
-    /// profile, then opens character creation when the user has no character (no nickname) yet,
-    /// else the main scene.
+    /// profile and the inventory, then opens character creation when the user has no character (no
+    /// nickname) yet, else the main scene.
     /// </summary>
     public void fetchMyInfoAndEnterGame()
     {
@@ -220,6 +220,7 @@ public class LoginManager : MonoBehaviour
         SocketManager.sharedManager().fetchMyInfo((successInfo) =>
         {
             LoadingPanel.remove();
+            UserData.sharedData().fetchInventory();
             if (string.IsNullOrEmpty(UserData.getNickname()))
             {
                 Director.replaceScene(SceneName.createCharacter);

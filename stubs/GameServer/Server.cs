@@ -222,7 +222,7 @@ namespace GameServer
 			HmmSocketMessage.MessageType replyKind;
 			Type requestType, responseType;
 			if (!kind.EndsWith("Request") || !Enum.TryParse(kind.Substring(0, kind.Length - 7) + "Response", out replyKind)
-				|| !protoTypes.TryGetValue(kind, out requestType))
+				|| !protoTypes.TryGetValue(Regex.Replace(kind, "ProtoRequest$", "Request"), out requestType))
 			{
 				reply.code = HmmSocketMessage.CodeType.InvalidSocketMessageType;
 				return reply;
@@ -233,7 +233,7 @@ namespace GameServer
 				object request = Serializer.NonGeneric.Deserialize(requestType, new MemoryStream(message.nestedProtoMsg ?? new byte[0]));
 				// A reply kind with no message class (the client reads nothing of it) goes without a payload.
 				if (!responseTypes.TryGetValue(replyKind.ToString(), out responseType))
-					protoTypes.TryGetValue(replyKind.ToString(), out responseType);
+					protoTypes.TryGetValue(Regex.Replace(replyKind.ToString(), "ProtoResponse$", "Response"), out responseType);
 				object response = responseType == null ? null : blank(responseType, 0);
 				Handler handler;
 				var report = request as ReportClientUserIdRequest;

@@ -273,6 +273,8 @@ namespace UnityPlayer
 				}
 				if (scene == SceneName.room)
 				{
+					// The scene's camera looks down into the room from its far corner, where configRoomSize puts it.
+					mainCamera.transform.eulerAngles = new Vector3(40f, 225f, 0f);
 					child(root, "floorNode").AddComponent<RoomWallFloor>().isFloor = true;
 					child(root, "wallNode").AddComponent<RoomWallFloor>();
 				}

@@ -34,4 +34,43 @@ public class HomeTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AChairFromStorageIsPlacedStaysForTheNextVisitAndGoesBackWhenRemoved()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "h1", name = "Homer" };
+			profile.inventory[chair] = 1;
+			using (var game = toMyHome(server, profile))
+			{
+				game.Do("click " + room + "editBtn");
+				game.Await(room + "storageBtn");
+				game.Do("click " + room + "storageBtn");
+				game.Await("StoragePanel/revealer/line0/Wooden Chair");
+				game.Do("click " + ui + "StoragePanel/revealer/line0/Wooden Chair");
+				game.Await(ui + "FurnitureEditBoard/confirmBtn");
+				game.Do("click " + ui + "FurnitureEditBoard/confirmBtn");
+				game.Await(room + "reputationLabel  \"25\"");
+				Assert.Equal(chair, server.room("h1", 30100).decorations.Single().id);
+				Assert.Equal(0, profile.inventory[chair]);
+
+				game.Do("click " + room + "leaveBtn");
+				game.Await("UI Root/MainScene/homeBtn");
+				game.Do("click UI Root/MainScene/homeBtn");
+				game.Await(room + "furnitureNode/" + chair + "  [button]");
+
+				game.Do("click " + room + "editBtn");
+				game.Await(room + "storageBtn");
+				game.Do("click " + room + "furnitureNode/" + chair);
+				game.Await(ui + "FurnitureEditBoard/deleteBtn");
+				game.Do("click " + ui + "FurnitureEditBoard/deleteBtn");
+				game.Await("Remove Wooden Chair from the room?");
+				game.Do("click " + ui + "OSD/btn1");
+				game.Await(room + "reputationLabel  \"20\"");
+				Assert.Empty(server.room("h1", 30100).decorations);
+				Assert.Equal(1, profile.inventory[chair]);
+			}
+		}
+	}
 }
