@@ -18,6 +18,14 @@ public class HomeTests
 		return game;
 	}
 
+	/// <summary>Shows the screens until they show the anchor without the text.</summary>
+	static void gone(Session game, string text, string anchor)
+	{
+		for (int i = 0; i < 40 && game.Await(anchor).Contains(text); i++)
+			System.Threading.Thread.Sleep(250);
+		Assert.DoesNotContain(text, game.Await(anchor));
+	}
+
 	[Fact]
 	public void MyHomeShowsItsFurnitureAndTheLeaveButtonGoesBackToTheMap()
 	{
@@ -71,6 +79,40 @@ public class HomeTests
 				Assert.Empty(server.room("h1", 30100).decorations);
 				Assert.Equal(1, profile.inventory[chair]);
 			}
+		}
+	}
+
+	[Fact]
+	public void APostOnMyMessageBoardIsThereOnTheNextVisitAndIDeleteIt()
+	{
+		using (var server = JobTests.started())
+		using (var game = toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
+		{
+			string board = ui + "MsgBoardPanel/";
+			game.Do("click " + room + "msgBoardBtn");
+			game.Await(board + "postBtn");
+			game.Do("click " + board + "postBtn");
+			game.Await(board + "editBoard/inputField");
+			game.Do("type " + board + "editBoard/inputField    ");
+			game.Do("click " + board + "editBoard/editPostBtn");
+			Assert.DoesNotContain("editBoard", game.Await(board + "postBtn"));
+			Assert.False(server.messageBoards.ContainsKey("h1"));
+
+			game.Do("click " + board + "postBtn");
+			game.Do("type " + board + "editBoard/inputField Welcome home");
+			game.Do("click " + board + "editBoard/editPostBtn");
+			game.Await("msgLabel  \"Welcome home\"");
+
+			game.Do("click " + room + "leaveBtn");
+			game.Await("UI Root/MainScene/homeBtn");
+			game.Do("click UI Root/MainScene/homeBtn");
+			game.Await(room + "msgBoardBtn");
+			game.Do("click " + room + "msgBoardBtn");
+			game.Await("msgLabel  \"Welcome home\"");
+			game.Do("click " + board + "scroller/container/item/btnContainer/deleteBtn");
+			game.Do("click " + ui + "OSD/btn1");
+			gone(game, "Welcome home", board + "postBtn");
+			Assert.Empty(server.messageBoards["h1"]);
 		}
 	}
 }
