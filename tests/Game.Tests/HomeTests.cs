@@ -115,4 +115,27 @@ public class HomeTests
 			Assert.Empty(server.messageBoards["h1"]);
 		}
 	}
+
+	[Fact]
+	public void ANewWallpaperFromStorageReplacesTheWallWhichGoesBackToStorage()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "h1", name = "Homer" };
+			profile.inventory[100102] = 1;
+			using (var game = toMyHome(server, profile))
+			{
+				game.Do("click " + room + "editBtn");
+				game.Await(room + "storageBtn");
+				game.Do("click " + room + "storageBtn");
+				game.Await("StoragePanel/revealer/line0/Starry Wallpaper");
+				game.Do("click " + ui + "StoragePanel/revealer/line0/Starry Wallpaper");
+				game.Await(ui + "WallFloorEditBoard/luxuryUpLabel  \"+10\"");
+				game.Do("click " + ui + "WallFloorEditBoard/confirmBtn");
+				game.Await(room + "reputationLabel  \"30\"");
+				Assert.Equal(100102, server.room("h1", 30100).wall);
+				Assert.Equal(1, profile.inventory[100101]);
+			}
+		}
+	}
 }
