@@ -1,0 +1,141 @@
+using System.Linq;
+using GameServer;
+using Xunit;
+
+// The jobs of a home, from the map's home button: the room, its furniture, walls and floors, part
+// time jobs at another player's furniture and the message board.
+public class HomeTests
+{
+	const string room = "UI Root/RoomScene/";
+	const string ui = "UI Root/Camera/";
+	const int chair = 400101;
+
+	static Session toMyHome(Server server, Server.Profile profile)
+	{
+		Session game = JobTests.toMap(server, profile);
+		game.Do("click UI Root/MainScene/homeBtn");
+		game.Await(room + "leaveBtn");
+		return game;
+	}
+
+	/// <summary>Shows the screens until they show the anchor without the text.</summary>
+	static void gone(Session game, string text, string anchor)
+	{
+		for (int i = 0; i < 40 && game.Await(anchor).Contains(text); i++)
+			System.Threading.Thread.Sleep(250);
+		Assert.DoesNotContain(text, game.Await(anchor));
+	}
+
+	[Fact]
+	public void MyHomeShowsItsFurnitureAndTheLeaveButtonGoesBackToTheMap()
+	{
+		using (var server = JobTests.started())
+		{
+			server.room("h1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = chair, x = 2, z = 3 });
+			using (var game = toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
+			{
+				string shown = game.Await(room + "furnitureNode/" + chair + "  [button]");
+				Assert.Contains(room + "editBtn", shown);
+				Assert.DoesNotContain("MainScene", shown);
+				game.Do("click " + room + "leaveBtn");
+				Assert.DoesNotContain("RoomScene", game.Await("UI Root/MainScene/homeBtn"));
+			}
+		}
+	}
+
+	[Fact]
+	public void AChairFromStorageIsPlacedStaysForTheNextVisitAndGoesBackWhenRemoved()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "h1", name = "Homer" };
+			profile.inventory[chair] = 1;
+			using (var game = toMyHome(server, profile))
+			{
+				game.Do("click " + room + "editBtn");
+				game.Await(room + "storageBtn");
+				game.Do("click " + room + "storageBtn");
+				game.Await("StoragePanel/revealer/line0/Wooden Chair");
+				game.Do("click " + ui + "StoragePanel/revealer/line0/Wooden Chair");
+				game.Await(ui + "FurnitureEditBoard/confirmBtn");
+				game.Do("click " + ui + "FurnitureEditBoard/confirmBtn");
+				game.Await(room + "reputationLabel  \"25\"");
+				Assert.Equal(chair, server.room("h1", 30100).decorations.Single().id);
+				Assert.Equal(0, profile.inventory[chair]);
+
+				game.Do("click " + room + "leaveBtn");
+				game.Await("UI Root/MainScene/homeBtn");
+				game.Do("click UI Root/MainScene/homeBtn");
+				game.Await(room + "furnitureNode/" + chair + "  [button]");
+
+				game.Do("click " + room + "editBtn");
+				game.Await(room + "storageBtn");
+				game.Do("click " + room + "furnitureNode/" + chair);
+				game.Await(ui + "FurnitureEditBoard/deleteBtn");
+				game.Do("click " + ui + "FurnitureEditBoard/deleteBtn");
+				game.Await("Remove Wooden Chair from the room?");
+				game.Do("click " + ui + "OSD/btn1");
+				game.Await(room + "reputationLabel  \"20\"");
+				Assert.Empty(server.room("h1", 30100).decorations);
+				Assert.Equal(1, profile.inventory[chair]);
+			}
+		}
+	}
+
+	[Fact]
+	public void APostOnMyMessageBoardIsThereOnTheNextVisitAndIDeleteIt()
+	{
+		using (var server = JobTests.started())
+		using (var game = toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
+		{
+			string board = ui + "MsgBoardPanel/";
+			game.Do("click " + room + "msgBoardBtn");
+			game.Await(board + "postBtn");
+			game.Do("click " + board + "postBtn");
+			game.Await(board + "editBoard/inputField");
+			game.Do("type " + board + "editBoard/inputField    ");
+			game.Do("click " + board + "editBoard/editPostBtn");
+			Assert.DoesNotContain("editBoard", game.Await(board + "postBtn"));
+			Assert.False(server.messageBoards.ContainsKey("h1"));
+
+			game.Do("click " + board + "postBtn");
+			game.Do("type " + board + "editBoard/inputField Welcome home");
+			game.Do("click " + board + "editBoard/editPostBtn");
+			game.Await("msgLabel  \"Welcome home\"");
+
+			game.Do("click " + room + "leaveBtn");
+			game.Await("UI Root/MainScene/homeBtn");
+			game.Do("click UI Root/MainScene/homeBtn");
+			game.Await(room + "msgBoardBtn");
+			game.Do("click " + room + "msgBoardBtn");
+			game.Await("msgLabel  \"Welcome home\"");
+			game.Do("click " + board + "scroller/container/item/btnContainer/deleteBtn");
+			game.Do("click " + ui + "OSD/btn1");
+			gone(game, "Welcome home", board + "postBtn");
+			Assert.Empty(server.messageBoards["h1"]);
+		}
+	}
+
+	[Fact]
+	public void ANewWallpaperFromStorageReplacesTheWallWhichGoesBackToStorage()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "h1", name = "Homer" };
+			profile.inventory[100102] = 1;
+			using (var game = toMyHome(server, profile))
+			{
+				game.Do("click " + room + "editBtn");
+				game.Await(room + "storageBtn");
+				game.Do("click " + room + "storageBtn");
+				game.Await("StoragePanel/revealer/line0/Starry Wallpaper");
+				game.Do("click " + ui + "StoragePanel/revealer/line0/Starry Wallpaper");
+				game.Await(ui + "WallFloorEditBoard/luxuryUpLabel  \"+10\"");
+				game.Do("click " + ui + "WallFloorEditBoard/confirmBtn");
+				game.Await(room + "reputationLabel  \"30\"");
+				Assert.Equal(100102, server.room("h1", 30100).wall);
+				Assert.Equal(1, profile.inventory[100101]);
+			}
+		}
+	}
+}
