@@ -85,16 +85,6 @@ namespace GameServer
 					endLo = (column + 2) * blockSize - 180, endLa = (row + 2) * blockSize - 90
 				};
 			});
-			route("map/v1/block", request => {
-				int blockId = int.Parse(request.query["blockId"]);
-				double startLo = blockId % blocksPerRow * blockSize - 180, startLa = blockId / blocksPerRow * blockSize - 90;
-				return new {
-					blockData = string.Join(",", Enumerable.Repeat(1, 25 * 25)),
-					startLo = startLo, startLa = startLa, endLo = startLo + blockSize, endLa = startLa + blockSize
-				};
-			});
-			route("map/v1/landform", request => new { landformData = new object[0] });
-			route("map/v1/resourcepoint", request => new { resourcePointData = new object[0] });
 			route("map/v1/enemypoint", request => new { enemyPointData = new object[0] });
 		}
 

@@ -21,6 +21,9 @@ namespace UnityEngine
 		// alive in the scene, or stays null, as a reference from a prefab to a scene object is.
 		public static readonly HashSet<Type> sceneOnlyTypes = new HashSet<Type>();
 
+		// Fields that every scene and view leaves empty because the code sets them: they stay null.
+		public static readonly HashSet<System.Reflection.FieldInfo> keptNullFields = new HashSet<System.Reflection.FieldInfo>();
+
 		// Set by Application.Quit: the player stops.
 		public static bool quitRequested;
 

@@ -30,7 +30,9 @@ namespace UnityPlayer
 			Host.sceneLoader = setupScene;
 			Host.sceneOnlyTypes.UnionWith(new[] { typeof(LoginSceneController), typeof(RegSceneController), typeof(CreateCharacterSceneController),
 				typeof(MainSceneController), typeof(RoomSceneController), typeof(TowerSceneController), typeof(ComicsSceneController),
-				typeof(BuildingCustomizeController) });
+				typeof(BuildingCustomizeController), typeof(MainSceneCamera) });
+			// A character's name board and pet are made by its own code, never by a scene or view.
+			Host.keptNullFields.UnionWith(new[] { typeof(global::Player).GetField("nameBoard"), typeof(global::Player).GetField("pet") });
 			// The device's position, "latitude,longitude", as a setting; without it the device has no fix.
 			string location = Environment.GetEnvironmentVariable("UNITY_LOCATION");
 			if (!string.IsNullOrEmpty(location))
@@ -141,10 +143,13 @@ namespace UnityPlayer
 			var parts = new List<string>();
 			UIInput input = node.GetComponent<UIInput>();
 			UILabel label = node.GetComponent<UILabel>();
+			TextMesh mesh = node.GetComponent<TextMesh>();
 			if (input != null)
 				parts.Add("[input] \"" + input.value + "\"");
 			else if (label != null && !string.IsNullOrEmpty(label.text))
 				parts.Add("\"" + label.text + "\"");
+			else if (mesh != null && !string.IsNullOrEmpty(mesh.text))
+				parts.Add("\"" + mesh.text + "\"");
 			if (clickable(node.gameObject))
 				parts.Add("[button]");
 			if (parts.Count > 0)
@@ -185,6 +190,7 @@ namespace UnityPlayer
 		/// <summary>The parts of a scene that start hidden and that its controller shows when their time comes.</summary>
 		static readonly Dictionary<string, string[]> hiddenAtStart = new Dictionary<string, string[]> {
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
+			{ SceneName.main, new[] { "transmitBtn/waitingMark" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
@@ -208,7 +214,7 @@ namespace UnityPlayer
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
-			Host.Spawn("Main Camera", typeof(Camera)).tag = "MainCamera";
+			Host.Spawn("Main Camera", scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera) } : new[] { typeof(Camera) }).tag = "MainCamera";
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -222,6 +228,7 @@ namespace UnityPlayer
 					controller = typeof(MainSceneController);
 					Host.Spawn("SocialManager", typeof(SocialManager));
 					Host.Spawn("BrickPool", typeof(BrickPool));
+					Host.Spawn("LandformPool", typeof(LandformPool));
 					break;
 				case SceneName.room: controller = typeof(RoomSceneController); break;
 				case SceneName.towerScene: controller = typeof(TowerSceneController); break;
@@ -235,7 +242,7 @@ namespace UnityPlayer
 				string[] hidden;
 				if (hiddenAtStart.TryGetValue(scene, out hidden))
 					foreach (string name in hidden)
-						root.transform.Find(name).gameObject.SetActive(false);
+						child(root, name).SetActive(false);
 				string[] wired;
 				if (wiredAtStart.TryGetValue(scene, out wired))
 				{

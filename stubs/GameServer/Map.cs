@@ -1,0 +1,99 @@
+// Stand-in for the map server and the map's socket requests: each block's ground, landforms, road
+// plates and resource points, made from its block id (the same id gives the same block), and the
+// resource points each user has collected.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ZalteNo;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>The brick of a block's road row and column (a road brick of AlongRoad.isRoadBrick), and of the rest.</summary>
+		const int roadBrick = 15000, groundBrick = 1;
+		/// <summary>The road row and column of every block, in bricks.</summary>
+		const int roadLine = 12;
+		/// <summary>Each user's collected resource points, by point id.</summary>
+		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
+
+		partial void addMap()
+		{
+			route("map/v1/block", request => {
+				int blockId = int.Parse(request.query["blockId"]);
+				double startLo = blockId % blocksPerRow * blockSize - 180, startLa = blockId / blocksPerRow * blockSize - 90;
+				var bricks = Enumerable.Range(0, MapBlock.xWidth * MapBlock.zWidth)
+					.Select(i => i % MapBlock.xWidth == roadLine || i / MapBlock.xWidth == roadLine ? roadBrick : groundBrick);
+				return new {
+					blockData = string.Join(",", bricks),
+					startLo = startLo, startLa = startLa, endLo = startLo + blockSize, endLa = startLa + blockSize
+				};
+			});
+			route("map/v1/landform", request => new { landformData = landforms(int.Parse(request.query["blockId"])) });
+			route("map/v1/resourcepoint", request => new { resourcePointData = resourcePoints(int.Parse(request.query["blockId"])) });
+
+			on<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
+				HashSet<string> collected;
+				if (collectedPoints.TryGetValue(request.userId, out collected))
+					response.resourcePointId.AddRange(collected);
+				return response;
+			});
+			on<CollectMapResourceProtoRequest, CollectMapResourceProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				HashSet<string> collected;
+				if (!collectedPoints.TryGetValue(request.userId, out collected))
+					collectedPoints[request.userId] = collected = new HashSet<string>();
+				if (!collected.Add(request.resPointId))
+				{
+					response.code = CollectMapResourceProtoResponse.ResponseCode.EXCEED_COLLECT_LIMIT;
+					return response;
+				}
+				// The point's type picks the prop: the n-th prop of the table that collecting gives.
+				int propId = collectedProps()[(request.type - 1) % collectedProps().Count];
+				int count;
+				user.inventory.TryGetValue(propId, out count);
+				user.inventory[propId] = count + 1;
+				response.propReward = new PropInfoProto { propId = propId, propCount = 1 };
+				response.userInventory.AddRange(user.props());
+				return response;
+			});
+		}
+
+		/// <summary>A block's landforms: a few decorations off the roads and a road plate on each road.</summary>
+		static List<LandformJson> landforms(int blockId)
+		{
+			var random = new Random(blockId);
+			var list = new List<LandformJson>();
+			for (int i = 0; i < 3; i++)
+				list.Add(new LandformJson { id = 1 + random.Next(5), x = offRoad(random), z = offRoad(random), r = random.Next(4) });
+			list.Add(new LandformJson { id = 100001, x = roadLine, z = random.Next(MapBlock.zWidth), r = 2 });
+			list.Add(new LandformJson { id = 100002, x = random.Next(MapBlock.xWidth), z = roadLine, r = 0 });
+			return list;
+		}
+
+		/// <summary>A block's resource points, one of each type; a point's id names its block.</summary>
+		static List<ResourcePointJson> resourcePoints(int blockId)
+		{
+			var random = new Random(blockId + 1);
+			return Enumerable.Range(1, 4).Select(type => new ResourcePointJson {
+				id = blockId + "-" + type, x = offRoad(random), z = offRoad(random), type = type }).ToList();
+		}
+
+		static int offRoad(Random random)
+		{
+			int at = random.Next(MapBlock.xWidth - 1);
+			return at < roadLine ? at : at + 1;
+		}
+
+		/// <summary>The props that collecting a resource point gives, as the client's prop table says.</summary>
+		static List<int> collectedProps()
+		{
+			string[] lines = File.ReadAllLines(Path.Combine(UnityEngine.Host.resourcesRoot, "CommonData", "Prop.csv"));
+			string[] header = lines[0].Split(',');
+			int id = Array.IndexOf(header, "id"), way = Array.IndexOf(header, "GetWay1");
+			return lines.Skip(1).Select(line => line.Split(','))
+				.Where(cells => cells.Length > way && cells[way] == "prop_getway_collect").Select(cells => int.Parse(cells[id])).ToList();
+		}
+	}
+}
