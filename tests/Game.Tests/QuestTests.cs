@@ -1,0 +1,44 @@
+using System;
+using GameServer;
+using Xunit;
+
+// Quests, hand-in and the guide, each from the map as a person taps them, against the server
+// stand-in's quest state.
+public class QuestTests
+{
+	const string list = "UI Root/Camera/QuestListPanel/";
+
+	/// <summary>Waits for the server stand-in's state to hold what a tap sent.</summary>
+	static void until(Func<bool> done, int seconds = 20)
+	{
+		DateTime end = DateTime.Now.AddSeconds(seconds);
+		while (!done())
+		{
+			Assert.True(DateTime.Now < end, "the server's state never changed");
+			System.Threading.Thread.Sleep(100);
+		}
+	}
+
+	[Fact]
+	public void AnAcceptedQuestShowsInTheQuestListWithItsProgressAndIsGivenUpThere()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q1", name = "Quester" };
+			server.questState("q1").onGoing[2] = string.Empty;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Do("click UI Root/MainScene/questBtn");
+				string shown = game.Await("Toys for the Children");
+				Assert.Contains("Bring the baker 2 toy cars.", shown);
+				Assert.Contains("Toy Car [FF2A00FF][0/2][-]", shown);
+
+				game.Do("click " + list + "questContainer/QuestListItem/giveUpBtn");
+				game.Await("QuestGiveUpConfirm/btn2");
+				game.Do("click UI Root/Camera/QuestGiveUpConfirm/btn2");
+				until(() => server.questState("q1").onGoing.Count == 0);
+				Assert.DoesNotContain("Toys for the Children", game.Await(list + "questTab"));
+			}
+		}
+	}
+}
