@@ -41,4 +41,24 @@ public class QuestTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AQuestIsTakenAtItsNpcAndOffersNoCompletionThereWhileItsGoalIsNotReached()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "q2", name = "Taker" }))
+		{
+			const string dialog = "UI Root/Camera/QuestDialogPanel/";
+			game.Await("npcNode/Baker");
+			game.Do("click UI Root/MainScene/npcNode/Baker");
+			game.Await("Could you bring me two toy cars?");
+			game.Do("click " + dialog + "startNode/acceptBtn");
+			until(() => server.questState("q2").onGoing.ContainsKey(2));
+
+			game.Do("click UI Root/MainScene/npcNode/Baker");
+			string shown = game.Await("Do you have the toy cars yet?");
+			Assert.DoesNotContain("completeBtn", shown);
+			Assert.DoesNotContain(2, server.questState("q2").completed);
+		}
+	}
 }
