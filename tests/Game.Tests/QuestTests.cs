@@ -19,6 +19,17 @@ public class QuestTests
 		}
 	}
 
+	/// <summary>Taps an NPC on the map until its dialog shows text (taps while the map is still being built go unheard).</summary>
+	static string talk(Session game, string npc, string text)
+	{
+		for (int tries = 1; ; tries++)
+		{
+			game.Do("click UI Root/MainScene/npcNode/" + npc);
+			try { return game.Await(text, 10); }
+			catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+		}
+	}
+
 	[Fact]
 	public void AnAcceptedQuestShowsInTheQuestListWithItsProgressAndIsGivenUpThere()
 	{
@@ -50,13 +61,11 @@ public class QuestTests
 		{
 			const string dialog = "UI Root/Camera/QuestDialogPanel/";
 			game.Await("npcNode/Baker");
-			game.Do("click UI Root/MainScene/npcNode/Baker");
-			game.Await("Could you bring me two toy cars?");
+			talk(game, "Baker", "Could you bring me two toy cars?");
 			game.Do("click " + dialog + "startNode/acceptBtn");
 			until(() => server.questState("q2").onGoing.ContainsKey(2));
 
-			game.Do("click UI Root/MainScene/npcNode/Baker");
-			string shown = game.Await("Do you have the toy cars yet?");
+			string shown = talk(game, "Baker", "Do you have the toy cars yet?");
 			Assert.DoesNotContain("completeBtn", shown);
 			Assert.DoesNotContain(2, server.questState("q2").completed);
 		}
