@@ -1,0 +1,73 @@
+using System;
+using GameServer;
+using Xunit;
+
+// Quests, hand-in and the guide, each from the map as a person taps them, against the server
+// stand-in's quest state.
+public class QuestTests
+{
+	const string list = "UI Root/Camera/QuestListPanel/";
+
+	/// <summary>Waits for the server stand-in's state to hold what a tap sent.</summary>
+	static void until(Func<bool> done, int seconds = 20)
+	{
+		DateTime end = DateTime.Now.AddSeconds(seconds);
+		while (!done())
+		{
+			Assert.True(DateTime.Now < end, "the server's state never changed");
+			System.Threading.Thread.Sleep(100);
+		}
+	}
+
+	/// <summary>Taps an NPC on the map until its dialog shows text (taps while the map is still being built go unheard).</summary>
+	static string talk(Session game, string npc, string text)
+	{
+		for (int tries = 1; ; tries++)
+		{
+			game.Do("click UI Root/MainScene/npcNode/" + npc);
+			try { return game.Await(text, 10); }
+			catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+		}
+	}
+
+	[Fact]
+	public void AnAcceptedQuestShowsInTheQuestListWithItsProgressAndIsGivenUpThere()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q1", name = "Quester" };
+			server.questState("q1").onGoing[2] = string.Empty;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Do("click UI Root/MainScene/questBtn");
+				string shown = game.Await("Toys for the Children");
+				Assert.Contains("Bring the baker 2 toy cars.", shown);
+				Assert.Contains("Toy Car [FF2A00FF][0/2][-]", shown);
+
+				game.Do("click " + list + "questContainer/QuestListItem/giveUpBtn");
+				game.Await("QuestGiveUpConfirm/btn2");
+				game.Do("click UI Root/Camera/QuestGiveUpConfirm/btn2");
+				until(() => server.questState("q1").onGoing.Count == 0);
+				Assert.DoesNotContain("Toys for the Children", game.Await(list + "questTab"));
+			}
+		}
+	}
+
+	[Fact]
+	public void AQuestIsTakenAtItsNpcAndOffersNoCompletionThereWhileItsGoalIsNotReached()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "q2", name = "Taker" }))
+		{
+			const string dialog = "UI Root/Camera/QuestDialogPanel/";
+			game.Await("npcNode/Baker");
+			talk(game, "Baker", "Could you bring me two toy cars?");
+			game.Do("click " + dialog + "startNode/acceptBtn");
+			until(() => server.questState("q2").onGoing.ContainsKey(2));
+
+			string shown = talk(game, "Baker", "Do you have the toy cars yet?");
+			Assert.DoesNotContain("completeBtn", shown);
+			Assert.DoesNotContain(2, server.questState("q2").completed);
+		}
+	}
+}
