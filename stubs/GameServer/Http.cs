@@ -95,7 +95,6 @@ namespace GameServer
 			});
 			route("map/v1/landform", request => new { landformData = new object[0] });
 			route("map/v1/resourcepoint", request => new { resourcePointData = new object[0] });
-			route("map/v1/enemypoint", request => new { enemyPointData = new object[0] });
 		}
 
 		string newUser()

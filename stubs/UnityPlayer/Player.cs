@@ -30,7 +30,7 @@ namespace UnityPlayer
 			Host.sceneLoader = setupScene;
 			Host.sceneOnlyTypes.UnionWith(new[] { typeof(LoginSceneController), typeof(RegSceneController), typeof(CreateCharacterSceneController),
 				typeof(MainSceneController), typeof(RoomSceneController), typeof(TowerSceneController), typeof(ComicsSceneController),
-				typeof(BuildingCustomizeController) });
+				typeof(BuildingCustomizeController), typeof(Pet) });
 			// The device's position, "latitude,longitude", as a setting; without it the device has no fix.
 			string location = Environment.GetEnvironmentVariable("UNITY_LOCATION");
 			if (!string.IsNullOrEmpty(location))

@@ -1,0 +1,108 @@
+// Stand-in for the game's servers: combat. The enemy points of the map blocks, the hits on enemies
+// (their loot and experience), dying and reviving, world bosses, careers and the tower.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using ZalteNo;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>Enemy points each user has farmed (point ids), until the daily refresh.</summary>
+		public readonly Dictionary<string, HashSet<string>> farmedEnemyPoints = new Dictionary<string, HashSet<string>>();
+		/// <summary>Experience a kill gives for each level of the enemy (the EnemyData table's level).</summary>
+		public int killExpPerEnemyLevel = 20;
+
+		static List<Hashtable> table(string name)
+		{
+			return Utils.readCommonDataCSV(name) ?? new List<Hashtable>();
+		}
+
+		static Hashtable row(string name, string key, int value)
+		{
+			return table(name).FirstOrDefault(r => r.valueForKey<int>(key, 0) == value);
+		}
+
+		/// <summary>A block's enemy points: three of them, placed and typed from the block id alone.</summary>
+		public static List<object> enemyPoints(int blockId)
+		{
+			var random = new Random(blockId);
+			List<int> types = table("EnemyData").Select(r => r.valueForKey<int>("enemyType", 0)).ToList();
+			var points = new List<object>();
+			for (int i = 0; i < 3; i++)
+				points.Add(new { id = string.Format("e{0}-{1}", blockId, i), x = random.Next(2, 23), z = random.Next(2, 23),
+					type = types.Count == 0 ? 0 : types[random.Next(types.Count)] });
+			return points;
+		}
+
+		HashSet<string> farmed(string userId)
+		{
+			HashSet<string> set;
+			if (!farmedEnemyPoints.TryGetValue(userId, out set))
+				farmedEnemyPoints[userId] = set = new HashSet<string>();
+			return set;
+		}
+
+		/// <summary>Adds experience, levelling up by the LevelExperience table.</summary>
+		static void gainExp(Profile user, int exp)
+		{
+			user.exp += exp;
+			int need;
+			while ((need = ExpManager.sharedManager().getExpTotalToLevelUp(user.level)) > 0 && user.exp >= need)
+			{
+				user.exp -= need;
+				user.level++;
+			}
+		}
+
+		partial void addCombat()
+		{
+			route("map/v1/enemypoint", request => new { enemyPointData = enemyPoints(int.Parse(request.query["blockId"])) });
+
+			// The map's points list: the map area fills the resource points, this one the farmed enemy points.
+			Handler mapPoints;
+			handlers.TryGetValue(typeof(QueryUserMapPointListProtoRequest), out mapPoints);
+			handlers[typeof(QueryUserMapPointListProtoRequest)] = (request, response) => {
+				if (mapPoints != null)
+					response = mapPoints(request, response);
+				var answer = (QueryUserMapPointListProtoResponse)response;
+				answer.enemyPointId.AddRange(farmed(((QueryUserMapPointListProtoRequest)request).userId));
+				return answer;
+			};
+
+			on<ThrowMoneyProtoRequest, ThrowMoneyProtoResponse>((request, response) => {
+				Profile user;
+				if (!users.TryGetValue(request.userId, out user))
+					return response;
+				int exp = 0;
+				foreach (EnemyInfoProto enemy in request.targetEnemy)
+				{
+					var hit = new EnemyInfoProto { enemyId = enemy.enemyId, enemyType = enemy.enemyType, modelId = enemy.modelId,
+						hp = enemy.hp, damage = enemy.damage, enemyPointId = enemy.enemyPointId };
+					// A point farmed already gives nothing again; the hit that ends the enemy farms it.
+					if (enemy.farmed && (string.IsNullOrEmpty(enemy.enemyPointId) || farmed(user.userId).Add(enemy.enemyPointId)))
+					{
+						hit.farmed = true;
+						Hashtable data = EnemyDataManager.sharedManager().getEnemyInfo(enemy.enemyType);
+						int level = data == null ? 1 : data.valueForKey<int>("level", 1);
+						hit.reward.Add(new PropInfoProto { propId = 2, propCount = level });
+						user.cube += level;
+						exp += level * killExpPerEnemyLevel;
+					}
+					response.targetEnemy.Add(hit);
+				}
+				gainExp(user, exp);
+				response.deltaExp = exp;
+				response.money = user.money;
+				response.cube = user.cube;
+				response.diamond = user.diamond;
+				response.level = user.level;
+				response.exp = user.exp;
+				response.userProp.AddRange(user.props());
+				return response;
+			});
+		}
+	}
+}
