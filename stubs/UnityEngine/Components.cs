@@ -185,6 +185,11 @@ namespace UnityEngine
 	{
 		[SerializeField] Vector2[] keys = new Vector2[0];
 
+		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			return new AnimationCurve { keys = new[] { new Vector2(timeStart, valueStart), new Vector2(timeEnd, valueEnd) } };
+		}
+
 		public float Evaluate(float time)
 		{
 			if (keys == null || keys.Length == 0) return 0f;

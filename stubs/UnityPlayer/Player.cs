@@ -196,6 +196,21 @@ namespace UnityPlayer
 				"uiAuctionSeeNode/auctionSeeBackBtn", "didPressAuctionSeeBackBtn", "signBtn", "didPressSignBtn" } },
 		};
 
+		/// <summary>What a scene's objects hold beyond placeholders: my character on the beacon; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
+		static readonly Dictionary<string, Action<GameObject>> builtAtStart = new Dictionary<string, Action<GameObject>> {
+			{ SceneName.main, root => {
+				// My character stands on the beacon, which the map moves to my position.
+				child(root, "myCharacter").transform.SetParent(child(root, "beaconNode").transform, false);
+				child(root, "attackBtn").AddComponent<UIButton>();
+				GameObject ring = child(root, "attackBtn/cooldownRing");
+				ring.AddComponent<UISprite>();
+				RadialProgress progress = ring.AddComponent<RadialProgress>();
+				progress.isActing = false;
+				progress.curve = AnimationCurve.Linear(0, 0, 1, 1);
+				ring.AddComponent<BoxCollider>().enabled = false;
+			} },
+		};
+
 		/// <summary>
 		/// The root objects of each scene that the code needs: the app's managers (kept across
 		/// scenes), the main camera, the UI root with its camera, and the scene's controller under it.
@@ -243,6 +258,9 @@ namespace UnityPlayer
 					for (int i = 0; i < wired.Length; i += 2)
 						UIEventListener.Get(child(root, wired[i])).onClick = handler(target, wired[i + 1]);
 				}
+				Action<GameObject> build;
+				if (builtAtStart.TryGetValue(scene, out build))
+					build(root);
 			}
 			else
 				UnityEngine.Debug.LogWarning("UnityPlayer=> scene " + scene + " has no controller here");
