@@ -14,6 +14,8 @@ namespace GameServer
 		public readonly Dictionary<string, HashSet<string>> farmedEnemyPoints = new Dictionary<string, HashSet<string>>();
 		/// <summary>Experience a kill gives for each level of the enemy (the EnemyData table's level).</summary>
 		public int killExpPerEnemyLevel = 20;
+		/// <summary>Reputation set for a user (my attack power grows with it); the profile answer carries it.</summary>
+		public readonly Dictionary<string, int> reputations = new Dictionary<string, int>();
 
 		static List<Hashtable> table(string name)
 		{
@@ -69,6 +71,16 @@ namespace GameServer
 					response = mapPoints(request, response);
 				var answer = (QueryUserMapPointListProtoResponse)response;
 				answer.enemyPointId.AddRange(farmed(((QueryUserMapPointListProtoRequest)request).userId));
+				return answer;
+			};
+
+			Handler profile;
+			handlers.TryGetValue(typeof(QueryUserProfileRequest), out profile);
+			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
+				var answer = (QueryUserProfileResponse)profile(request, response);
+				int reputation;
+				if (reputations.TryGetValue(((QueryUserProfileRequest)request).userId, out reputation))
+					answer.reputation = reputation;
 				return answer;
 			};
 

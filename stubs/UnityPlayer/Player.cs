@@ -196,11 +196,13 @@ namespace UnityPlayer
 				"uiAuctionSeeNode/auctionSeeBackBtn", "didPressAuctionSeeBackBtn", "signBtn", "didPressSignBtn" } },
 		};
 
-		/// <summary>What a scene's objects hold beyond placeholders: my character on the beacon; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
+		/// <summary>What a scene's objects hold beyond placeholders: my character on the beacon; my portrait and health under the avatar node; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
 		static readonly Dictionary<string, Action<GameObject>> builtAtStart = new Dictionary<string, Action<GameObject>> {
 			{ SceneName.main, root => {
 				// My character stands on the beacon, which the map moves to my position.
 				child(root, "myCharacter").transform.SetParent(child(root, "beaconNode").transform, false);
+				// The avatar node shows my portrait and health.
+				Host.Spawn("avatar", typeof(AvatarNode)).transform.SetParent(child(root, "avatarNode").transform, false);
 				child(root, "attackBtn").AddComponent<UIButton>();
 				GameObject ring = child(root, "attackBtn/cooldownRing");
 				ring.AddComponent<UISprite>();
