@@ -80,13 +80,6 @@ namespace GameServer
 			return true;
 		}
 
-		static void give(Profile user, int propId, int count = 1)
-		{
-			int had;
-			user.inventory.TryGetValue(propId, out had);
-			user.inventory[propId] = had + count;
-		}
-
 		partial void addHome()
 		{
 			on<QueryUserRoomProtoRequest, QueryUserRoomProtoResponse>((request, response) => {

@@ -85,7 +85,6 @@ namespace GameServer
 					endLo = (column + 2) * blockSize - 180, endLa = (row + 2) * blockSize - 90
 				};
 			});
-			route("map/v1/enemypoint", request => new { enemyPointData = new object[0] });
 		}
 
 		string newUser()

@@ -13,13 +13,6 @@ namespace GameServer
 		public readonly Dictionary<string, int> pets = new Dictionary<string, int>();
 		/// <summary>Each user's mount: mount id and colour.</summary>
 		public readonly Dictionary<string, MountInfoProto> mounts = new Dictionary<string, MountInfoProto>();
-		/// <summary>Each user's reputation, which a mount demands (the homes' luxury gives it in play).</summary>
-		public readonly Dictionary<string, int> reputations = new Dictionary<string, int>();
-
-		static List<Hashtable> table(string name)
-		{
-			return Utils.readCommonDataCSV(name) ?? new List<Hashtable>();
-		}
 
 		/// <summary>
 		/// The whole inventory as the client keeps it: every prop of the Prop table, with 0 for those
@@ -57,9 +50,6 @@ namespace GameServer
 					answer.userPet = new PetInfoProto { petId = petId, petLevel = petLevel(users[userId], petId) };
 				if (mounts.TryGetValue(userId, out mount))
 					answer.mount = mount;
-				int reputation;
-				if (reputations.TryGetValue(userId, out reputation))
-					answer.reputation = reputation;
 				return answer;
 			};
 

@@ -38,7 +38,7 @@ namespace GameServer
 		}
 
 		/// <summary>Adds a prop to a profile: the money kinds of the Prop table go to the profile's counts, the rest to the inventory.</summary>
-		static void give(Profile user, int propId, int count)
+		static void give(Profile user, int propId, int count = 1)
 		{
 			switch (propId)
 			{

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the socket request kinds that keep state (the user's binding,
 // character and profile). Every other kind gets its response message with code SUCCESS.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using ZalteNo;
@@ -32,6 +33,8 @@ namespace GameServer
 		}
 
 		public readonly Dictionary<string, Profile> users = new Dictionary<string, Profile>();
+		/// <summary>Reputation set for a user (attack power and mounts depend on it); the profile answer carries it.</summary>
+		public readonly Dictionary<string, int> reputations = new Dictionary<string, int>();
 		static readonly string[] namePieces = { "Swift", "Lucky", "Brave", "Quiet", "Sunny", "Fox", "Cat", "Owl", "Bear", "Wolf" };
 
 		/// <summary>Reply kinds whose message class is not named after the kind, as the client decodes them.</summary>
@@ -39,6 +42,12 @@ namespace GameServer
 			{ "RejectGuildApplicationResponse", typeof(ApproveGuildApplicationProtoResponse) },
 			{ "FetchCommodityPropListV3Response", typeof(FetchCommodityPropListV2ProtoResponse) },
 		};
+
+		/// <summary>One of the client's data tables (src/Resources/CommonData), read as the client reads it.</summary>
+		static List<Hashtable> table(string name)
+		{
+			return Utils.readCommonDataCSV(name) ?? new List<Hashtable>();
+		}
 
 		void addSocketHandlers()
 		{
@@ -61,6 +70,9 @@ namespace GameServer
 				response.level = user.level;
 				response.exp = user.exp;
 				response.career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 };
+				int reputation;
+				if (reputations.TryGetValue(user.userId, out reputation))
+					response.reputation = reputation;
 				return response;
 			});
 			on<QueryUserInventoryProtoRequest, QueryUserInventoryProtoResponse>((request, response) => {

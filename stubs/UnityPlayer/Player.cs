@@ -30,7 +30,7 @@ namespace UnityPlayer
 			Host.sceneLoader = setupScene;
 			Host.sceneOnlyTypes.UnionWith(new[] { typeof(LoginSceneController), typeof(RegSceneController), typeof(CreateCharacterSceneController),
 				typeof(MainSceneController), typeof(RoomSceneController), typeof(TowerSceneController), typeof(ComicsSceneController),
-				typeof(BuildingCustomizeController), typeof(MainSceneCamera) });
+				typeof(BuildingCustomizeController), typeof(MainSceneCamera), typeof(Pet) });
 			// A character's name board and pet are made by its own code, never by a scene or view.
 			Host.keptNullFields.UnionWith(new[] { typeof(global::Player).GetField("nameBoard"), typeof(global::Player).GetField("pet") });
 			// The device's position, "latitude,longitude", as a setting; without it the device has no fix.
@@ -220,6 +220,23 @@ namespace UnityPlayer
 			{ SceneName.main, "scene" }, { SceneName.room, "scene" },
 		};
 
+		/// <summary>What a scene's objects hold beyond placeholders: my character on the beacon; my portrait and health under the avatar node; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
+		static readonly Dictionary<string, Action<GameObject>> builtAtStart = new Dictionary<string, Action<GameObject>> {
+			{ SceneName.main, root => {
+				// My character stands on the beacon, which the map moves to my position.
+				child(root, "myCharacter").transform.SetParent(child(root, "beaconNode").transform, false);
+				// The avatar node shows my portrait and health.
+				Host.Spawn("avatar", typeof(AvatarNode)).transform.SetParent(child(root, "avatarNode").transform, false);
+				child(root, "attackBtn").AddComponent<UIButton>();
+				GameObject ring = child(root, "attackBtn/cooldownRing");
+				ring.AddComponent<UISprite>();
+				RadialProgress progress = ring.AddComponent<RadialProgress>();
+				progress.isActing = false;
+				progress.curve = AnimationCurve.Linear(0, 0, 1, 1);
+				ring.AddComponent<BoxCollider>().enabled = false;
+			} },
+		};
+
 		/// <summary>
 		/// The root objects of each scene that the code needs: the app's managers (kept across
 		/// scenes), the main camera, the UI root with its camera, and the scene's controller under it.
@@ -289,6 +306,9 @@ namespace UnityPlayer
 					child(root, "floorNode").AddComponent<RoomWallFloor>().isFloor = true;
 					child(root, "wallNode").AddComponent<RoomWallFloor>();
 				}
+				Action<GameObject> build;
+				if (builtAtStart.TryGetValue(scene, out build))
+					build(root);
 			}
 			else
 				UnityEngine.Debug.LogWarning("UnityPlayer=> scene " + scene + " has no controller here");
