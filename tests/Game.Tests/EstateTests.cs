@@ -1,0 +1,72 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using GameServer;
+using Xunit;
+
+// Estates as a person plays them from the map: land auctions and the buildings on won fields.
+public class EstateTests
+{
+	/// <summary>The auction field of the block the player stands in, as the map shows it.</summary>
+	static string middleField(Session game)
+	{
+		string shown = game.Await("MapBlock4-");
+		return Regex.Match(shown, "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-[0-9]+/auctionFieldNode/AuctionField").Value;
+	}
+
+	[Fact]
+	public void ABidOnAFieldOfTheMapTakesTheCoinsAndShowsToTheNextReader()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Bidder", money = 1000 }))
+		{
+			game.Do("click " + middleField(game));
+			game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
+			game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");
+			game.Await("moneyNode/coinLabel  \"850\"");
+			Server.Auction auction = server.auctions.Values.Single(a => a.bids.Count > 0);
+			Assert.Equal("u1", auction.curUserId);
+			Assert.Equal(150, auction.curPrice);
+			Assert.Equal(auction.key, server.userAuction["u1"]);
+		}
+	}
+
+	[Fact]
+	public void ABidAboveMyCoinsShowsTheNotEnoughMoneyWarningAndSendsNothing()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Poor", money = 120 }))
+		{
+			game.Do("click " + middleField(game));
+			game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
+			game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");
+			game.Await("You do not have enough coins.");
+			Assert.All(server.auctions.Values, a => Assert.Empty(a.bids));
+			Assert.Equal(120, server.users["u1"].money);
+		}
+	}
+
+	[Fact]
+	public void ALostBidsMoneyComesBackFromTheAuctionPanel()
+	{
+		using (var server = JobTests.started())
+		{
+			// I bid 150 on a field that another player then won with 200.
+			Server.Auction lost = server.auctionIn(1, 414138150);
+			lost.bids["u1"] = 150;
+			lost.bids["u2"] = 200;
+			lost.curPrice = 200;
+			lost.curUserId = "u2";
+			lost.curUserName = "Rich";
+			lost.dueTime = 1000;
+			server.userAuction["u1"] = lost.key;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Loser", money = 850 }))
+			{
+				game.Do("click UI Root/MainScene/auctionBtn");
+				game.Await("bid/failure/winnerLabel  \"Rich\"");
+				game.Do("click UI Root/MainScene/uiNormalNode/AuctionPanel/bid/failure/takeBackBtn");
+				game.Await("moneyNode/coinLabel  \"1000\"");
+				Assert.False(server.userAuction.ContainsKey("u1"));
+			}
+		}
+	}
+}
