@@ -208,7 +208,7 @@ namespace UnityPlayer
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
-			Host.Spawn("Main Camera", typeof(Camera)).tag = "MainCamera";
+			Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) } : new[] { typeof(Camera) }).tag = "MainCamera";
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -223,7 +223,12 @@ namespace UnityPlayer
 					Host.Spawn("SocialManager", typeof(SocialManager));
 					Host.Spawn("BrickPool", typeof(BrickPool));
 					break;
-				case SceneName.room: controller = typeof(RoomSceneController); break;
+				case SceneName.room:
+					controller = typeof(RoomSceneController);
+					// The map's camera belongs to the main scene's world, which the room hides while it is open.
+					if (MainSceneController.sharedController() != null)
+						Host.Roots().First(r => r.name == "Main Camera").transform.parent = MainSceneController.sharedController().scene.transform;
+					break;
 				case SceneName.towerScene: controller = typeof(TowerSceneController); break;
 				case SceneName.comicsScene: controller = typeof(ComicsSceneController); break;
 				case SceneName.buildingCustomize: controller = typeof(BuildingCustomizeController); break;
@@ -232,6 +237,10 @@ namespace UnityPlayer
 			{
 				GameObject root = Host.Spawn(scene, controller);
 				root.transform.parent = uiRoot.transform;
+				// The room's floor and walls, whose nodes the scene gives their builder.
+				if (scene == SceneName.room)
+					foreach (string node in new[] { "floorNode", "wallNode" })
+						root.transform.Find(node).gameObject.AddComponent<RoomWallFloor>();
 				string[] hidden;
 				if (hiddenAtStart.TryGetValue(scene, out hidden))
 					foreach (string name in hidden)

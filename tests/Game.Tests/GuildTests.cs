@@ -29,7 +29,7 @@ public class GuildTests
 				string shown = game.Await("GuildItem(Clone)/captainLabel  \"Captain\"");
 				Assert.Contains("GuildItem(Clone)/nameLabel  \"Knights\"", shown);
 				game.Do("click UI Root/Camera/GuildRecommendPanel/container/GuildItem(Clone)/applyBtn");
-				game.Await("OSD");
+				game.Await("Your application has been sent.");
 				Assert.Equal(new[] { "a1" }, guild.applicants);
 			}
 		}
