@@ -1,3 +1,4 @@
+using System;
 using GameServer;
 using Xunit;
 
@@ -42,6 +43,61 @@ public class StoreTests
 			SettingsTests.logged(game, "Store stand-in: purchase of google.product.hmm_1 cancelled");
 			Assert.Equal(10, server.users["u1"].diamond);
 			game.Await("moneyNode/diamondLabel  \"10\"");
+		}
+	}
+
+	/// <summary>Runs the player in this process until its screens show the text.</summary>
+	static void await(UnityPlayer.Player player, string text)
+	{
+		for (DateTime until = DateTime.Now.AddSeconds(40); !player.Show().Contains(text); player.Wait(0.3))
+			if (DateTime.Now > until)
+				throw new Xunit.Sdk.XunitException("never shown: " + text + "\n" + player.Show());
+	}
+
+	/// <summary>
+	/// A paid purchase: the player runs in this process (so that this test, and nothing else, can
+	/// make the store plug-ins' stand-in let the purchase pass); the receipt goes to the server
+	/// stand-in, which adds the product's diamonds.
+	/// </summary>
+	[Fact]
+	public void APaidPurchaseHandsTheReceiptToTheServerAndAddsTheDiamonds()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["u1"] = new Server.Profile { userId = "u1", name = "Payer", diamond = 10 };
+			server.accounts["0900999999"] = new Server.Account { account = "0900999999", userId = "u1", password = Utils.md5Encrypt("secret1") };
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", System.IO.Directory.CreateTempSubdirectory("game-").FullName);
+			Environment.SetEnvironmentVariable("UNITY_LOCATION", "25.04,121.5");
+			var player = new UnityPlayer.Player(Console.Out);
+			player.Start();
+			try
+			{
+				await(player, "Terms of Use");
+				player.Run("click UI Root/LoginScene/declareAgreeBtn");
+				await(player, server.notice);
+				player.Run("click UI Root/LoginScene/noticeCloseBtn");
+				await(player, "UI Root/LoginScene/loginPanel/loginBtn");
+				player.Run("type UI Root/LoginScene/loginPanel/accountField 0900999999");
+				player.Run("type UI Root/LoginScene/loginPanel/pwField secret1");
+				player.Run("click UI Root/LoginScene/loginPanel/loginBtn");
+				await(player, "UI Root/Camera/ServerPanel/container/ServerListItem");
+				player.Run("click UI Root/Camera/ServerPanel/container/ServerListItem");
+				await(player, "moneyNode/diamondLabel  \"10\"");
+
+				player.Run("click UI Root/MainScene/moneyNode/diamondNode");
+				await(player, store + "container/google.product.hmm_1");
+				player.Run("click " + store + "container/google.product.hmm_1");
+				await(player, store + "buyBoard/buyBoardConfirmBtn");
+				AndroidInAppPurchaseManager.TestPurchasesSucceed = true;
+				player.Run("click " + store + "buyBoard/buyBoardConfirmBtn");
+				await(player, "moneyNode/diamondLabel  \"70\"");
+				Assert.Equal(70, server.users["u1"].diamond);
+			}
+			finally
+			{
+				AndroidInAppPurchaseManager.TestPurchasesSucceed = false;
+				player.Stop();
+			}
 		}
 	}
 }
