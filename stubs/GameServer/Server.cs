@@ -136,7 +136,7 @@ namespace GameServer
 				{
 					result = answer(request);
 				}
-				byte[] bytes = Encoding.UTF8.GetBytes(result as string ?? JsonMapper.ToJson(result));
+				byte[] bytes = result as byte[] ?? Encoding.UTF8.GetBytes(result as string ?? JsonMapper.ToJson(result));
 				response.ContentType = "application/json";
 				response.OutputStream.Write(bytes, 0, bytes.Length);
 			}

@@ -148,6 +148,9 @@ namespace UnityPlayer
 				parts.Add("[input] \"" + input.value + "\"");
 			else if (label != null && !string.IsNullOrEmpty(label.text))
 				parts.Add("\"" + label.text + "\"");
+			UITexture picture = node.GetComponent<UITexture>();
+			if (picture != null && picture.enabled && picture.mainTexture is Texture2D image && image.EncodeToPNG().Length > 0)
+				parts.Add("[picture " + image.width + "x" + image.height + "]");
 			if (clickable(node.gameObject))
 				parts.Add("[button]");
 			if (parts.Count > 0)

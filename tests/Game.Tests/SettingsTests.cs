@@ -109,4 +109,43 @@ public class SettingsTests
 			Assert.DoesNotContain("RateAppDialog", game.Await("UI Root/MainScene/avatarNode"));
 		}
 	}
+
+	[Fact]
+	public void APickedPhotoIsUploadedAndShowsOnMySettingsAndToAFriend()
+	{
+		// The picture file that the device hands back: its header is all that anything here reads.
+		string picture = Path.Combine(Directory.CreateTempSubdirectory("picture-").FullName, "me.png");
+		File.WriteAllBytes(picture, new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R',
+			0, 0, 0, 37, 0, 0, 0, 23, 8, 2, 0, 0, 0 });
+		using (var server = JobTests.started())
+		{
+			server.friends["ua"] = new System.Collections.Generic.HashSet<string> { "ub" };
+			server.friends["ub"] = new System.Collections.Generic.HashSet<string> { "ua" };
+			Session alice;
+			System.Environment.SetEnvironmentVariable("UNITY_PICKED_PICTURE", picture);
+			try
+			{
+				alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice" });
+			}
+			finally
+			{
+				System.Environment.SetEnvironmentVariable("UNITY_PICKED_PICTURE", null);
+			}
+			using (alice)
+			{
+				alice.Do("click UI Root/MainScene/avatarNode");
+				alice.Await(panel + "photoItem1/emptyNode");
+				alice.Do("click " + panel + "photoItem1/emptyNode");
+				alice.Await("UI Root/Camera/UploadPhotoPanel/albumBtn");
+				alice.Do("click UI Root/Camera/UploadPhotoPanel/albumBtn");
+				alice.Await(panel + "photoItem1/photo  [picture 37x23]");
+				Assert.Equal(File.ReadAllBytes(picture), server.pictures[0]);
+			}
+			using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob" }))
+			{
+				bob.Do("click UI Root/MainScene/friendBtn");
+				bob.Await("FriendItem/playerIcon  [picture 37x23]");
+			}
+		}
+	}
 }
