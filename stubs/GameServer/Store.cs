@@ -1,7 +1,9 @@
 // Stand-in for the game's servers: the store area (the diamond store's products, commodities for
-// diamonds). A purchase adds diamonds only when the client hands in a store receipt, which the
+// diamonds, the merchant's stall, selling props to the trading shop). A purchase adds diamonds only when the client hands in a store receipt, which the
 // store plug-ins' stand-in (stubs/Store) never gives outside a test's own TestPurchasesSucceed.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using ZalteNo;
 
@@ -27,8 +29,116 @@ namespace GameServer
 		/// <summary>The store tokens already handed in, so one purchase adds diamonds once.</summary>
 		readonly HashSet<string> iapTokens = new HashSet<string>();
 
+		/// <summary>Each user's merchant stall: one prop a slot, a count of 0 for a slot sold out.</summary>
+		public readonly Dictionary<string, List<PropInfoProto>> merchantStalls = new Dictionary<string, List<PropInfoProto>>();
+		/// <summary>What a refresh of the merchant's stall costs, in diamonds.</summary>
+		public int merchantRefreshPrice = 10;
+
+		/// <summary>The client's prop prices (the Prop table's Price column), for the props that have one.</summary>
+		static Dictionary<int, int> propPrices()
+		{
+			string[] lines = File.ReadAllLines(Path.Combine(UnityEngine.Host.resourcesRoot, "CommonData", "Prop.csv"));
+			string[] header = lines[0].Split(',');
+			int id = Array.IndexOf(header, "id"), price = Array.IndexOf(header, "Price");
+			return lines.Skip(1).Select(line => line.Split(',')).Where(cells => cells.Length > price && int.Parse(cells[price]) > 0)
+				.ToDictionary(cells => int.Parse(cells[id]), cells => int.Parse(cells[price]));
+		}
+
+		/// <summary>A stocked stall: one of each prop that has a price.</summary>
+		static List<PropInfoProto> stocked()
+		{
+			return propPrices().Keys.Select(propId => new PropInfoProto { propId = propId, propCount = 1 }).ToList();
+		}
+
+		List<PropInfoProto> stallOf(string userId)
+		{
+			List<PropInfoProto> stall;
+			if (!merchantStalls.TryGetValue(userId, out stall))
+				merchantStalls[userId] = stall = stocked();
+			return stall;
+		}
+
+		static long merchantRefreshDue()
+		{
+			return DateTimeOffset.UtcNow.AddHours(1).ToUnixTimeMilliseconds();
+		}
+
+		static void addProps(Profile user, int propId, int count)
+		{
+			int had;
+			user.inventory.TryGetValue(propId, out had);
+			if (had + count > 0)
+				user.inventory[propId] = had + count;
+			else
+				user.inventory.Remove(propId);
+		}
+
 		partial void addStore()
 		{
+			// The merchant: its slots as the client prices them (the prop's price times 6, in coins for
+			// the first three slots and in cubes at 600 coins a cube for the rest).
+			on<QueryMerchantProtoRequest, QueryMerchantProtoResponse>((request, response) => {
+				response.merchant.AddRange(stallOf(request.userId));
+				response.refreshDueTime = merchantRefreshDue();
+				response.refreshPrice = merchantRefreshPrice;
+				return response;
+			});
+			on<BuyGoodsFromMerchantProtoRequest, BuyGoodsFromMerchantProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				List<PropInfoProto> stall = stallOf(request.userId);
+				PropInfoProto slot = request.slot >= 1 && request.slot <= stall.Count ? stall[request.slot - 1] : null;
+				long coins = slot == null ? 0 : (long)Math.Ceiling(propPrices()[slot.propId] * 6f) * slot.propCount;
+				long cubes = (long)Math.Ceiling(coins / 600f);
+				if (slot == null || slot.propCount == 0 || (request.slot <= 3 ? user.money < coins : user.cube < cubes))
+					response.code = BuyGoodsFromMerchantProtoResponse.ResponseCode.NONE;
+				else
+				{
+					if (request.slot <= 3)
+						user.money -= coins;
+					else
+						user.cube -= (int)cubes;
+					addProps(user, slot.propId, slot.propCount);
+					slot.propCount = 0;
+				}
+				response.userMoney = user.money;
+				response.userDiamond = user.diamond;
+				response.userProp.AddRange(user.props());
+				return response;
+			});
+			on<RefreshMerchantProtoRequest, RefreshMerchantProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				if (user.diamond < merchantRefreshPrice)
+					response.code = RefreshMerchantProtoResponse.ResponseCode.NONE;
+				else
+				{
+					user.diamond -= merchantRefreshPrice;
+					merchantStalls[request.userId] = stocked();
+				}
+				response.merchant.AddRange(stallOf(request.userId));
+				response.refreshDueTime = merchantRefreshDue();
+				response.refreshPrice = merchantRefreshPrice;
+				response.userDiamond = user.diamond;
+				return response;
+			});
+
+			// The trading shop buys props at half their price, rounded up, as the client shows it.
+			on<TradeUserInventoryProtoRequest, TradeUserInventoryProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				int had, price;
+				user.inventory.TryGetValue(request.goods.propId, out had);
+				if (request.goods.propCount <= 0 || had < request.goods.propCount || !propPrices().TryGetValue(request.goods.propId, out price))
+					response.code = TradeUserInventoryProtoResponse.ResponseCode.NONE;
+				else
+				{
+					addProps(user, request.goods.propId, -request.goods.propCount);
+					user.money += (long)Math.Ceiling(request.goods.propCount * price * 0.5);
+				}
+				user.inventory.TryGetValue(request.goods.propId, out had);
+				response.userMoney = user.money;
+				response.userProp = new PropInfoProto { propId = request.goods.propId, propCount = had };
+				return response;
+			});
+
 			on<FetchCommodityPropListV3ProtoRequest, FetchCommodityPropListV2ProtoResponse>((request, response) => {
 				foreach (Commodity c in commodities)
 				{
