@@ -153,6 +153,9 @@ namespace UnityPlayer
 				parts.Add("\"" + label.text + "\"");
 			else if (mesh != null && !string.IsNullOrEmpty(mesh.text))
 				parts.Add("\"" + mesh.text + "\"");
+			UITexture picture = node.GetComponent<UITexture>();
+			if (picture != null && picture.enabled && picture.mainTexture is Texture2D image && image.EncodeToPNG().Length > 0)
+				parts.Add("[picture " + image.width + "x" + image.height + "]");
 			if (clickable(node.gameObject))
 				parts.Add("[button]");
 			if (parts.Count > 0)
