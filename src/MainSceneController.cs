@@ -105,6 +105,7 @@ public class MainSceneController : MonoBehaviour
 
 		this.initInteractionBar();
 
+		UserData.sharedData().fetchInventory();
 		this.helloWorld();
 
 		NotificationCenter.DefaultCenter().addObserver(this,

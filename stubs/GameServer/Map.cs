@@ -15,6 +15,21 @@ namespace GameServer
 		const int roadBrick = 15000, groundBrick = 1;
 		/// <summary>The road row and column of every block, in bricks.</summary>
 		const int roadLine = 12;
+		/// <summary>The prop that a teleport spends (the client's "butterfly").</summary>
+		public const int wingProp = 21;
+		/// <summary>How long a teleport keeps the user away from the device's position.</summary>
+		static readonly TimeSpan flyTime = TimeSpan.FromHours(1);
+
+		/// <summary>Where a user is on the map, as the last commitMyGps or teleport left it.</summary>
+		public class Position
+		{
+			public double lo, la, deviceLo, deviceLa;
+			public string roadName;
+			/// <summary>Until when (ms since 1970, UTC) a teleport holds the user at lo, la; 0 when none does.</summary>
+			public long dueTime;
+		}
+
+		public readonly Dictionary<string, Position> positions = new Dictionary<string, Position>();
 		/// <summary>Each user's collected resource points, by point id.</summary>
 		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
 
@@ -32,6 +47,60 @@ namespace GameServer
 			});
 			route("map/v1/landform", request => new { landformData = landforms(int.Parse(request.query["blockId"])) });
 			route("map/v1/resourcepoint", request => new { resourcePointData = resourcePoints(int.Parse(request.query["blockId"])) });
+
+			// The smallest answer to a block's buildings (the estates' area gives the real one): none.
+			protoTypes["QueryBuildingCollectionInOneBlockRequest"] = typeof(QueryBuildingCollectionProtoRequest);
+			responseTypes["QueryBuildingCollectionInOneBlockResponse"] = typeof(QueryBuildingCollectionProtoResponse);
+
+			on<UpdateUserLoLaProtoRequest, UpdateUserLoLaProtoResponse>((request, response) => {
+				Position at = position(request.userId);
+				at.lo = request.lo; at.la = request.la; at.deviceLo = request.deviceLo; at.deviceLa = request.deviceLa;
+				at.roadName = request.roadName;
+				return response;
+			});
+			on<QueryUserLoLaProtoRequest, QueryUserLoLaProtoResponse>((request, response) => {
+				Position at = position(request.targetUserId);
+				response.lo = at.lo;
+				response.la = at.la;
+				response.validDueTime = at.dueTime > now() ? at.dueTime : 0;
+				return response;
+			});
+			on<FlyProtoRequest, FlyProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				Position at = position(request.userId);
+				int wings;
+				user.inventory.TryGetValue(wingProp, out wings);
+				bool free = request.option == FlyProtoRequest.FlyOption.TARGET_LOLA && request.freeWing;
+				if (!free && wings < 1)
+				{
+					response.code = FlyProtoResponse.ResponseCode.NOT_ENOUGH_WING_RESOURCE;
+					return response;
+				}
+				switch (request.option)
+				{
+					case FlyProtoRequest.FlyOption.TARGET_LOLA:
+						at.lo = request.lo; at.la = request.la;
+						break;
+					case FlyProtoRequest.FlyOption.TARGET_USER_POSITION:
+						Position target = position(request.targetUserId);
+						at.lo = target.lo; at.la = target.la;
+						break;
+					default:
+						// Somewhere else in the region: a few blocks away from where the user stands.
+						at.lo += (random.NextDouble() < 0.5 ? -1 : 1) * (3 + random.Next(5)) * blockSize;
+						at.la += (random.NextDouble() < 0.5 ? -1 : 1) * (3 + random.Next(5)) * blockSize;
+						break;
+				}
+				at.dueTime = now() + (long)flyTime.TotalMilliseconds;
+				if (!free)
+					user.inventory[wingProp] = wings - 1;
+				response.wingResource = new PropInfoProto { propId = wingProp, propCount = free ? wings : wings - 1 };
+				return response;
+			});
+			on<CancelFlyProtoRequest, CancelFlyProtoResponse>((request, response) => {
+				position(request.userId).dueTime = 0;
+				return response;
+			});
 
 			on<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
 				HashSet<string> collected;
@@ -60,6 +129,27 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>The id of the block at a position, as map/v1/position numbers them.</summary>
+		public static int blockAt(double lo, double la)
+		{
+			return (int)Math.Floor((la + 90) / blockSize) * blocksPerRow + (int)Math.Floor((lo + 180) / blockSize);
+		}
+
+		Position position(string userId)
+		{
+			Position at;
+			if (userId == null)
+				return new Position();
+			if (!positions.TryGetValue(userId, out at))
+				positions[userId] = at = new Position();
+			return at;
+		}
+
+		static long now()
+		{
+			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		}
+
 		/// <summary>A block's landforms: a few decorations off the roads and a road plate on each road.</summary>
 		static List<LandformJson> landforms(int blockId)
 		{
@@ -72,12 +162,13 @@ namespace GameServer
 			return list;
 		}
 
-		/// <summary>A block's resource points, one of each type; a point's id names its block.</summary>
+		/// <summary>A block's resource points, one of each type, one in each quarter of the block; a point's id names its block.</summary>
 		static List<ResourcePointJson> resourcePoints(int blockId)
 		{
 			var random = new Random(blockId + 1);
 			return Enumerable.Range(1, 4).Select(type => new ResourcePointJson {
-				id = blockId + "-" + type, x = offRoad(random), z = offRoad(random), type = type }).ToList();
+				id = blockId + "-" + type, type = type,
+				x = (type % 2 == 1 ? 2 : MapBlock.xWidth - 5) + random.Next(3), z = (type <= 2 ? 2 : MapBlock.zWidth - 5) + random.Next(3) }).ToList();
 		}
 
 		static int offRoad(Random random)

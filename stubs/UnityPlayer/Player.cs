@@ -193,6 +193,16 @@ namespace UnityPlayer
 			{ SceneName.main, new[] { "transmitBtn/waitingMark" } },
 		};
 
+		/// <summary>The scene's objects that stand under another of its objects: each object's path, then its parent's.</summary>
+		static readonly Dictionary<string, string[]> placedAtStart = new Dictionary<string, string[]> {
+			{ SceneName.main, new[] { "myCharacter", "beaconNode" } },
+		};
+
+		/// <summary>References that the scene points at one of its objects: the component's path, its field, then the object's path.</summary>
+		static readonly Dictionary<string, string[]> linkedAtStart = new Dictionary<string, string[]> {
+			{ SceneName.main, new[] { "mapBuilder", "mapNode", "mapNode" } },
+		};
+
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
 		static readonly Dictionary<string, string[]> wiredAtStart = new Dictionary<string, string[]> {
 			{ SceneName.main, new[] { "avatarNode", "didPressPlayerHeadBtn", "homeBtn", "didPressHomeBtn", "estateBtn", "didPressEstateBtn",
@@ -214,7 +224,14 @@ namespace UnityPlayer
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
-			Host.Spawn("Main Camera", scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera) } : new[] { typeof(Camera) }).tag = "MainCamera";
+			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera) } : new[] { typeof(Camera) });
+			mainCamera.tag = "MainCamera";
+			// The map's camera looks down on it from above, at a slant.
+			if (scene == SceneName.main)
+			{
+				mainCamera.transform.position = new Vector3(0, 20, 0);
+				mainCamera.transform.eulerAngles = new Vector3(45, 0, 0);
+			}
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -243,6 +260,18 @@ namespace UnityPlayer
 				if (hiddenAtStart.TryGetValue(scene, out hidden))
 					foreach (string name in hidden)
 						child(root, name).SetActive(false);
+				string[] placed, linked;
+				if (placedAtStart.TryGetValue(scene, out placed))
+					for (int i = 0; i < placed.Length; i += 2)
+						child(root, placed[i]).transform.SetParent(child(root, placed[i + 1]).transform, false);
+				if (linkedAtStart.TryGetValue(scene, out linked))
+					for (int i = 0; i < linked.Length; i += 3)
+						foreach (Component component in child(root, linked[i]).GetComponents<Component>())
+						{
+							FieldInfo field = component.GetType().GetField(linked[i + 1]);
+							if (field != null)
+								field.SetValue(component, child(root, linked[i + 2]));
+						}
 				string[] wired;
 				if (wiredAtStart.TryGetValue(scene, out wired))
 				{

@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Text.RegularExpressions;
+using GameServer;
+using Xunit;
+
+// The map's jobs, as a person does them on the main scene: typed lines into the player, against
+// the server stand-in. The device stands at 25.04,121.5 (Session), a corner of the middle block.
+public class MapTests
+{
+	const string main = "UI Root/MainScene/";
+	const string blocks = main + "mapNode/";
+
+	/// <summary>
+	/// The map once built and open to taps: goBar's region label shows after the blocks and the
+	/// buttons are done, and the game tip goes when helloWorld ends.
+	/// </summary>
+	static string mapShown(Session game)
+	{
+		string shown = game.Await("goBar/regionLabel", 40);
+		for (DateTime until = DateTime.Now.AddSeconds(20); shown.Contains("GameTipPanel") && DateTime.Now < until; )
+			shown = game.Await("goBar/regionLabel");
+		Assert.DoesNotContain("GameTipPanel", shown);
+		return shown;
+	}
+
+	static string blockName(string shown, int index)
+	{
+		return Regex.Match(shown, "MapBlock" + index + "-[0-9]+").Value;
+	}
+
+	[Fact]
+	public void TheMapAroundMeShowsNineBlocksWithRoadNamesAndResourcePointsAndOnlyTheButtonsOfMyLevel()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Walker" }))
+		{
+			string shown = mapShown(game);
+			for (int i = 0; i < 9; i++)
+			{
+				string block = blocks + blockName(shown, i);
+				Assert.Contains(block + "/roadNameNode/RoadPlate(Clone)/nameText  \"Harbour Road\"", shown);
+				Assert.Contains(block + "/resourcePointNode/ResourcePoint(Clone)  [button]", shown);
+			}
+			// Level 1 with no estate: refreshButtons hides the home and map buttons; no auction is seen.
+			Assert.Contains(main + "transmitBtn  [button]", shown);
+			Assert.DoesNotContain(main + "homeBtn", shown);
+			Assert.DoesNotContain(main + "mapBtn", shown);
+			Assert.DoesNotContain("uiAuctionSeeNode", shown);
+			Assert.DoesNotContain("NullReferenceException", game.Output);
+		}
+	}
+
+	[Fact]
+	public void TappingAResourcePointWalksThereAndPutsItsPropInTheInventoryOnce()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Picker" }))
+		{
+			// The block up and right of the middle one starts at the device's corner; its first point is a tree.
+			string block = blocks + blockName(mapShown(game), 7) + "/resourcePointNode/";
+			game.Do("click " + block + "ResourcePoint(Clone)");
+			game.Await("CollectTip/cntLabel  \"1\"");
+			Assert.Equal(1, server.users["u1"].inventory[301]);
+			Assert.Single(server.collectedPoints["u1"]);
+			Assert.Equal(3, Regex.Matches(game.Await(main + "goBar"), Regex.Escape(block) + "ResourcePoint").Count);
+		}
+	}
+
+	[Fact]
+	public void WithoutButterfliesTheTransmitButtonWarnsAndSendsNothing()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Stayer" }))
+		{
+			mapShown(game);
+			game.Do("click " + main + "transmitBtn");
+			game.Await("You do not have enough butterflies.");
+			Assert.Equal(0, server.positions["u1"].dueTime);
+			Assert.DoesNotContain("TransmitConfirm", game.Await("Warning/contextLabel"));
+		}
+	}
+
+	[Fact]
+	public void TransmitTakesMeElsewhereForAButterflyAndLocateBringsMeBack()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "u1", name = "Flyer" };
+			profile.inventory[Server.wingProp] = 2;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				string home = blockName(mapShown(game), 4);
+				game.Do("click " + main + "transmitBtn");
+				game.Await("TransmitConfirm/btn2");
+				game.Do("click UI Root/Camera/TransmitConfirm/btn2");
+				Assert.True(SpinWait.SpinUntil(() => server.positions["u1"].dueTime > 0, 20000));
+				Server.Position at = server.positions["u1"];
+				game.Await(blocks + "MapBlock4-" + Server.blockAt(at.lo, at.la) + "/", 40);
+				mapShown(game);
+				Assert.Equal(1, profile.inventory[Server.wingProp]);
+				Assert.True(server.positions["u1"].dueTime > 0);
+
+				game.Do("click " + main + "locateBtn");
+				game.Await("TransmitConfirm/btn2");
+				game.Do("click UI Root/Camera/TransmitConfirm/btn2");
+				game.Await(blocks + home + "/", 40);
+				Assert.Equal(0, server.positions["u1"].dueTime);
+			}
+		}
+	}
+}
