@@ -30,6 +30,19 @@ namespace GameServer
 		}
 
 		public readonly Dictionary<string, Position> positions = new Dictionary<string, Position>();
+
+		/// <summary>The walk that fills the go bar, in metres, and the cubes of its rewards, one after another.</summary>
+		public const int goDistanceMax = 1000;
+		public static readonly int[] goRewards = { 10, 20, 30 };
+
+		/// <summary>How far each user has walked toward the go bar's next reward, and how many rewards they took.</summary>
+		public class GoState
+		{
+			public int distance;
+			public int rewards;
+		}
+
+		public readonly Dictionary<string, GoState> goStates = new Dictionary<string, GoState>();
 		/// <summary>Each user's collected resource points, by point id.</summary>
 		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
 
@@ -102,6 +115,65 @@ namespace GameServer
 				return response;
 			});
 
+			// Players near me: the others whose position lies inside the asked box.
+			on<QueryOtherUserListInOneBlockRequest, QueryOtherUserListInOneBlockResponse>((request, response) => {
+				response.useridlist.AddRange(positions.Where(p => p.Key != request.userid && users.ContainsKey(p.Key)
+					&& p.Value.lo >= request.startlo && p.Value.lo <= request.endlo && p.Value.la >= request.startla && p.Value.la <= request.endla)
+					.Select(p => p.Key));
+				return response;
+			});
+			on<QueryOtherUserProfileRequest, QueryOtherUserProfileResponse>((request, response) => {
+				response.otherUserProfile = otherProfile(request.userid);
+				return response;
+			});
+			on<QueryOtherUserProfileListProtoRequest, QueryOtherUserProfileListProtoResponse>((request, response) => {
+				response.otherUserProfile.AddRange(request.userId.Select(otherProfile).Where(p => p != null));
+				return response;
+			});
+			// A player's action goes to every other signed-in player; a move also moves the player here
+			// and counts toward the go bar.
+			on<BroadcastUserActionProtoRequest, BroadcastUserActionProtoResponse>((request, response) => {
+				if (request.actionId == (int)PlayerActionBroadcast.kType.move && request.paramBuffer != null)
+				{
+					var move = new PlayerMoveBroadcast();
+					move.deserializeParam(request.paramBuffer);
+					Position at = position(request.actor);
+					goState(request.actor).distance += (int)metres(request.fromLo, request.fromLa, move.dstLola.lo, move.dstLola.la);
+					at.lo = move.dstLola.lo;
+					at.la = move.dstLola.la;
+				}
+				var push = new UserActionProtoAgentServerPush { code = UserActionProtoAgentServerPush.ResponseCode.SUCCESS,
+					userId = request.actor, actionId = request.actionId, paramBuffer = request.paramBuffer };
+				foreach (string userId in clients.Keys.Where(id => id != request.sender).ToList())
+					pushLater(userId, HmmSocketMessage.MessageType.UserActionServerPush, push);
+				return response;
+			});
+
+			on<QueryUserGoDistanceProtoRequest, QueryUserGoDistanceProtoResponse>((request, response) => {
+				GoState go = goState(request.userId);
+				response.distance = Math.Min(go.distance, goDistanceMax);
+				response.distanceMax = goDistanceMax;
+				response.rewardCount = go.rewards;
+				response.rewardPrice.AddRange(goRewards);
+				return response;
+			});
+			on<FinishUserGoDistanceProtoRequest, FinishUserGoDistanceProtoResponse>((request, response) => {
+				GoState go = goState(request.userId);
+				Profile user = users[request.userId];
+				if (go.rewards >= goRewards.Length)
+					response.code = FinishUserGoDistanceProtoResponse.ResponseCode.EXCCED_REWARD_COUNT_MAX;
+				else if (go.distance < goDistanceMax)
+					response.code = FinishUserGoDistanceProtoResponse.ResponseCode.NOT_ENOUGH_DISTANCE_TO_FINISH;
+				else
+				{
+					response.rewardCube = goRewards[go.rewards++];
+					go.distance = 0;
+					user.cube += response.rewardCube;
+					response.userCube = user.cube;
+				}
+				return response;
+			});
+
 			on<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
 				HashSet<string> collected;
 				if (collectedPoints.TryGetValue(request.userId, out collected))
@@ -133,6 +205,38 @@ namespace GameServer
 		public static int blockAt(double lo, double la)
 		{
 			return (int)Math.Floor((la + 90) / blockSize) * blocksPerRow + (int)Math.Floor((lo + 180) / blockSize);
+		}
+
+		GoState goState(string userId)
+		{
+			GoState go;
+			if (!goStates.TryGetValue(userId, out go))
+				goStates[userId] = go = new GoState();
+			return go;
+		}
+
+		OtherUserProfileProto otherProfile(string userId)
+		{
+			Profile user;
+			if (userId == null || !users.TryGetValue(userId, out user))
+				return null;
+			return new OtherUserProfileProto { userId = user.userId, name = user.name, sex = user.sex, level = user.level,
+				career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 }, roadName = position(userId).roadName ?? string.Empty,
+				guild = string.Empty, guildName = string.Empty };
+		}
+
+		/// <summary>A push sent once the current answer is out, on another thread (push takes the server's lock).</summary>
+		void pushLater(string userId, HmmSocketMessage.MessageType kind, object message)
+		{
+			System.Threading.ThreadPool.QueueUserWorkItem(_ => push(userId, kind, message));
+		}
+
+		/// <summary>The distance between two positions on the earth, in metres.</summary>
+		static double metres(double lo1, double la1, double lo2, double la2)
+		{
+			double toRadians = Math.PI / 180, dLa = (la2 - la1) * toRadians, dLo = (lo2 - lo1) * toRadians;
+			double a = Math.Sin(dLa / 2) * Math.Sin(dLa / 2) + Math.Cos(la1 * toRadians) * Math.Cos(la2 * toRadians) * Math.Sin(dLo / 2) * Math.Sin(dLo / 2);
+			return 6371000 * 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a));
 		}
 
 		Position position(string userId)

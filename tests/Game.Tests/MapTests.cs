@@ -110,4 +110,44 @@ public class MapTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AFullGoBarPaysItsCubesAndWalkingFillsItAgain()
+	{
+		using (var server = JobTests.started())
+		{
+			// The bar is full, as a long walk would leave it.
+			server.goStates["u1"] = new Server.GoState { distance = Server.goDistanceMax };
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Goer", cube = 5 }))
+			{
+				string point = blocks + blockName(mapShown(game), 7) + "/resourcePointNode/ResourcePoint(Clone)";
+				game.Do("click " + main + "goBar/cubeBubble");
+				game.Await("moneyNode/cubeLabel  \"" + (5 + Server.goRewards[0]) + "\"");
+				Assert.Equal(1, server.goStates["u1"].rewards);
+				Assert.Equal(0, server.goStates["u1"].distance);
+
+				game.Do("click " + point);
+				game.Await("CollectTip/cntLabel");
+				Assert.True(server.goStates["u1"].distance > 0);
+			}
+		}
+	}
+
+	[Fact]
+	public void PlayersNearMeShowWithTheirNamesOneSeesTheOtherArriveAndATapOpensTheirCard()
+	{
+		using (var server = JobTests.started())
+		using (var first = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Alice" }))
+		{
+			mapShown(first);
+			using (var second = JobTests.toMap(server, new Server.Profile { userId = "u2", name = "Bob" }))
+			{
+				second.Await("Nameboard-Alice/playerNameLabel  \"Alice\"", 40);
+				first.Await("Nameboard-Bob/playerNameLabel  \"Bob\"", 40);
+				mapShown(second);
+				second.Do("click " + main + "playerNode/Alice");
+				second.Await("PlayerCard");
+			}
+		}
+	}
 }
