@@ -174,6 +174,20 @@ namespace GameServer
 				return response;
 			});
 
+			// The NPCs of the blocks: each NPC of the client's table with a type stands in the blocks whose id
+			// gives its place in the table, on a brick its block id picks.
+			on<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {
+				List<int> npcs = blockNpcs();
+				foreach (int blockId in request.blockId)
+				{
+					var random = new Random(blockId + 2);
+					int npcId = npcs[blockId % npcs.Count];
+					response.worldNpc.Add(new NpcInfoProto { npcId = npcId, regionIndex = request.regionIndex, blockId = blockId,
+						brickX = offRoad(random), brickZ = offRoad(random) });
+				}
+				return response;
+			});
+
 			on<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
 				HashSet<string> collected;
 				if (collectedPoints.TryGetValue(request.userId, out collected))
@@ -279,6 +293,16 @@ namespace GameServer
 		{
 			int at = random.Next(MapBlock.xWidth - 1);
 			return at < roadLine ? at : at + 1;
+		}
+
+		/// <summary>The NPCs that stand in the blocks: those of the client's NPC table with a type.</summary>
+		static List<int> blockNpcs()
+		{
+			string[] lines = File.ReadAllLines(Path.Combine(UnityEngine.Host.resourcesRoot, "CommonData", "NpcSetting.csv"));
+			string[] header = lines[0].Split(',');
+			int id = Array.IndexOf(header, "npcId"), type = Array.IndexOf(header, "npcType");
+			return lines.Skip(1).Select(line => line.Split(',')).Where(cells => cells.Length > type && cells[type] != "0")
+				.Select(cells => int.Parse(cells[id])).ToList();
 		}
 
 		/// <summary>The props that collecting a resource point gives, as the client's prop table says.</summary>

@@ -31,7 +31,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void TheMapAroundMeShowsNineBlocksWithRoadNamesAndResourcePointsAndOnlyTheButtonsOfMyLevel()
+	public void TheMapAroundMeShowsNineBlocksWithRoadNamesResourcePointsAndNpcsAndOnlyTheButtonsOfMyLevel()
 	{
 		using (var server = JobTests.started())
 		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Walker" }))
@@ -43,6 +43,9 @@ public class MapTests
 				Assert.Contains(block + "/roadNameNode/RoadPlate(Clone)/nameText  \"Harbour Road\"", shown);
 				Assert.Contains(block + "/resourcePointNode/ResourcePoint(Clone)  [button]", shown);
 			}
+			// The NPCs of the client's table stand in the blocks.
+			Assert.Contains(main + "npcNode/Mayor  [button]", shown);
+			Assert.Contains(main + "npcNode/Baker  [button]", shown);
 			// Level 1 with no estate: refreshButtons hides the home and map buttons; no auction is seen.
 			Assert.Contains(main + "transmitBtn  [button]", shown);
 			Assert.DoesNotContain(main + "homeBtn", shown);
