@@ -83,6 +83,7 @@ public class LocationManager : MonoBehaviour
         {
             return done == true;
         });
+        NotificationCenter.DefaultCenter().postNotification(NotificationName.didUpdateLocation);
     }
     
     /// <summary>

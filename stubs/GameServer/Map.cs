@@ -43,6 +43,8 @@ namespace GameServer
 		}
 
 		public readonly Dictionary<string, GoState> goStates = new Dictionary<string, GoState>();
+		/// <summary>The users whose profile says isSuper: the superuser arrows move them.</summary>
+		public readonly HashSet<string> superUsers = new HashSet<string>();
 		/// <summary>Each user's collected resource points, by point id.</summary>
 		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
 

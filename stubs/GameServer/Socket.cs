@@ -61,6 +61,7 @@ namespace GameServer
 				response.level = user.level;
 				response.exp = user.exp;
 				response.career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 };
+				response.isSuper = superUsers.Contains(user.userId);
 				return response;
 			});
 			on<QueryUserInventoryProtoRequest, QueryUserInventoryProtoResponse>((request, response) => {

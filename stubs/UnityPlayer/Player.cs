@@ -203,6 +203,11 @@ namespace UnityPlayer
 			{ SceneName.main, new[] { "mapBuilder", "mapNode", "mapNode" } },
 		};
 
+		/// <summary>The scene's objects that hold the scene's own components: each object's path, then its components.</summary>
+		static readonly Dictionary<string, string[]> madeAtStart = new Dictionary<string, string[]> {
+			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger" } },
+		};
+
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
 		static readonly Dictionary<string, string[]> wiredAtStart = new Dictionary<string, string[]> {
 			{ SceneName.main, new[] { "avatarNode", "didPressPlayerHeadBtn", "homeBtn", "didPressHomeBtn", "estateBtn", "didPressEstateBtn",
@@ -260,6 +265,10 @@ namespace UnityPlayer
 				if (hiddenAtStart.TryGetValue(scene, out hidden))
 					foreach (string name in hidden)
 						child(root, name).SetActive(false);
+				string[] made;
+				if (madeAtStart.TryGetValue(scene, out made))
+					for (int i = 0; i < made.Length; i += 2)
+						remake(root, made[i], made[i + 1].Split(',').Select(name => typeof(AppDelegate).Assembly.GetType(name)).ToArray());
 				string[] placed, linked;
 				if (placedAtStart.TryGetValue(scene, out placed))
 					for (int i = 0; i < placed.Length; i += 2)
@@ -294,6 +303,20 @@ namespace UnityPlayer
 			GameObject made = new GameObject(path.Substring(cut + 1));
 			made.transform.parent = cut < 0 ? root.transform : child(root, path.Substring(0, cut)).transform;
 			return made;
+		}
+
+		/// <summary>The scene's object at path made again with the given components, and the scene's references pointed at it.</summary>
+		static void remake(GameObject root, string path, Type[] components)
+		{
+			GameObject old = child(root, path);
+			GameObject made = Host.Spawn(old.name, components);
+			made.transform.SetParent(old.transform.parent, false);
+			old.name += "(replaced)";
+			foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>())
+				foreach (FieldInfo field in behaviour.GetType().GetFields())
+					if (field.FieldType == typeof(GameObject) && (object)field.GetValue(behaviour) == old)
+						field.SetValue(behaviour, made);
+			UnityEngine.Object.Destroy(old);
 		}
 
 		/// <summary>A click handler calling the controller's method, with the button or with nothing, as the method takes.</summary>

@@ -153,4 +153,23 @@ public class MapTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheSuperuserArrowsMoveASuperuserAndAreNotThereForOthers()
+	{
+		using (var server = JobTests.started())
+		{
+			server.superUsers.Add("u1");
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Admin" }))
+			{
+				game.Await("cheatNode/laLabel  \"La:25.0400\"");
+				mapShown(game);
+				game.Do("click " + main + "cheatNode/upBtn");
+				game.Await("cheatNode/laLabel  \"La:25.0439\"", 40);
+				game.Await("cheatNode/loLabel  \"Lo:121.5000\"");
+			}
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u2", name = "Plain" }))
+				Assert.DoesNotContain("cheatNode", mapShown(game));
+		}
+	}
 }
