@@ -15,6 +15,36 @@ namespace GameServer
 		const int roadBrick = 15000, groundBrick = 1;
 		/// <summary>The road row and column of every block, in bricks.</summary>
 		const int roadLine = 12;
+		/// <summary>The prop that a teleport spends (the client's "butterfly").</summary>
+		public const int wingProp = 21;
+		/// <summary>How long a teleport keeps the user away from the device's position.</summary>
+		static readonly TimeSpan flyTime = TimeSpan.FromHours(1);
+
+		/// <summary>Where a user is on the map, as the last commitMyGps or teleport left it.</summary>
+		public class Position
+		{
+			public double lo, la, deviceLo, deviceLa;
+			public string roadName;
+			/// <summary>Until when (ms since 1970, UTC) a teleport holds the user at lo, la; 0 when none does.</summary>
+			public long dueTime;
+		}
+
+		public readonly Dictionary<string, Position> positions = new Dictionary<string, Position>();
+
+		/// <summary>The walk that fills the go bar, in metres, and the cubes of its rewards, one after another.</summary>
+		public const int goDistanceMax = 1000;
+		public static readonly int[] goRewards = { 10, 20, 30 };
+
+		/// <summary>How far each user has walked toward the go bar's next reward, and how many rewards they took.</summary>
+		public class GoState
+		{
+			public int distance;
+			public int rewards;
+		}
+
+		public readonly Dictionary<string, GoState> goStates = new Dictionary<string, GoState>();
+		/// <summary>The users whose profile says isSuper: the superuser arrows move them.</summary>
+		public readonly HashSet<string> superUsers = new HashSet<string>();
 		/// <summary>Each user's collected resource points, by point id.</summary>
 		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
 
@@ -32,6 +62,133 @@ namespace GameServer
 			});
 			route("map/v1/landform", request => new { landformData = landforms(int.Parse(request.query["blockId"])) });
 			route("map/v1/resourcepoint", request => new { resourcePointData = resourcePoints(int.Parse(request.query["blockId"])) });
+
+			// The smallest answer to a block's buildings (the estates' area gives the real one): none.
+			protoTypes["QueryBuildingCollectionInOneBlockRequest"] = typeof(QueryBuildingCollectionProtoRequest);
+			responseTypes["QueryBuildingCollectionInOneBlockResponse"] = typeof(QueryBuildingCollectionProtoResponse);
+
+			on<UpdateUserLoLaProtoRequest, UpdateUserLoLaProtoResponse>((request, response) => {
+				Position at = position(request.userId);
+				at.lo = request.lo; at.la = request.la; at.deviceLo = request.deviceLo; at.deviceLa = request.deviceLa;
+				at.roadName = request.roadName;
+				return response;
+			});
+			on<QueryUserLoLaProtoRequest, QueryUserLoLaProtoResponse>((request, response) => {
+				Position at = position(request.targetUserId);
+				response.lo = at.lo;
+				response.la = at.la;
+				response.validDueTime = at.dueTime > now() ? at.dueTime : 0;
+				return response;
+			});
+			on<FlyProtoRequest, FlyProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				Position at = position(request.userId);
+				int wings;
+				user.inventory.TryGetValue(wingProp, out wings);
+				bool free = request.option == FlyProtoRequest.FlyOption.TARGET_LOLA && request.freeWing;
+				if (!free && wings < 1)
+				{
+					response.code = FlyProtoResponse.ResponseCode.NOT_ENOUGH_WING_RESOURCE;
+					return response;
+				}
+				switch (request.option)
+				{
+					case FlyProtoRequest.FlyOption.TARGET_LOLA:
+						at.lo = request.lo; at.la = request.la;
+						break;
+					case FlyProtoRequest.FlyOption.TARGET_USER_POSITION:
+						Position target = position(request.targetUserId);
+						at.lo = target.lo; at.la = target.la;
+						break;
+					default:
+						// Somewhere else in the region: a few blocks away from where the user stands.
+						at.lo += (random.NextDouble() < 0.5 ? -1 : 1) * (3 + random.Next(5)) * blockSize;
+						at.la += (random.NextDouble() < 0.5 ? -1 : 1) * (3 + random.Next(5)) * blockSize;
+						break;
+				}
+				at.dueTime = now() + (long)flyTime.TotalMilliseconds;
+				if (!free)
+					user.inventory[wingProp] = wings - 1;
+				response.wingResource = new PropInfoProto { propId = wingProp, propCount = free ? wings : wings - 1 };
+				return response;
+			});
+			on<CancelFlyProtoRequest, CancelFlyProtoResponse>((request, response) => {
+				position(request.userId).dueTime = 0;
+				return response;
+			});
+
+			// Players near me: the others whose position lies inside the asked box.
+			on<QueryOtherUserListInOneBlockRequest, QueryOtherUserListInOneBlockResponse>((request, response) => {
+				response.useridlist.AddRange(positions.Where(p => p.Key != request.userid && users.ContainsKey(p.Key)
+					&& p.Value.lo >= request.startlo && p.Value.lo <= request.endlo && p.Value.la >= request.startla && p.Value.la <= request.endla)
+					.Select(p => p.Key));
+				return response;
+			});
+			on<QueryOtherUserProfileRequest, QueryOtherUserProfileResponse>((request, response) => {
+				response.otherUserProfile = otherProfile(request.userid);
+				return response;
+			});
+			on<QueryOtherUserProfileListProtoRequest, QueryOtherUserProfileListProtoResponse>((request, response) => {
+				response.otherUserProfile.AddRange(request.userId.Select(otherProfile).Where(p => p != null));
+				return response;
+			});
+			// A player's action goes to every other signed-in player; a move also moves the player here
+			// and counts toward the go bar.
+			on<BroadcastUserActionProtoRequest, BroadcastUserActionProtoResponse>((request, response) => {
+				if (request.actionId == (int)PlayerActionBroadcast.kType.move && request.paramBuffer != null)
+				{
+					var move = new PlayerMoveBroadcast();
+					move.deserializeParam(request.paramBuffer);
+					Position at = position(request.actor);
+					goState(request.actor).distance += (int)metres(request.fromLo, request.fromLa, move.dstLola.lo, move.dstLola.la);
+					at.lo = move.dstLola.lo;
+					at.la = move.dstLola.la;
+				}
+				var push = new UserActionProtoAgentServerPush { code = UserActionProtoAgentServerPush.ResponseCode.SUCCESS,
+					userId = request.actor, actionId = request.actionId, paramBuffer = request.paramBuffer };
+				foreach (string userId in clients.Keys.Where(id => id != request.sender).ToList())
+					pushLater(userId, HmmSocketMessage.MessageType.UserActionServerPush, push);
+				return response;
+			});
+
+			on<QueryUserGoDistanceProtoRequest, QueryUserGoDistanceProtoResponse>((request, response) => {
+				GoState go = goState(request.userId);
+				response.distance = Math.Min(go.distance, goDistanceMax);
+				response.distanceMax = goDistanceMax;
+				response.rewardCount = go.rewards;
+				response.rewardPrice.AddRange(goRewards);
+				return response;
+			});
+			on<FinishUserGoDistanceProtoRequest, FinishUserGoDistanceProtoResponse>((request, response) => {
+				GoState go = goState(request.userId);
+				Profile user = users[request.userId];
+				if (go.rewards >= goRewards.Length)
+					response.code = FinishUserGoDistanceProtoResponse.ResponseCode.EXCCED_REWARD_COUNT_MAX;
+				else if (go.distance < goDistanceMax)
+					response.code = FinishUserGoDistanceProtoResponse.ResponseCode.NOT_ENOUGH_DISTANCE_TO_FINISH;
+				else
+				{
+					response.rewardCube = goRewards[go.rewards++];
+					go.distance = 0;
+					user.cube += response.rewardCube;
+					response.userCube = user.cube;
+				}
+				return response;
+			});
+
+			// The NPCs of the blocks: each NPC of the client's table with a type stands in the blocks whose id
+			// gives its place in the table, on a brick its block id picks.
+			on<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {
+				List<int> npcs = blockNpcs();
+				foreach (int blockId in request.blockId)
+				{
+					var random = new Random(blockId + 2);
+					int npcId = npcs[blockId % npcs.Count];
+					response.worldNpc.Add(new NpcInfoProto { npcId = npcId, regionIndex = request.regionIndex, blockId = blockId,
+						brickX = offRoad(random), brickZ = offRoad(random) });
+				}
+				return response;
+			});
 
 			on<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
 				HashSet<string> collected;
@@ -60,6 +217,59 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>The id of the block at a position, as map/v1/position numbers them.</summary>
+		public static int blockAt(double lo, double la)
+		{
+			return (int)Math.Floor((la + 90) / blockSize) * blocksPerRow + (int)Math.Floor((lo + 180) / blockSize);
+		}
+
+		GoState goState(string userId)
+		{
+			GoState go;
+			if (!goStates.TryGetValue(userId, out go))
+				goStates[userId] = go = new GoState();
+			return go;
+		}
+
+		OtherUserProfileProto otherProfile(string userId)
+		{
+			Profile user;
+			if (userId == null || !users.TryGetValue(userId, out user))
+				return null;
+			return new OtherUserProfileProto { userId = user.userId, name = user.name, sex = user.sex, level = user.level,
+				career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 }, roadName = position(userId).roadName ?? string.Empty,
+				guild = string.Empty, guildName = string.Empty };
+		}
+
+		/// <summary>A push sent once the current answer is out, on another thread (push takes the server's lock).</summary>
+		void pushLater(string userId, HmmSocketMessage.MessageType kind, object message)
+		{
+			System.Threading.ThreadPool.QueueUserWorkItem(_ => push(userId, kind, message));
+		}
+
+		/// <summary>The distance between two positions on the earth, in metres.</summary>
+		static double metres(double lo1, double la1, double lo2, double la2)
+		{
+			double toRadians = Math.PI / 180, dLa = (la2 - la1) * toRadians, dLo = (lo2 - lo1) * toRadians;
+			double a = Math.Sin(dLa / 2) * Math.Sin(dLa / 2) + Math.Cos(la1 * toRadians) * Math.Cos(la2 * toRadians) * Math.Sin(dLo / 2) * Math.Sin(dLo / 2);
+			return 6371000 * 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a));
+		}
+
+		Position position(string userId)
+		{
+			Position at;
+			if (userId == null)
+				return new Position();
+			if (!positions.TryGetValue(userId, out at))
+				positions[userId] = at = new Position();
+			return at;
+		}
+
+		static long now()
+		{
+			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		}
+
 		/// <summary>A block's landforms: a few decorations off the roads and a road plate on each road.</summary>
 		static List<LandformJson> landforms(int blockId)
 		{
@@ -72,18 +282,29 @@ namespace GameServer
 			return list;
 		}
 
-		/// <summary>A block's resource points, one of each type; a point's id names its block.</summary>
+		/// <summary>A block's resource points, one of each type, one in each quarter of the block; a point's id names its block.</summary>
 		static List<ResourcePointJson> resourcePoints(int blockId)
 		{
 			var random = new Random(blockId + 1);
 			return Enumerable.Range(1, 4).Select(type => new ResourcePointJson {
-				id = blockId + "-" + type, x = offRoad(random), z = offRoad(random), type = type }).ToList();
+				id = blockId + "-" + type, type = type,
+				x = (type % 2 == 1 ? 2 : MapBlock.xWidth - 5) + random.Next(3), z = (type <= 2 ? 2 : MapBlock.zWidth - 5) + random.Next(3) }).ToList();
 		}
 
 		static int offRoad(Random random)
 		{
 			int at = random.Next(MapBlock.xWidth - 1);
 			return at < roadLine ? at : at + 1;
+		}
+
+		/// <summary>The NPCs that stand in the blocks: those of the client's NPC table with a type.</summary>
+		static List<int> blockNpcs()
+		{
+			string[] lines = File.ReadAllLines(Path.Combine(UnityEngine.Host.resourcesRoot, "CommonData", "NpcSetting.csv"));
+			string[] header = lines[0].Split(',');
+			int id = Array.IndexOf(header, "npcId"), type = Array.IndexOf(header, "npcType");
+			return lines.Skip(1).Select(line => line.Split(',')).Where(cells => cells.Length > type && cells[type] != "0")
+				.Select(cells => int.Parse(cells[id])).ToList();
 		}
 
 		/// <summary>The props that collecting a resource point gives, as the client's prop table says.</summary>

@@ -73,6 +73,7 @@ namespace GameServer
 				int reputation;
 				if (reputations.TryGetValue(user.userId, out reputation))
 					response.reputation = reputation;
+				response.isSuper = superUsers.Contains(user.userId);
 				return response;
 			});
 			on<QueryUserInventoryProtoRequest, QueryUserInventoryProtoResponse>((request, response) => {

@@ -200,6 +200,21 @@ namespace UnityPlayer
 			{ SceneName.main, new[] { "transmitBtn/waitingMark" } },
 		};
 
+		/// <summary>The scene's objects that stand under another of its objects: each object's path, then its parent's.</summary>
+		static readonly Dictionary<string, string[]> placedAtStart = new Dictionary<string, string[]> {
+			{ SceneName.main, new[] { "myCharacter", "beaconNode" } },
+		};
+
+		/// <summary>References that the scene points at one of its objects: the component's path, its field, then the object's path.</summary>
+		static readonly Dictionary<string, string[]> linkedAtStart = new Dictionary<string, string[]> {
+			{ SceneName.main, new[] { "mapBuilder", "mapNode", "mapNode" } },
+		};
+
+		/// <summary>The scene's objects that hold the scene's own components: each object's path, then its components.</summary>
+		static readonly Dictionary<string, string[]> madeAtStart = new Dictionary<string, string[]> {
+			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger" } },
+		};
+
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
 		static readonly Dictionary<string, string[]> wiredAtStart = new Dictionary<string, string[]> {
 			{ SceneName.main, new[] { "avatarNode", "didPressPlayerHeadBtn", "homeBtn", "didPressHomeBtn", "estateBtn", "didPressEstateBtn",
@@ -223,11 +238,9 @@ namespace UnityPlayer
 			{ SceneName.main, "scene" }, { SceneName.room, "scene" },
 		};
 
-		/// <summary>What a scene's objects hold beyond placeholders: my character on the beacon; my portrait and health under the avatar node; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
+		/// <summary>What a scene's objects hold beyond placeholders: my portrait and health under the avatar node; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
 		static readonly Dictionary<string, Action<GameObject>> builtAtStart = new Dictionary<string, Action<GameObject>> {
 			{ SceneName.main, root => {
-				// My character stands on the beacon, which the map moves to my position.
-				child(root, "myCharacter").transform.SetParent(child(root, "beaconNode").transform, false);
 				// The avatar node shows my portrait and health.
 				Host.Spawn("avatar", typeof(AvatarNode)).transform.SetParent(child(root, "avatarNode").transform, false);
 				child(root, "attackBtn").AddComponent<UIButton>();
@@ -255,6 +268,12 @@ namespace UnityPlayer
 			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) }
 				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera) } : new[] { typeof(Camera) });
 			mainCamera.tag = "MainCamera";
+			// The map's camera looks down on it from above, at a slant.
+			if (scene == SceneName.main)
+			{
+				mainCamera.transform.position = new Vector3(0, 20, 0);
+				mainCamera.transform.eulerAngles = new Vector3(45, 0, 0);
+			}
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -283,6 +302,22 @@ namespace UnityPlayer
 				if (hiddenAtStart.TryGetValue(scene, out hidden))
 					foreach (string name in hidden)
 						child(root, name).SetActive(false);
+				string[] made;
+				if (madeAtStart.TryGetValue(scene, out made))
+					for (int i = 0; i < made.Length; i += 2)
+						remake(root, made[i], made[i + 1].Split(',').Select(name => typeof(AppDelegate).Assembly.GetType(name)).ToArray());
+				string[] placed, linked;
+				if (placedAtStart.TryGetValue(scene, out placed))
+					for (int i = 0; i < placed.Length; i += 2)
+						child(root, placed[i]).transform.SetParent(child(root, placed[i + 1]).transform, false);
+				if (linkedAtStart.TryGetValue(scene, out linked))
+					for (int i = 0; i < linked.Length; i += 3)
+						foreach (Component component in child(root, linked[i]).GetComponents<Component>())
+						{
+							FieldInfo field = component.GetType().GetField(linked[i + 1]);
+							if (field != null)
+								field.SetValue(component, child(root, linked[i + 2]));
+						}
 				string[] wired;
 				if (wiredAtStart.TryGetValue(scene, out wired))
 				{
@@ -327,6 +362,20 @@ namespace UnityPlayer
 			GameObject made = new GameObject(path.Substring(cut + 1));
 			made.transform.parent = cut < 0 ? root.transform : child(root, path.Substring(0, cut)).transform;
 			return made;
+		}
+
+		/// <summary>The scene's object at path made again with the given components, and the scene's references pointed at it.</summary>
+		static void remake(GameObject root, string path, Type[] components)
+		{
+			GameObject old = child(root, path);
+			GameObject made = Host.Spawn(old.name, components);
+			made.transform.SetParent(old.transform.parent, false);
+			old.name += "(replaced)";
+			foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>())
+				foreach (FieldInfo field in behaviour.GetType().GetFields())
+					if (field.FieldType == typeof(GameObject) && (object)field.GetValue(behaviour) == old)
+						field.SetValue(behaviour, made);
+			UnityEngine.Object.Destroy(old);
 		}
 
 		/// <summary>A click handler calling the controller's method, with the button or with nothing, as the method takes.</summary>
