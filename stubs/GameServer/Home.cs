@@ -47,11 +47,6 @@ namespace GameServer
 
 		static List<Hashtable> propTable;
 
-		/// <summary>Now, in milliseconds since 1970 (UTC), as the client reads due times.</summary>
-		static long now()
-		{
-			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-		}
 
 		static int luxury(int propId)
 		{

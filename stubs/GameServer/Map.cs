@@ -265,10 +265,6 @@ namespace GameServer
 			return at;
 		}
 
-		static long now()
-		{
-			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-		}
 
 		/// <summary>A block's landforms: a few decorations off the roads and a road plate on each road.</summary>
 		static List<LandformJson> landforms(int blockId)

@@ -49,6 +49,12 @@ namespace GameServer
 			return Utils.readCommonDataCSV(name) ?? new List<Hashtable>();
 		}
 
+		/// <summary>Now, in milliseconds since 1970 (UTC), as the client reads due times.</summary>
+		static long now()
+		{
+			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		}
+
 		void addSocketHandlers()
 		{
 			on<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {

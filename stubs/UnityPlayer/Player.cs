@@ -314,9 +314,9 @@ namespace UnityPlayer
 					for (int i = 0; i < linked.Length; i += 3)
 						foreach (Component component in child(root, linked[i]).GetComponents<Component>())
 						{
-							FieldInfo field = component.GetType().GetField(linked[i + 1]);
-							if (field != null)
-								field.SetValue(component, child(root, linked[i + 2]));
+							FieldInfo reference = component.GetType().GetField(linked[i + 1]);
+							if (reference != null)
+								reference.SetValue(component, child(root, linked[i + 2]));
 						}
 				string[] wired;
 				if (wiredAtStart.TryGetValue(scene, out wired))
