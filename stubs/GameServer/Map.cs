@@ -45,6 +45,8 @@ namespace GameServer
 		public readonly Dictionary<string, GoState> goStates = new Dictionary<string, GoState>();
 		/// <summary>The users whose profile says isSuper: the superuser arrows move them.</summary>
 		public readonly HashSet<string> superUsers = new HashSet<string>();
+		/// <summary>The side of the minimap's square, in degrees.</summary>
+		const double miniMapSize = 0.5;
 		/// <summary>Each user's collected resource points, by point id.</summary>
 		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
 
@@ -187,6 +189,18 @@ namespace GameServer
 					response.worldNpc.Add(new NpcInfoProto { npcId = npcId, regionIndex = request.regionIndex, blockId = blockId,
 						brickX = offRoad(random), brickZ = offRoad(random) });
 				}
+				return response;
+			});
+
+			// The minimap: the region's picture, a square of miniMapSize degrees around where the user stands.
+			route("map/v1/minimap", request => "minimap");
+			on<QueryMiniMapProtoRequest, QueryMiniMapProtoResponse>((request, response) => {
+				Position at = position(request.userId);
+				response.startLo = Math.Floor(at.lo / miniMapSize) * miniMapSize;
+				response.startLa = Math.Floor(at.la / miniMapSize) * miniMapSize;
+				response.endLo = response.startLo + miniMapSize;
+				response.endLa = response.startLa + miniMapSize;
+				response.mapUrl = string.Format("http://{0}:{1}/map/v1/minimap", host, mapPort);
 				return response;
 			});
 

@@ -205,7 +205,7 @@ namespace UnityPlayer
 
 		/// <summary>The scene's objects that hold the scene's own components: each object's path, then its components.</summary>
 		static readonly Dictionary<string, string[]> madeAtStart = new Dictionary<string, string[]> {
-			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger" } },
+			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger", "avatarNode", "AvatarNode" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
