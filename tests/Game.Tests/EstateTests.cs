@@ -10,7 +10,7 @@ public class EstateTests
 	static string middleField(Session game)
 	{
 		string shown = game.Await("MapBlock4-");
-		return Regex.Match(shown, "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-[0-9]+/auctionFieldNode/AuctionField").Value;
+		return Regex.Match(shown, "UI Root/MainScene/mapNode/MapBlock4-[0-9]+/auctionFieldNode/AuctionField").Value;
 	}
 
 	[Fact]
