@@ -223,6 +223,8 @@ namespace UnityPlayer
 		/// <summary>What a scene's objects hold beyond placeholders: my character on the beacon; my portrait and health under the avatar node; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
 		static readonly Dictionary<string, Action<GameObject>> builtAtStart = new Dictionary<string, Action<GameObject>> {
 			{ SceneName.main, root => {
+				// The map's camera works for the scene's controller, which the camera came before.
+				root.GetComponent<MainSceneController>().gameCamera.sceneController = root.GetComponent<MainSceneController>();
 				// My character stands on the beacon, which the map moves to my position.
 				child(root, "myCharacter").transform.SetParent(child(root, "beaconNode").transform, false);
 				// The avatar node shows my portrait and health.
@@ -250,8 +252,10 @@ namespace UnityPlayer
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
 			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) }
-				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera) } : new[] { typeof(Camera) });
+				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) } : new[] { typeof(Camera) });
 			mainCamera.tag = "MainCamera";
+			// The map's camera sends the taps on the map's objects; it draws below the UI's camera.
+			mainCamera.GetComponent<Camera>().depth = -1;
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -305,6 +309,7 @@ namespace UnityPlayer
 					mainCamera.transform.eulerAngles = new Vector3(40f, 225f, 0f);
 					child(root, "floorNode").AddComponent<RoomWallFloor>().isFloor = true;
 					child(root, "wallNode").AddComponent<RoomWallFloor>();
+					root.GetComponent<RoomSceneController>().shopkeeperPrefab = Resources.Load("Prefab/ShopKeeper") as GameObject;
 				}
 				Action<GameObject> build;
 				if (builtAtStart.TryGetValue(scene, out build))

@@ -1,0 +1,152 @@
+// Stand-in for the game's servers: what stands in the buildings of the map beyond the building
+// store (Estates.cs): the shops' shopkeepers (stock slots, what is on sale, takings) and buying
+// from them.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using ZalteNo;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		public class Shop
+		{
+			/// <summary>The takings not yet collected by the owner.</summary>
+			public int earnings;
+			/// <summary>The stock slots: unlockCondition above zero is a locked slot and its diamond price; slotProp holds the stock, count 0 when empty.</summary>
+			public readonly List<ManufactureShopSlotInfoProto> slots = new List<ManufactureShopSlotInfoProto> {
+				new ManufactureShopSlotInfoProto { slotId = 1, slotProp = new PropInfoProto() },
+				new ManufactureShopSlotInfoProto { slotId = 2, slotProp = new PropInfoProto() },
+				new ManufactureShopSlotInfoProto { slotId = 3, unlockCondition = 10, slotProp = new PropInfoProto() },
+				new ManufactureShopSlotInfoProto { slotId = 4, unlockCondition = 20, slotProp = new PropInfoProto() },
+			};
+
+			public ManufactureShopSlotInfoProto slot(int slotId)
+			{
+				return slots.FirstOrDefault(s => s.slotId == slotId);
+			}
+		}
+
+		/// <summary>Each shop's shopkeeper, by the shop's place ("block-x-z").</summary>
+		public readonly Dictionary<string, Shop> shops = new Dictionary<string, Shop>();
+
+		public Shop shop(int blockId, int brickX, int brickZ)
+		{
+			Shop found;
+			string key = string.Format("{0}-{1}-{2}", blockId, brickX, brickZ);
+			if (!shops.TryGetValue(key, out found))
+				shops[key] = found = new Shop();
+			return found;
+		}
+
+		/// <summary>A prop's price in coins, by the client's prop table.</summary>
+		static int propPrice(int propId)
+		{
+			Hashtable row = table("Prop").FirstOrDefault(p => p.valueForKey<int>("id", 0) == propId);
+			return row == null ? 0 : row.valueForKey<int>("Price", 0);
+		}
+
+		static bool isEmpty(ManufactureShopSlotInfoProto slot)
+		{
+			return slot.slotProp == null || slot.slotProp.propId <= 0 || slot.slotProp.propCount <= 0;
+		}
+
+		partial void addBuildings()
+		{
+			// The shopkeeper of a shop: its owner sees every slot and the takings; a visitor sees what is on sale.
+			on<QueryManufactureShopkeeperProtoRequest, QueryManufactureShopkeeperProtoResponse>((request, response) => {
+				Shop found = shop(request.blockId, request.brickX, request.brickZ);
+				response.slot.AddRange(found.slots);
+				response.earnings = found.earnings;
+				return response;
+			});
+			on<QueryOnSaleProductionProtoRequest, QueryOnSaleProductionProtoResponse>((request, response) => {
+				Shop found = shop(request.blockId, request.brickX, request.brickZ);
+				response.slot.AddRange(found.slots.Where(s => s.unlockCondition == 0 && !isEmpty(s)));
+				return response;
+			});
+			on<UnlockManufactureShopSlotProtoRequest, UnlockManufactureShopSlotProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				ManufactureShopSlotInfoProto slot = shop(request.blockId, request.brickX, request.brickZ).slot(request.slotId);
+				if (slot == null || slot.unlockCondition <= 0 || user.diamond < slot.unlockCondition)
+					response.code = UnlockManufactureShopSlotProtoResponse.ResponseCode.NONE;
+				else
+				{
+					user.diamond -= slot.unlockCondition;
+					slot.unlockCondition = 0;
+				}
+				response.userDiamond = user.diamond;
+				return response;
+			});
+			on<AddStockProtoRequest, AddStockProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				ManufactureShopSlotInfoProto slot = shop(request.blockId, request.brickX, request.brickZ).slot(request.slotId);
+				int had;
+				user.inventory.TryGetValue(request.stockProp.propId, out had);
+				if (slot == null || slot.unlockCondition > 0)
+					response.code = AddStockProtoResponse.ResponseCode.SHOPSLOT_IS_LOCKED;
+				else if (!isEmpty(slot))
+					response.code = AddStockProtoResponse.ResponseCode.GOODS_REMAINS_IN_SHOPSLOT;
+				else if (request.stockProp.propCount <= 0 || had < request.stockProp.propCount)
+					response.code = AddStockProtoResponse.ResponseCode.USER_INVENTORY_NOT_ENOUGH;
+				else
+				{
+					give(user, request.stockProp.propId, -request.stockProp.propCount);
+					slot.slotProp = new PropInfoProto { propId = request.stockProp.propId, propCount = request.stockProp.propCount };
+					response.deltaProp.Add(new PropInfoProto { propId = request.stockProp.propId, propCount = -request.stockProp.propCount });
+				}
+				response.userProp.AddRange(user.props());
+				return response;
+			});
+			on<CancelStockProtoRequest, CancelStockProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				ManufactureShopSlotInfoProto slot = shop(request.blockId, request.brickX, request.brickZ).slot(request.slotId);
+				if (slot == null || slot.unlockCondition > 0)
+					response.code = CancelStockProtoResponse.ResponseCode.SHOPSLOT_IS_LOCKED;
+				else if (isEmpty(slot))
+					response.code = CancelStockProtoResponse.ResponseCode.SHOPSLOT_IS_EMPTY;
+				else
+				{
+					give(user, slot.slotProp.propId, slot.slotProp.propCount);
+					slot.slotProp = new PropInfoProto();
+				}
+				response.userProp.AddRange(user.props());
+				return response;
+			});
+			on<CollectShopkeeperMoneyProtoRequest, CollectShopkeeperMoneyProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				Shop found = shop(request.blockId, request.brickX, request.brickZ);
+				user.money += found.earnings;
+				response.collectMoney = found.earnings;
+				found.earnings = 0;
+				response.userMoney = user.money;
+				return response;
+			});
+			// Another player buys a slot's whole stock at the props table's price; the price goes to the shop's takings.
+			on<BuyProductionInManufactureShopProtoRequest, BuyProductionInManufactureShopProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				Shop found = shop(request.blockId, request.brickX, request.brickZ);
+				ManufactureShopSlotInfoProto slot = found.slot(request.slotId);
+				int price = slot == null || isEmpty(slot) ? 0 : propPrice(slot.slotProp.propId) * slot.slotProp.propCount;
+				if (slot == null || slot.unlockCondition > 0)
+					response.code = BuyProductionInManufactureShopProtoResponse.ResponseCode.SHOP_SLOT_IS_LOCKED;
+				else if (isEmpty(slot))
+					response.code = BuyProductionInManufactureShopProtoResponse.ResponseCode.SHOP_SLOT_IS_EMPTY;
+				else if (user.money < price)
+					response.code = BuyProductionInManufactureShopProtoResponse.ResponseCode.NOT_ENOUGH_USER_MONEY;
+				else
+				{
+					user.money -= price;
+					give(user, slot.slotProp.propId, slot.slotProp.propCount);
+					slot.slotProp = new PropInfoProto();
+					found.earnings += price;
+				}
+				response.userMoney = user.money;
+				response.userProp.AddRange(user.props());
+				return response;
+			});
+		}
+	}
+}

@@ -1,0 +1,98 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using GameServer;
+using Xunit;
+
+// The map's buildings beyond building them: shops and their shopkeepers, communal buildings and
+// occupying them, and my villa's outside in the customize scene.
+public class BuildingTests
+{
+	const string room = "UI Root/RoomScene/";
+	const string ui = "UI Root/Camera/";
+	/// <summary>The block that the player stands in (near its corner), and a workbench whose product (prop 6) a shop sells.</summary>
+	const int block = 414174150, workbench = 990130001, product = 6;
+
+	/// <summary>A building of the type at brick (2, 2) of the player's block, in the building store.</summary>
+	static Server.Building seed(Server server, string owner, int type)
+	{
+		var building = new Server.Building { regionIndex = 1, blockId = block, brickX = 2, brickY = 2, owner = owner, type = type, level = 1 };
+		server.buildings.Add(building);
+		return building;
+	}
+
+	/// <summary>Taps the building on the map (once the map shows it); then taps what that opens, found by the end of its path.</summary>
+	static void tapBuilding(Session game, string opens)
+	{
+		string shown = game.Await("/buildingNode/MapBuilding(Clone)", 40);
+		game.Do("click " + Regex.Match(shown, "UI Root/MainScene/\\S+/buildingNode/MapBuilding\\(Clone\\)").Value);
+		shown = game.Await(opens);
+		game.Do("click " + Regex.Match(shown, "UI Root/\\S+" + Regex.Escape(opens)).Value);
+	}
+
+	/// <summary>A visitor enters another player's building from its detail panel, into the room scene.</summary>
+	static void enterAsVisitor(Session game, string detail)
+	{
+		tapBuilding(game, detail + "/enterBtn");
+		game.Await(room + "leaveBtn", 40);
+	}
+
+	[Fact]
+	public void AShopIsStockedByItsOwnerAnotherPlayerBuysAndTheOwnerCollectsTheTakings()
+	{
+		using (var server = JobTests.started())
+		{
+			seed(server, "s1", 30200);
+			server.room("s1", 30200).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = workbench, x = 2, z = 2 });
+			var owner = new Server.Profile { userId = "s1", name = "Keeper", money = 1000, diamond = 10 };
+			owner.inventory[product] = 3;
+			Server.Shop shop = server.shop(block, 2, 2);
+			using (var mine = JobTests.toMap(server, owner))
+			{
+				tapBuilding(mine, "BuildingUpgradePanel/enterBtn");
+				mine.Await(ui + "ShopKeeperBubble/bubbleSp");
+				mine.Do("click " + ui + "ShopKeeperBubble/bubbleSp");
+				// The first slot is empty: I stock two of what my workbench makes.
+				string panel = ui + "ShopKeeperPanel/revealer/";
+				mine.Await(panel + "line0/item");
+				mine.Do("click " + panel + "line0/item");
+				string stock = ui + "WorkBenchShopCtrlPanel/";
+				mine.Await(stock + "okBtn");
+				mine.Do("click " + stock + "sp_add");
+				mine.Do("click " + stock + "sp_add");
+				mine.Await(stock + "lb_count  \"2\"");
+				mine.Do("click " + stock + "okBtn");
+				mine.Await(panel + "line0/item/cntLabel  \"2\"");
+				Assert.Equal(2, shop.slots[0].slotProp.propCount);
+				Assert.Equal(1, owner.inventory[product]);
+				// The third slot is locked: unlocking it takes its price in diamonds.
+				mine.Do("click " + panel + "line1/item");
+				mine.Do("click " + ui + "OSD/btn1");
+				mine.Await("diamondLabel  \"0\"");
+				Assert.Equal(0, shop.slots[2].unlockCondition);
+
+				using (var game = JobTests.toMap(server, new Server.Profile { userId = "b1", name = "Buyer", money = 1000 }))
+				{
+					enterAsVisitor(game, "BuildingDetail_Shop");
+					game.Await(ui + "ShopKeeperBubble/bubbleSp");
+					game.Do("click " + ui + "ShopKeeperBubble/bubbleSp");
+					game.Await(panel + "line0/item");
+					game.Do("click " + panel + "line0/item");
+					game.Await(ui + "ItemBuyConfirm/buyBtn");
+					game.Do("click " + ui + "ItemBuyConfirm/buyBtn");
+					game.Await("coinLabel  \"900\"");
+					Assert.Equal(2, server.users["b1"].inventory[product]);
+					Assert.Equal(0, shop.slots[0].slotProp.propCount);
+					Assert.Equal(100, shop.earnings);
+				}
+
+				mine.Do("click " + room + "leaveBtn");
+				mine.Await("UI Root/MainScene/homeBtn");
+				tapBuilding(mine, "BuildingUpgradePanel/enterBtn");
+				mine.Await(ui + "MoneyBubble/bubbleSp");
+				mine.Do("click " + ui + "MoneyBubble/bubbleSp");
+				mine.Await("coinLabel  \"1100\"");
+				Assert.Equal(0, shop.earnings);
+			}
+		}
+	}
+}
