@@ -95,4 +95,31 @@ public class BuildingTests
 			}
 		}
 	}
+
+	[Fact]
+	public void BuyingWhatTheShopNoLongerHoldsIsRefusedAndTakesNoCoins()
+	{
+		using (var server = JobTests.started())
+		{
+			seed(server, "s1", 30200);
+			server.users["s1"] = new Server.Profile { userId = "s1", name = "Keeper" };
+			ZalteNo.ManufactureShopSlotInfoProto slot = server.shop(block, 2, 2).slots[0];
+			slot.slotProp = new ZalteNo.PropInfoProto { propId = product, propCount = 2 };
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "b1", name = "Buyer", money = 1000 }))
+			{
+				enterAsVisitor(game, "BuildingDetail_Shop");
+				game.Await(ui + "ShopKeeperBubble/bubbleSp");
+				game.Do("click " + ui + "ShopKeeperBubble/bubbleSp");
+				game.Await(ui + "ShopKeeperPanel/revealer/line0/item");
+				// Meanwhile another buyer takes the whole stock.
+				slot.slotProp = new ZalteNo.PropInfoProto();
+				game.Do("click " + ui + "ShopKeeperPanel/revealer/line0/item");
+				game.Await(ui + "ItemBuyConfirm/buyBtn");
+				game.Do("click " + ui + "ItemBuyConfirm/buyBtn");
+				game.Await("This shop slot is empty.");
+				Assert.Equal(1000, server.users["b1"].money);
+				Assert.False(server.users["b1"].inventory.ContainsKey(product));
+			}
+		}
+	}
 }
