@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: what stands in the buildings of the map beyond the building
 // store (Estates.cs): the shops' shopkeepers (stock slots, what is on sale, takings) and buying
-// from them.
+// from them; the guilds' power sent to occupy a communal building.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,11 +41,32 @@ namespace GameServer
 			return found;
 		}
 
+		/// <summary>The power each guild has sent to occupy a communal building, by the building's place ("block-x-z"), then guild id.</summary>
+		public readonly Dictionary<string, Dictionary<string, int>> occupyPower = new Dictionary<string, Dictionary<string, int>>();
+		/// <summary>The power a guild needs to occupy a communal building, and how long a round of occupying lasts.</summary>
+		public int occupyThreshold = 100;
+		public long occupyLength = 60 * 60 * 1000;
+
+		public Dictionary<string, int> occupyOf(int blockId, int brickX, int brickZ)
+		{
+			Dictionary<string, int> found;
+			string key = string.Format("{0}-{1}-{2}", blockId, brickX, brickZ);
+			if (!occupyPower.TryGetValue(key, out found))
+				occupyPower[key] = found = new Dictionary<string, int>();
+			return found;
+		}
+
+		/// <summary>A prop's column of the client's prop table (Price, power).</summary>
+		static int propColumn(int propId, string column)
+		{
+			Hashtable row = table("Prop").FirstOrDefault(p => p.valueForKey<int>("id", 0) == propId);
+			return row == null ? 0 : row.valueForKey<int>(column, 0);
+		}
+
 		/// <summary>A prop's price in coins, by the client's prop table.</summary>
 		static int propPrice(int propId)
 		{
-			Hashtable row = table("Prop").FirstOrDefault(p => p.valueForKey<int>("id", 0) == propId);
-			return row == null ? 0 : row.valueForKey<int>("Price", 0);
+			return propColumn(propId, "Price");
 		}
 
 		static bool isEmpty(ManufactureShopSlotInfoProto slot)
@@ -145,6 +166,52 @@ namespace GameServer
 				}
 				response.userMoney = user.money;
 				response.userProp.AddRange(user.props());
+				return response;
+			});
+
+			// Communal buildings: a round of occupying is always on; the guild with the most power leads it.
+			on<FetchCommunalOccupyInfoProtoRequest, FetchCommunalOccupyInfoProtoResponse>((request, response) => {
+				Dictionary<string, int> power = occupyOf(request.blockId, request.brickX, request.brickZ);
+				var top = power.OrderByDescending(p => p.Value).FirstOrDefault();
+				Guild topGuild;
+				guilds.TryGetValue(top.Key ?? string.Empty, out topGuild);
+				int mine;
+				power.TryGetValue(request.guild ?? string.Empty, out mine);
+				long start = nowMs() - 60 * 1000;
+				response.occupying = true;
+				response.canOccupy = true;
+				response.occupiedDueTime = start + occupyLength;
+				response.threshold = occupyThreshold;
+				response.topGuildId = topGuild == null ? string.Empty : topGuild.id;
+				response.topGuildName = topGuild == null ? string.Empty : topGuild.name;
+				response.topGuildPower = top.Value;
+				response.myGuildPower = mine;
+				response.occupyStage = 1;
+				for (int i = 0; i < 3; i++)
+					response.occupyStartEndTime.Add(new FetchCommunalOccupyInfoProtoResponse.OccupyTimeProto {
+						occupyStartTime = start + i * occupyLength, occupyEndTime = start + (i + 1) * occupyLength });
+				return response;
+			});
+			// The followers sent add their power (the props table's) to the guild's share.
+			on<OccupyCommunalityProtoRequest, OccupyCommunalityProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				Guild guild = guildOf(user.userId);
+				if (guild == null || guild.id != request.guild)
+					response.code = OccupyCommunalityProtoResponse.ResponseCode.EMPTY_USER_GUILD_OR_GUILD_MISMATCH;
+				else if (request.parters.Any(p => !user.inventory.ContainsKey(p.propId) || user.inventory[p.propId] < p.propCount || p.propCount <= 0))
+					response.code = OccupyCommunalityProtoResponse.ResponseCode.PARTER_RESOURCE_IS_NOT_ENOUGH;
+				else
+				{
+					Dictionary<string, int> power = occupyOf(request.blockId, request.brickX, request.brickZ);
+					int had;
+					power.TryGetValue(guild.id, out had);
+					power[guild.id] = had + request.parters.Sum(p => propColumn(p.propId, "power") * p.propCount);
+					foreach (PropInfoProto parter in request.parters)
+						give(user, parter.propId, -parter.propCount);
+				}
+				// The followers sent, as many as are left of each.
+				response.userParters.AddRange(request.parters.Select(p => new PropInfoProto { propId = p.propId,
+					propCount = user.inventory.ContainsKey(p.propId) ? user.inventory[p.propId] : 0 }));
 				return response;
 			});
 		}

@@ -10,7 +10,7 @@ public class BuildingTests
 	const string room = "UI Root/RoomScene/";
 	const string ui = "UI Root/Camera/";
 	/// <summary>The block that the player stands in (near its corner), and a workbench whose product (prop 6) a shop sells.</summary>
-	const int block = 414174150, workbench = 990130001, product = 6;
+	const int block = 414174150, workbench = 990130001, product = 6, follower = 4000001;
 
 	/// <summary>A building of the type at brick (2, 2) of the player's block, in the building store.</summary>
 	static Server.Building seed(Server server, string owner, int type)
@@ -20,12 +20,12 @@ public class BuildingTests
 		return building;
 	}
 
-	/// <summary>Taps the building on the map (once the map shows it); then taps what that opens, found by the end of its path.</summary>
-	static void tapBuilding(Session game, string opens)
+	/// <summary>Taps the building on the map (once the map shows it); then taps what that opens, found by the end of its path, once it shows what is named.</summary>
+	static void tapBuilding(Session game, string opens, string showing = null)
 	{
 		string shown = game.Await("/buildingNode/MapBuilding(Clone)", 40);
 		game.Do("click " + Regex.Match(shown, "UI Root/MainScene/\\S+/buildingNode/MapBuilding\\(Clone\\)").Value);
-		shown = game.Await(opens);
+		shown = game.Await(showing ?? opens);
 		game.Do("click " + Regex.Match(shown, "UI Root/\\S+" + Regex.Escape(opens)).Value);
 	}
 
@@ -119,6 +119,39 @@ public class BuildingTests
 				game.Await("This shop slot is empty.");
 				Assert.Equal(1000, server.users["b1"].money);
 				Assert.False(server.users["b1"].inventory.ContainsKey(product));
+			}
+		}
+	}
+
+	[Fact]
+	public void FollowersSentToACommunalBuildingAddToMyGuildsPowerWhichTheNextLookShowsAndItsRoomOpens()
+	{
+		using (var server = JobTests.started())
+		{
+			seed(server, "city", 3800200).name = "City Hospital";
+			var guild = new Server.Guild { id = "g1", name = "Knights", captain = "o1", level = 1 };
+			guild.members.Add("o1");
+			server.guilds[guild.id] = guild;
+			var profile = new Server.Profile { userId = "o1", name = "Squirer" };
+			profile.inventory[follower] = 2;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				string detail = "BuildingDetail_CommunalOccupy/";
+				tapBuilding(game, detail + "ongoing/occupyBtn");
+				string panel = ui + "OccupyPanel/";
+				game.Await(panel + "scrollView/grid/partnerItem");
+				game.Do("click " + panel + "scrollView/grid/partnerItem");
+				game.Await(panel + "occupyValue  \"5\"");
+				game.Do("click " + panel + "scrollView/grid/partnerItem");
+				game.Await(panel + "occupyValue  \"10\"");
+				game.Do("click " + panel + "btnOccupy");
+				for (int i = 0; i < 40 && game.Await("moneyNode/coinLabel").Contains("OccupyPanel"); i++)
+					System.Threading.Thread.Sleep(250);
+				Assert.Equal(10, server.occupyOf(block, 2, 2)["g1"]);
+				Assert.False(profile.inventory.ContainsKey(follower));
+
+				tapBuilding(game, detail + "enterBtn", detail + "ongoing/progressLabel  \"10/100\"");
+				game.Await(room + "ownerNameLabel  \"City Hospital\"", 40);
 			}
 		}
 	}
