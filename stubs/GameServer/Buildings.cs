@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: what stands in the buildings of the map beyond the building
 // store (Estates.cs): the shops' shopkeepers (stock slots, what is on sale, takings) and buying
-// from them; the guilds' power sent to occupy a communal building.
+// from them; the guilds' power sent to occupy a communal building; the price of a building's
+// exteriors.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -69,6 +70,13 @@ namespace GameServer
 			return propColumn(propId, "Price");
 		}
 
+		/// <summary>An exterior's price in diamonds, by the client's exterior table.</summary>
+		static int exteriorPrice(int modelId, int classify)
+		{
+			Hashtable row = table("Exterial/VillaExteria").FirstOrDefault(e => e.valueForKey<int>("modelId", 0) == modelId && e.valueForKey<int>("roomType", 0) == classify);
+			return row == null ? 0 : row.valueForKey<int>("roomPrice", 0);
+		}
+
 		static bool isEmpty(ManufactureShopSlotInfoProto slot)
 		{
 			return slot.slotProp == null || slot.slotProp.propId <= 0 || slot.slotProp.propCount <= 0;
@@ -76,6 +84,45 @@ namespace GameServer
 
 		partial void addBuildings()
 		{
+			// An exterior bought for a building (Estates.cs keeps the boxes) costs its price in diamonds.
+			Handler door = handlers[typeof(ChangeUserHomeDoorExteriorProtoRequest)];
+			handlers[typeof(ChangeUserHomeDoorExteriorProtoRequest)] = (request, response) => {
+				var change = (ChangeUserHomeDoorExteriorProtoRequest)request;
+				Profile user = users[change.userId];
+				Building building = buildingAt(change.blockId, change.brickX, change.brickZ);
+				BuildingBrickProtoResponse old = building == null ? null : building.boxes.FirstOrDefault(b => b.x == change.x && b.y == change.y && b.z == change.z);
+				int price = exteriorPrice(change.modelId, (int)ExterialManager.kClassify.door);
+				var answer = (ChangeUserHomeDoorExteriorProtoResponse)response;
+				if (old == null)
+					answer.code = ChangeUserHomeDoorExteriorProtoResponse.ResponseCode.NOT_FOUND_TARGET_DOOR;
+				else if (old.modelId == change.modelId)
+					answer.code = ChangeUserHomeDoorExteriorProtoResponse.ResponseCode.SAME_TARGET_DOOR_ID;
+				else if (user.diamond < price)
+					answer.code = ChangeUserHomeDoorExteriorProtoResponse.ResponseCode.NOT_ENOUGH_DIAMOND;
+				else
+				{
+					user.diamond -= price;
+					return door(request, response);
+				}
+				answer.diamond = user.diamond;
+				return answer;
+			};
+			Handler box = handlers[typeof(BuyUserHomeExteriorProtoRequest)];
+			handlers[typeof(BuyUserHomeExteriorProtoRequest)] = (request, response) => {
+				var buy = (BuyUserHomeExteriorProtoRequest)request;
+				Profile user = users[buy.userId];
+				int price = exteriorPrice(buy.modelId, buy.classify);
+				if (user.diamond < price)
+				{
+					var answer = (BuyUserHomeExteriorProtoResponse)response;
+					answer.code = BuyUserHomeExteriorProtoResponse.ResponseCode.NOT_ENOUGH_DIAMOND;
+					answer.diamond = user.diamond;
+					return answer;
+				}
+				user.diamond -= price;
+				return box(request, response);
+			};
+
 			// The shopkeeper of a shop: its owner sees every slot and the takings; a visitor sees what is on sale.
 			on<QueryManufactureShopkeeperProtoRequest, QueryManufactureShopkeeperProtoResponse>((request, response) => {
 				Shop found = shop(request.blockId, request.brickX, request.brickZ);

@@ -195,6 +195,7 @@ namespace UnityPlayer
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
 			{ SceneName.room, new[] { "floorGridNode" } },
 			{ SceneName.main, new[] { "transmitBtn/waitingMark" } },
+			{ SceneName.buildingCustomize, new[] { "operationBoard" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
@@ -236,6 +237,18 @@ namespace UnityPlayer
 				progress.isActing = false;
 				progress.curve = AnimationCurve.Linear(0, 0, 1, 1);
 				ring.AddComponent<BoxCollider>().enabled = false;
+			} },
+			{ SceneName.buildingCustomize, root => {
+				// The building in the middle of the scene, the exterior shop's tab and goods lists, the edit board's buttons.
+				var controller = root.GetComponent<BuildingCustomizeController>();
+				controller.buildingPrefab = Resources.Load("Prefab/MapBuilding") as GameObject;
+				controller.shop.classifyPrefab = Resources.Load("Prefab/UI/ExterialShopClassify") as GameObject;
+				controller.shop.goodsPrefab = Resources.Load("Prefab/UI/ExterialShopGoods") as GameObject;
+				controller.shop.classifyScrollView.container.AddComponent<UIGrid>();
+				controller.shop.goodsScrollView.container.AddComponent<UIGrid>();
+				foreach (string button in new[] { "confirmBtn", "rotateBtn", "deleteBtn", "cancelBtn" })
+					(child(root, "operationBoard/" + button).GetComponent<UIButton>() ?? child(root, "operationBoard/" + button).AddComponent<UIButton>())
+						.onClick.Add(new EventDelegate(controller.operationBoard, "didPress" + char.ToUpper(button[0]) + button.Substring(1)));
 			} },
 		};
 

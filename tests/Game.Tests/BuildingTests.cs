@@ -155,4 +155,32 @@ public class BuildingTests
 			}
 		}
 	}
+
+	[Fact]
+	public void ANewDoorPickedInTheCustomizeSceneStaysOnMyVillaOnTheMap()
+	{
+		using (var server = JobTests.started())
+		{
+			seed(server, "v1", 30100).boxes.Add(new ZalteNo.BuildingBrickProtoResponse { x = 0, y = 0, z = 0, modelId = 10101, classify = 1 });
+			var profile = new Server.Profile { userId = "v1", name = "Villager", diamond = 50 };
+			using (var game = JobTests.toMap(server, profile))
+			{
+				tapBuilding(game, "BuildingUpgradePanel/customizeBtn");
+				string scene = "UI Root/BuildingCustomizeScene/";
+				game.Await(scene + "shop/goodsScrollView/container/Iron Door");
+				game.Do("click " + scene + "shop/goodsScrollView/container/Iron Door");
+				string shown = game.Await("BuildingBoxPlaceholder");
+				game.Do("click " + Regex.Match(shown, "UI Root/BuildingCustomizeScene/\\S+BuildingBoxPlaceholder\\S*").Value);
+				game.Await(scene + "operationBoard/confirmBtn");
+				game.Do("click " + scene + "operationBoard/confirmBtn");
+				game.Await(scene + "leaveBtn");
+				game.Do("click " + scene + "leaveBtn");
+				game.Await("buildingNode/MapBuilding(Clone)/model/Box-10102", 40);
+				Assert.Equal(10102, server.buildings.Single().boxes.Single().modelId);
+				game.Await("diamondLabel  \"20\"");
+			}
+			using (var game = JobTests.toMap(server, profile))
+				game.Await("buildingNode/MapBuilding(Clone)/model/Box-10102", 40);
+		}
+	}
 }
