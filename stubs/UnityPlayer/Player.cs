@@ -198,6 +198,7 @@ namespace UnityPlayer
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
 			{ SceneName.room, new[] { "floorGridNode" } },
 			{ SceneName.main, new[] { "transmitBtn/waitingMark" } },
+			{ SceneName.buildingCustomize, new[] { "operationBoard" } },
 		};
 
 		/// <summary>The scene's objects that stand under another of its objects: each object's path, then its parent's.</summary>
@@ -212,7 +213,7 @@ namespace UnityPlayer
 
 		/// <summary>The scene's objects that hold the scene's own components: each object's path, then its components.</summary>
 		static readonly Dictionary<string, string[]> madeAtStart = new Dictionary<string, string[]> {
-			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger", "avatarNode", "AvatarNode" } },
+			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
@@ -241,6 +242,8 @@ namespace UnityPlayer
 		/// <summary>What a scene's objects hold beyond placeholders: my portrait and health under the avatar node; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
 		static readonly Dictionary<string, Action<GameObject>> builtAtStart = new Dictionary<string, Action<GameObject>> {
 			{ SceneName.main, root => {
+				// The map's camera works for the scene's controller, which the camera came before.
+				root.GetComponent<MainSceneController>().gameCamera.sceneController = root.GetComponent<MainSceneController>();
 				// The avatar node shows my portrait and health.
 				Host.Spawn("avatar", typeof(AvatarNode)).transform.SetParent(child(root, "avatarNode").transform, false);
 				child(root, "attackBtn").AddComponent<UIButton>();
@@ -250,6 +253,18 @@ namespace UnityPlayer
 				progress.isActing = false;
 				progress.curve = AnimationCurve.Linear(0, 0, 1, 1);
 				ring.AddComponent<BoxCollider>().enabled = false;
+			} },
+			{ SceneName.buildingCustomize, root => {
+				// The building in the middle of the scene, the exterior shop's tab and goods lists, the edit board's buttons.
+				var controller = root.GetComponent<BuildingCustomizeController>();
+				controller.buildingPrefab = Resources.Load("Prefab/MapBuilding") as GameObject;
+				controller.shop.classifyPrefab = Resources.Load("Prefab/UI/ExterialShopClassify") as GameObject;
+				controller.shop.goodsPrefab = Resources.Load("Prefab/UI/ExterialShopGoods") as GameObject;
+				controller.shop.classifyScrollView.container.AddComponent<UIGrid>();
+				controller.shop.goodsScrollView.container.AddComponent<UIGrid>();
+				foreach (string button in new[] { "confirmBtn", "rotateBtn", "deleteBtn", "cancelBtn" })
+					(child(root, "operationBoard/" + button).GetComponent<UIButton>() ?? child(root, "operationBoard/" + button).AddComponent<UIButton>())
+						.onClick.Add(new EventDelegate(controller.operationBoard, "didPress" + char.ToUpper(button[0]) + button.Substring(1)));
 			} },
 		};
 
@@ -266,7 +281,7 @@ namespace UnityPlayer
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
 			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) }
-				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera) } : new[] { typeof(Camera) });
+				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) } : new[] { typeof(Camera) });
 			mainCamera.tag = "MainCamera";
 			// The map's camera looks down on it from above, at a slant.
 			if (scene == SceneName.main)
@@ -274,6 +289,8 @@ namespace UnityPlayer
 				mainCamera.transform.position = new Vector3(0, 20, 0);
 				mainCamera.transform.eulerAngles = new Vector3(45, 0, 0);
 			}
+			// The map's camera sends the taps on the map's objects; it draws below the UI's camera.
+			mainCamera.GetComponent<Camera>().depth = -1;
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 
@@ -343,6 +360,7 @@ namespace UnityPlayer
 					mainCamera.transform.eulerAngles = new Vector3(40f, 225f, 0f);
 					child(root, "floorNode").AddComponent<RoomWallFloor>().isFloor = true;
 					child(root, "wallNode").AddComponent<RoomWallFloor>();
+					root.GetComponent<RoomSceneController>().shopkeeperPrefab = Resources.Load("Prefab/ShopKeeper") as GameObject;
 				}
 				Action<GameObject> build;
 				if (builtAtStart.TryGetValue(scene, out build))
