@@ -70,4 +70,24 @@ public class QuestTests
 			Assert.DoesNotContain(2, server.questState("q2").completed);
 		}
 	}
+
+	[Fact]
+	public void AQuestWhoseGoalIsReachedIsCompletedAtItsNpcForItsReward()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q3", name = "Finisher", money = 1000 };
+			profile.inventory[6] = 2;
+			server.questState("q3").onGoing[2] = string.Empty;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Await("npcNode/Baker");
+				talk(game, "Baker", "The children will be so happy.");
+				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
+				until(() => server.questState("q3").completed.Contains(2));
+				Assert.False(profile.inventory.ContainsKey(6));
+				game.Await("coinLabel  \"1300\"");
+			}
+		}
+	}
 }
