@@ -87,6 +87,7 @@ public class HandInPanel : MonoBehaviour
 			GameObject obj = NGUITools.AddChild (grid.gameObject, handInItemPrefab);
 			HandInItem handInItem = obj.GetComponent<HandInItem> ();
 			if (null != handInItem) {
+				handInItem.panel = this;
 				handInItem.initItem (item);
 				obj.SetActive (true);
 			}

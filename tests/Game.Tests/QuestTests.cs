@@ -90,4 +90,34 @@ public class QuestTests
 			}
 		}
 	}
+
+	[Fact]
+	public void PropsHandedInToTheFairyQueenLeaveTheInventoryAndTheFullListEarnsHerReward()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q4", name = "Giver", money = 1000, diamond = 10 };
+			profile.inventory[6] = 2;
+			Server.QuestState state = server.questState("q4");
+			state.handIn.Clear();
+			state.handIn[1] = new[] { 6, 0, 2 };
+			using (var game = JobTests.toMap(server, profile))
+			{
+				const string panel = "UI Root/Camera/HandInPanel/";
+				game.Await("npcNode/Fairy Queen");
+				game.Do("click UI Root/MainScene/npcNode/Fairy Queen");
+				game.Await("handInCountLabel  \"0/2\"");
+				game.Do("click " + panel + "grid/HandInItem");
+				game.Await("handInCountLabel  \"1/2\"");
+				game.Do("click " + panel + "grid/HandInItem");
+				until(() => !profile.inventory.ContainsKey(6));
+				game.Await("coinLabel  \"1300\"");
+
+				game.Do("click " + panel + "rewardBtn");
+				until(() => state.handInRewarded);
+				game.Await("diamondLabel  \"15\"");
+				Assert.DoesNotContain(panel + "rewardBtn", game.Await("RewardResultPanel/okBtn"));
+			}
+		}
+	}
 }
