@@ -120,4 +120,21 @@ public class QuestTests
 			}
 		}
 	}
+
+	[Fact]
+	public void ANewPlayerIsShownAroundByTheFairyQueenOnceTheMapIsBuiltAndTheGuideIsMarkedDone()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "q5", name = "Newcomer" }))
+		{
+			const string dialog = "UI Root/Camera/NpcDialog/";
+			string shown = game.Await("Welcome Newcomer! I am the Fairy Queen of this town.", 40);
+			Assert.Contains(dialog + "speakerLabel  \"Fairy Queen\"", shown);
+			until(() => (server.questState("q5").guideFlag & GuideFlag.firstEnterGame) != 0);
+			game.Do("click " + dialog + "mask");
+			game.Await("The map around you is the real world.");
+			game.Do("click " + dialog + "mask");
+			game.Await("Let me show you around.");
+		}
+	}
 }
