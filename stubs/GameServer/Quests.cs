@@ -16,6 +16,8 @@ namespace GameServer
 			/// <summary>Accepted quests: quest id, then the query extra that fetchQuestQueryExtra returns.</summary>
 			public readonly Dictionary<int, string> onGoing = new Dictionary<int, string>();
 			public readonly HashSet<int> completed = new HashSet<int>();
+			/// <summary>Today's daily quests: quest id, then their query extra (the progress they were fetched with).</summary>
+			public readonly Dictionary<int, string> daily = new Dictionary<int, string>();
 			public long guideFlag;
 			/// <summary>The hand-in slots: slot, then the prop asked for, how many were handed in and how many are asked.</summary>
 			public readonly Dictionary<int, int[]> handIn = new Dictionary<int, int[]> {
@@ -64,6 +66,9 @@ namespace GameServer
 				QuestState state = questState(((QueryUserProfileRequest)request).userId);
 				foreach (var quest in state.onGoing)
 					reply.userQuest.Add(new QuestInfoProto { questId = quest.Key, extra = quest.Value, status = QuestInfoProto.QuestStatus.ACCEPTED });
+				foreach (var quest in state.daily)
+					reply.dailyQuest.Add(new QuestInfoProto { questId = quest.Key, extra = quest.Value,
+						status = state.completed.Contains(quest.Key) ? QuestInfoProto.QuestStatus.COMPLETED : QuestInfoProto.QuestStatus.ACCEPTED });
 				reply.completedQuestCnt = state.completed.Count;
 				reply.guideFlag = state.guideFlag;
 				return reply;
@@ -112,7 +117,7 @@ namespace GameServer
 				users.TryGetValue(request.userId, out user);
 				if (state.completed.Contains(request.questId))
 					response.code = CompleteQuestProtoResponse.ResponseCode.QUEST_ALREADY_COMPLETE;
-				else if (!state.onGoing.ContainsKey(request.questId) || user == null)
+				else if (!(state.onGoing.ContainsKey(request.questId) || state.daily.ContainsKey(request.questId)) || user == null)
 					response.code = CompleteQuestProtoResponse.ResponseCode.QUEST_NOT_EXIST;
 				else
 				{

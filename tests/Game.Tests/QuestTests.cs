@@ -137,4 +137,56 @@ public class QuestTests
 			game.Await("Let me show you around.");
 		}
 	}
+
+	[Fact]
+	public void AQuestToFindSomebodyTakenAtTheMayorIsCompletedAtTheBaker()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q6", name = "Walker", money = 1000 };
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Await("npcNode/Mayor");
+				talk(game, "Mayor", "Hello Walker! My friend the baker is new in town.");
+				game.Do("click UI Root/Camera/QuestDialogPanel/startNode/acceptBtn");
+				until(() => server.questState("q6").onGoing.ContainsKey(1));
+
+				talk(game, "Baker", "Oh hello! Thank you for coming to see me.");
+				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
+				until(() => server.questState("q6").completed.Contains(1));
+				game.Await("coinLabel  \"1100\"");
+			}
+		}
+	}
+
+	[Fact]
+	public void ADailyQuestToDefeatEnemiesIsRewardedFromTheDailyListOnceTheLastKillCounts()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q7", name = "Hunter", level = 5, money = 1000 };
+			server.reputations["q7"] = 10000;
+			Server.QuestState state = server.questState("q7");
+			state.guideFlag = GuideFlag.firstEnterGame;
+			state.daily[101] = "{\"enemyType\":1,\"killedCount\":2}";
+			using (var game = JobTests.toMap(server, profile))
+			{
+				for (var end = DateTime.Now.AddSeconds(40); !game.Output.Contains("Slime 3/3"); )
+				{
+					Assert.True(DateTime.Now < end, "no kill counted");
+					game.Do("press UI Root/MainScene/attackBtn");
+					game.Do("release");
+					game.Await("attackBtn");
+				}
+				game.Do("click UI Root/MainScene/questBtn");
+				game.Await(list + "dailyTab");
+				game.Do("click " + list + "dailyTab");
+				string shown = game.Await("Pest Control");
+				Assert.Contains("progressLabel  \"3/3\"", shown);
+				game.Do("click " + list + "dailyNode/dailyContainer/DailyListItem/rewardBtn");
+				until(() => state.completed.Contains(101));
+				game.Await("coinLabel  \"1200\"");
+			}
+		}
+	}
 }
