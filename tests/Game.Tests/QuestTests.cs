@@ -171,18 +171,19 @@ public class QuestTests
 			state.daily[101] = "{\"enemyType\":1,\"killedCount\":2}";
 			using (var game = JobTests.toMap(server, profile))
 			{
-				for (var end = DateTime.Now.AddSeconds(40); !game.Output.Contains("Slime 3/3"); )
+				for (var end = DateTime.Now.AddSeconds(40); !server.farmedEnemyPoints.TryGetValue("q7", out var farmed) || farmed.Count == 0; )
 				{
-					Assert.True(DateTime.Now < end, "no kill counted");
+					Assert.True(DateTime.Now < end, "no kill\n" + game.Output);
 					game.Do("press UI Root/MainScene/attackBtn");
 					game.Do("release");
 					game.Await("attackBtn");
 				}
+				game.Await("Slime 3/3");
 				game.Do("click UI Root/MainScene/questBtn");
 				game.Await(list + "dailyTab");
 				game.Do("click " + list + "dailyTab");
 				string shown = game.Await("Pest Control");
-				Assert.Contains("progressLabel  \"3/3\"", shown);
+				Assert.True(shown.Contains("progressLabel  \"3/3\""), shown);
 				game.Do("click " + list + "dailyNode/dailyContainer/DailyListItem/rewardBtn");
 				until(() => state.completed.Contains(101));
 				game.Await("coinLabel  \"1200\"");
