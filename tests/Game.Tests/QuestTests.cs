@@ -70,4 +70,124 @@ public class QuestTests
 			Assert.DoesNotContain(2, server.questState("q2").completed);
 		}
 	}
+
+	[Fact]
+	public void AQuestWhoseGoalIsReachedIsCompletedAtItsNpcForItsReward()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q3", name = "Finisher", money = 1000 };
+			profile.inventory[6] = 2;
+			server.questState("q3").onGoing[2] = string.Empty;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Await("npcNode/Baker");
+				talk(game, "Baker", "The children will be so happy.");
+				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
+				until(() => server.questState("q3").completed.Contains(2));
+				Assert.False(profile.inventory.ContainsKey(6));
+				game.Await("coinLabel  \"1300\"");
+			}
+		}
+	}
+
+	[Fact]
+	public void PropsHandedInToTheFairyQueenLeaveTheInventoryAndTheFullListEarnsHerReward()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q4", name = "Giver", money = 1000, diamond = 10 };
+			profile.inventory[6] = 2;
+			Server.QuestState state = server.questState("q4");
+			state.handIn.Clear();
+			state.handIn[1] = new[] { 6, 0, 2 };
+			using (var game = JobTests.toMap(server, profile))
+			{
+				const string panel = "UI Root/Camera/HandInPanel/";
+				game.Await("npcNode/Fairy Queen");
+				game.Do("click UI Root/MainScene/npcNode/Fairy Queen");
+				game.Await("handInCountLabel  \"0/2\"");
+				game.Do("click " + panel + "grid/HandInItem");
+				game.Await("handInCountLabel  \"1/2\"");
+				game.Do("click " + panel + "grid/HandInItem");
+				until(() => !profile.inventory.ContainsKey(6));
+				game.Await("coinLabel  \"1300\"");
+
+				game.Do("click " + panel + "rewardBtn");
+				until(() => state.handInRewarded);
+				game.Await("diamondLabel  \"15\"");
+				Assert.DoesNotContain(panel + "rewardBtn", game.Await("RewardResultPanel/okBtn"));
+			}
+		}
+	}
+
+	[Fact]
+	public void ANewPlayerIsShownAroundByTheFairyQueenOnceTheMapIsBuiltAndTheGuideIsMarkedDone()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "q5", name = "Newcomer" }))
+		{
+			const string dialog = "UI Root/Camera/NpcDialog/";
+			string shown = game.Await("Welcome Newcomer! I am the Fairy Queen of this town.", 40);
+			Assert.Contains(dialog + "speakerLabel  \"Fairy Queen\"", shown);
+			until(() => (server.questState("q5").guideFlag & GuideFlag.firstEnterGame) != 0);
+			game.Do("click " + dialog + "mask");
+			game.Await("The map around you is the real world.");
+			game.Do("click " + dialog + "mask");
+			game.Await("Let me show you around.");
+		}
+	}
+
+	[Fact]
+	public void AQuestToFindSomebodyTakenAtTheMayorIsCompletedAtTheBaker()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q6", name = "Walker", money = 1000 };
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Await("npcNode/Mayor");
+				talk(game, "Mayor", "Hello Walker! My friend the baker is new in town.");
+				game.Do("click UI Root/Camera/QuestDialogPanel/startNode/acceptBtn");
+				until(() => server.questState("q6").onGoing.ContainsKey(1));
+
+				talk(game, "Baker", "Oh hello! Thank you for coming to see me.");
+				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
+				until(() => server.questState("q6").completed.Contains(1));
+				game.Await("coinLabel  \"1100\"");
+			}
+		}
+	}
+
+	[Fact]
+	public void ADailyQuestToDefeatEnemiesIsRewardedFromTheDailyListOnceTheLastKillCounts()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q7", name = "Hunter", level = 5, money = 1000 };
+			server.reputations["q7"] = 10000;
+			Server.QuestState state = server.questState("q7");
+			state.guideFlag = GuideFlag.firstEnterGame;
+			state.daily[101] = "{\"enemyType\":1,\"killedCount\":2}";
+			using (var game = JobTests.toMap(server, profile))
+			{
+				for (var end = DateTime.Now.AddSeconds(40); !server.farmedEnemyPoints.TryGetValue("q7", out var farmed) || farmed.Count == 0; )
+				{
+					Assert.True(DateTime.Now < end, "no kill\n" + game.Output);
+					game.Do("press UI Root/MainScene/attackBtn");
+					game.Do("release");
+					game.Await("attackBtn");
+				}
+				game.Await("Slime 3/3");
+				game.Do("click UI Root/MainScene/questBtn");
+				game.Await(list + "dailyTab");
+				game.Do("click " + list + "dailyTab");
+				string shown = game.Await("Pest Control");
+				Assert.True(shown.Contains("progressLabel  \"3/3\""), shown);
+				game.Do("click " + list + "dailyNode/dailyContainer/DailyListItem/rewardBtn");
+				until(() => state.completed.Contains(101));
+				game.Await("coinLabel  \"1200\"");
+			}
+		}
+	}
 }
