@@ -125,15 +125,6 @@ namespace GameServer
 			return card;
 		}
 
-		/// <summary>Adds to the answer another area registered (or to a blank one) for the same request kind.</summary>
-		void around<TRequest, TResponse>(Func<TRequest, TResponse, TResponse> answer)
-		{
-			Handler before;
-			handlers.TryGetValue(typeof(TRequest), out before);
-			handlers[typeof(TRequest)] = (request, response) =>
-				answer((TRequest)request, (TResponse)(before == null ? response : before(request, response)));
-		}
-
 		partial void addGuild()
 		{
 			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {

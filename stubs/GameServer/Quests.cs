@@ -74,17 +74,16 @@ namespace GameServer
 				return reply;
 			};
 
-			// The quest NPCs stand by the player where no map answer places NPCs.
-			if (!handlers.ContainsKey(typeof(QueryNpcProtoRequest)))
-				on<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {
-					foreach (int questId in questIds())
-					{
-						int npcId = QuestManager.sharedManager().getQuestNpc(questId);
-						if (npcId > 0 && !response.userNpc.Contains(npcId))
-							response.userNpc.Add(npcId);
-					}
-					return response;
-				});
+			// The quest NPCs stand by the player, beside the NPCs that the map places in the blocks.
+			around<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {
+				foreach (int questId in questIds())
+				{
+					int npcId = QuestManager.sharedManager().getQuestNpc(questId);
+					if (npcId > 0 && !response.userNpc.Contains(npcId))
+						response.userNpc.Add(npcId);
+				}
+				return response;
+			});
 
 			// Every quest of the table that is neither accepted nor completed, daily ones aside.
 			on<FetchAcceptableQuestsProtoRequest, FetchAcceptableQuestsProtoResponse>((request, response) => {

@@ -159,6 +159,15 @@ namespace GameServer
 			handlers[typeof(TRequest)] = (request, response) => answer((TRequest)request, (TResponse)response);
 		}
 
+		/// <summary>Adds to the answer another area registered (or to a blank one) for the same request kind.</summary>
+		void around<TRequest, TResponse>(Func<TRequest, TResponse, TResponse> answer)
+		{
+			Handler before;
+			handlers.TryGetValue(typeof(TRequest), out before);
+			handlers[typeof(TRequest)] = (request, response) =>
+				answer((TRequest)request, (TResponse)(before == null ? response : before(request, response)));
+		}
+
 		void socketLoop()
 		{
 			while (running)

@@ -125,7 +125,7 @@ public class QuestTests
 	public void ANewPlayerIsShownAroundByTheFairyQueenOnceTheMapIsBuiltAndTheGuideIsMarkedDone()
 	{
 		using (var server = JobTests.started())
-		using (var game = JobTests.toMap(server, new Server.Profile { userId = "q5", name = "Newcomer" }))
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "q5", name = "Newcomer" }, firstGuide: true))
 		{
 			const string dialog = "UI Root/Camera/NpcDialog/";
 			string shown = game.Await("Welcome Newcomer! I am the Fairy Queen of this town.", 40);
@@ -167,7 +167,6 @@ public class QuestTests
 			var profile = new Server.Profile { userId = "q7", name = "Hunter", level = 5, money = 1000 };
 			server.reputations["q7"] = 10000;
 			Server.QuestState state = server.questState("q7");
-			state.guideFlag = GuideFlag.firstEnterGame;
 			state.daily[101] = "{\"enemyType\":1,\"killedCount\":2}";
 			using (var game = JobTests.toMap(server, profile))
 			{
