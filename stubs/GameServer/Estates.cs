@@ -289,8 +289,8 @@ namespace GameServer
 						auctions.Remove(won.key);
 						userAuction.Remove(user.userId);
 					}
+					// The level goes up when the build finishes; while it is built the building keeps the one it has.
 					building.type = request.type;
-					building.level = level;
 					building.constructing = true;
 					building.buildDueTime = nowMs() + long.Parse(cost["buildTime"]) * 1000;
 					response.buildingInfoResponse = buildingProto(building);
@@ -315,7 +315,12 @@ namespace GameServer
 					else
 					{
 						user.diamond -= price;
+						building.level++;
 						building.constructing = false;
+						// A new villa is built of the free outside boxes (its door) on the ground.
+						if (building.type == 30100 && building.boxes.Count == 0)
+							building.boxes.AddRange(readTable("Exterial/VillaExteria").Where(row => row["roomPrice"] == "0").Select(row =>
+								new BuildingBrickProtoResponse { modelId = int.Parse(row["modelId"]), classify = int.Parse(row["roomType"]) }));
 						building.buildDueTime = 0;
 					}
 				}

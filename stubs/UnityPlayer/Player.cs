@@ -223,6 +223,8 @@ namespace UnityPlayer
 		/// <summary>What a scene's objects hold beyond placeholders: my character on the beacon; my portrait and health under the avatar node; the attack button is a button, with its cooldown ring (idle until an attack) and the ring's mask collider under it.</summary>
 		static readonly Dictionary<string, Action<GameObject>> builtAtStart = new Dictionary<string, Action<GameObject>> {
 			{ SceneName.main, root => {
+				// The map's camera belongs to the scene's controller.
+				root.GetComponent<MainSceneController>().gameCamera.sceneController = root.GetComponent<MainSceneController>();
 				// My character stands on the beacon, which the map moves to my position.
 				child(root, "myCharacter").transform.SetParent(child(root, "beaconNode").transform, false);
 				// The avatar node shows my portrait and health.
@@ -250,8 +252,10 @@ namespace UnityPlayer
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting));
 			}
 			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) }
-				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera) } : new[] { typeof(Camera) });
+				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) } : new[] { typeof(Camera) });
 			mainCamera.tag = "MainCamera";
+			// The world's camera sends taps to the map's objects; drawn below the UI's (Unity's default depth), whose camera stays the UI's.
+			mainCamera.GetComponent<Camera>().depth = -1;
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
 

@@ -9,8 +9,11 @@ public class EstateTests
 	/// <summary>The auction field of the block the player stands in, as the map shows it.</summary>
 	static string middleField(Session game)
 	{
+		const string field = "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-[0-9]+/auctionFieldNode/AuctionField";
 		string shown = game.Await("MapBlock4-");
-		return Regex.Match(shown, "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-[0-9]+/auctionFieldNode/AuctionField").Value;
+		while (!Regex.IsMatch(shown, field))
+			shown = game.Await("MapBlock4-");
+		return Regex.Match(shown, field).Value;
 	}
 
 	[Fact]
@@ -66,6 +69,52 @@ public class EstateTests
 				game.Do("click UI Root/MainScene/uiNormalNode/AuctionPanel/bid/failure/takeBackBtn");
 				game.Await("moneyNode/coinLabel  \"1000\"");
 				Assert.False(server.userAuction.ContainsKey("u1"));
+			}
+		}
+	}
+
+	/// <summary>A field of the player's block whose auction I won.</summary>
+	static Server.Auction won(Server server, string userId)
+	{
+		Server.Auction won = server.auctionIn(1, 414138150);
+		won.bids[userId] = 150;
+		won.curPrice = 150;
+		won.curUserId = userId;
+		won.curUserName = "Winner";
+		won.dueTime = 1000;
+		server.userAuction[userId] = won.key;
+		return won;
+	}
+
+	[Fact]
+	public void AVillaBuiltOnMyWonFieldStandsOnTheMapAndAFinishedOneIsCompleted()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Auction field = won(server, "u1");
+			// A villa of mine in the next block whose build time is over.
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", name = "Old",
+				type = 30100, constructing = true, buildDueTime = 1000 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Winner", money = 1000 }))
+			{
+				const string panel = "UI Root/MainScene/closeUiCamera/BuildingCreatePanel/";
+				game.Do("click " + middleField(game));
+				game.Await(panel + "categoryContainer/BuildingCreateCategory");
+				game.Do("click " + panel + "categoryContainer/BuildingCreateCategory");
+				game.Await(panel + "categoryLabel  \"Villa\"");
+				game.Do("click " + panel + "buildBtn");
+				game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/plate/nameMesh  \"Winner\"");
+				Server.Building villa = server.buildingAt(414138150, 10, 10);
+				Assert.True(villa.constructing);
+				Assert.Equal(30100, villa.type);
+				Assert.Equal(900, server.users["u1"].money);
+				Assert.False(server.auctions.ContainsKey(field.key));
+
+				game.Do("click UI Root/MainScene/mapBuilder/mapNode/MapBlock5-414138151/buildingNode/MapBuilding(Clone)");
+				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/model/Box-10101");
+				Server.Building old = server.buildingAt(414138151, 10, 10);
+				Assert.False(old.constructing);
+				Assert.Equal(1, old.level);
 			}
 		}
 	}
