@@ -308,8 +308,8 @@ namespace GameServer
 					response.code = FinishBuildProtoResponse.ResponseCode.CURRENT_TIME_BEFORE_BUILD_DUETIME;
 				else
 				{
-					// A quick finish costs a diamond a started minute left.
-					int price = request.quickBuild ? (int)Math.Max(0, (building.buildDueTime - nowMs() + 59999) / 60000) : 0;
+					// A quick finish costs a diamond a started 30 seconds left (the client's Utils.leftTimeToDiamond).
+					int price = request.quickBuild ? (int)Math.Max(0, (building.buildDueTime - nowMs() + 29999) / 30000) : 0;
 					if (user.diamond < price)
 						response.code = FinishBuildProtoResponse.ResponseCode.NONE;
 					else

@@ -16,6 +16,19 @@ public class EstateTests
 		return Regex.Match(shown, field).Value;
 	}
 
+	/// <summary>Taps until the screen shows text: a tap while the camera still comes back from a close look opens nothing.</summary>
+	static void tapUntil(Session game, string path, string shown)
+	{
+		for (int i = 0; ; i++)
+			try
+			{
+				game.Do("click " + path);
+				game.Await(shown, 3);
+				return;
+			}
+			catch (Xunit.Sdk.XunitException) when (i < 5) { }
+	}
+
 	[Fact]
 	public void ABidOnAFieldOfTheMapTakesTheCoinsAndShowsToTheNextReader()
 	{
@@ -103,7 +116,7 @@ public class EstateTests
 				game.Do("click " + panel + "categoryContainer/BuildingCreateCategory");
 				game.Await(panel + "categoryLabel  \"Villa\"");
 				game.Do("click " + panel + "buildBtn");
-				game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/plate/nameMesh  \"Winner\"");
+				game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/BuildingPlate(Clone)/nameMesh  \"Winner\"");
 				Server.Building villa = server.buildingAt(414138150, 10, 10);
 				Assert.True(villa.constructing);
 				Assert.Equal(30100, villa.type);
@@ -115,6 +128,54 @@ public class EstateTests
 				Server.Building old = server.buildingAt(414138151, 10, 10);
 				Assert.False(old.constructing);
 				Assert.Equal(1, old.level);
+			}
+		}
+	}
+
+	[Fact]
+	public void MyVillaIsRenamedGivenAPlateUpgradedAndQuicklyFinished()
+	{
+		using (var server = JobTests.started())
+		{
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1, plateId = 1 };
+			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
+			server.buildings.Add(villa);
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 2000, cube = 20, diamond = 500 }))
+			{
+				const string building = "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				const string panel = "UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/";
+				game.Await(building + "/model/Box-10101");
+				game.Do("click " + building);
+				game.Await(panel + "categoryLabel  \"Villa\"");
+				game.Do("click " + panel + "namePlate");
+				game.Do("type " + panel + "renameField Sunny Villa");
+				game.Do("click " + panel + "renameConfirmBtn");
+				game.Await("UI Root/Camera/OSD");
+				game.Do("click UI Root/Camera/OSD/btn1");
+				game.Await(building + "/BuildingPlate(Clone)/nameMesh  \"Sunny Villa\"");
+				Assert.Equal("Sunny Villa", villa.name);
+
+				game.Do("click " + panel + "namePlate");
+				// The first plate, free, for the one it has.
+				game.Await("BuildingPlateChangePanel/container/item");
+				game.Do("click UI Root/Camera/BuildingPlateChangePanel/container/item");
+				game.Await("UseMoneyConfirm/confirmBtn");
+				game.Do("click UI Root/Camera/UseMoneyConfirm/confirmBtn");
+				while (game.Await(panel + "upgradeBtn").Contains("BuildingPlateChangePanel")) { }
+				Assert.Equal(0, villa.plateId);
+
+				// Level 2 takes a minute to build: two diamonds finish it at once.
+				game.Do("click " + panel + "upgradeBtn");
+				game.Await(building + "/model/30003(Clone)");
+				Assert.True(villa.constructing);
+				Assert.Equal(1000, server.users["u1"].money);
+				Assert.Equal(10, server.users["u1"].cube);
+				tapUntil(game, building, panel + "quickBtn");
+				game.Do("click " + panel + "quickBtn");
+				game.Await("moneyNode/diamondLabel  \"498\"");
+				game.Await(building + "/model/Box-10101");
+				Assert.Equal(2, villa.level);
+				Assert.False(villa.constructing);
 			}
 		}
 	}
