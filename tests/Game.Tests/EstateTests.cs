@@ -179,4 +179,31 @@ public class EstateTests
 			}
 		}
 	}
+
+	[Fact]
+	public void MyEstatesListMyVillaAndBuyOneMoreSlot()
+	{
+		using (var server = JobTests.started())
+		{
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 3, name = "Hilltop" };
+			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
+			server.buildings.Add(villa);
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", diamond = 50 }))
+			{
+				const string panel = "UI Root/Camera/EstatePanel/";
+				// My estates are fetched while the map is built.
+				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/model/Box-10101");
+				game.Do("click UI Root/MainScene/estateBtn");
+				game.Await(panel + "container/Hilltop/nameLabel  \"Hilltop\"");
+				game.Do("click " + panel + "unlockBtn");
+				game.Await("UseMoneyConfirm/priceLabel  \"10\"");
+				game.Do("click UI Root/Camera/UseMoneyConfirm/confirmBtn");
+				game.Await("moneyNode/diamondLabel  \"40\"");
+				Assert.Equal(1, server.unlockedBuildingSlots["u1"]);
+				// Flying to it closes the list once the server agreed.
+				game.Do("click " + panel + "container/Hilltop/transmitBtn");
+				while (game.Await("moneyNode/diamondLabel").Contains("EstatePanel")) { }
+			}
+		}
+	}
 }
