@@ -289,8 +289,8 @@ namespace GameServer
 						auctions.Remove(won.key);
 						userAuction.Remove(user.userId);
 					}
+					// The level goes up when the build finishes; while it is built the building keeps the one it has.
 					building.type = request.type;
-					building.level = level;
 					building.constructing = true;
 					building.buildDueTime = nowMs() + long.Parse(cost["buildTime"]) * 1000;
 					response.buildingInfoResponse = buildingProto(building);
@@ -308,14 +308,19 @@ namespace GameServer
 					response.code = FinishBuildProtoResponse.ResponseCode.CURRENT_TIME_BEFORE_BUILD_DUETIME;
 				else
 				{
-					// A quick finish costs a diamond a started minute left.
-					int price = request.quickBuild ? (int)Math.Max(0, (building.buildDueTime - nowMs() + 59999) / 60000) : 0;
+					// A quick finish costs a diamond a started 30 seconds left (the client's Utils.leftTimeToDiamond).
+					int price = request.quickBuild ? (int)Math.Max(0, (building.buildDueTime - nowMs() + 29999) / 30000) : 0;
 					if (user.diamond < price)
 						response.code = FinishBuildProtoResponse.ResponseCode.NONE;
 					else
 					{
 						user.diamond -= price;
+						building.level++;
 						building.constructing = false;
+						// A new villa is built of the free outside boxes (its door) on the ground.
+						if (building.type == 30100 && building.boxes.Count == 0)
+							building.boxes.AddRange(readTable("Exterial/VillaExteria").Where(row => row["roomPrice"] == "0").Select(row =>
+								new BuildingBrickProtoResponse { modelId = int.Parse(row["modelId"]), classify = int.Parse(row["roomType"]) }));
 						building.buildDueTime = 0;
 					}
 				}

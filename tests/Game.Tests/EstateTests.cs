@@ -9,8 +9,24 @@ public class EstateTests
 	/// <summary>The auction field of the block the player stands in, as the map shows it.</summary>
 	static string middleField(Session game)
 	{
+		const string field = "UI Root/MainScene/mapNode/MapBlock4-[0-9]+/auctionFieldNode/AuctionField";
 		string shown = game.Await("MapBlock4-");
-		return Regex.Match(shown, "UI Root/MainScene/mapNode/MapBlock4-[0-9]+/auctionFieldNode/AuctionField").Value;
+		while (!Regex.IsMatch(shown, field))
+			shown = game.Await("MapBlock4-");
+		return Regex.Match(shown, field).Value;
+	}
+
+	/// <summary>Taps until the screen shows text: a tap while the camera still comes back from a close look opens nothing.</summary>
+	static void tapUntil(Session game, string path, string shown)
+	{
+		for (int i = 0; ; i++)
+			try
+			{
+				game.Do("click " + path);
+				game.Await(shown, 3);
+				return;
+			}
+			catch (Xunit.Sdk.XunitException) when (i < 5) { }
 	}
 
 	[Fact]
@@ -66,6 +82,127 @@ public class EstateTests
 				game.Do("click UI Root/MainScene/uiNormalNode/AuctionPanel/bid/failure/takeBackBtn");
 				game.Await("moneyNode/coinLabel  \"1000\"");
 				Assert.False(server.userAuction.ContainsKey("u1"));
+			}
+		}
+	}
+
+	/// <summary>A field of the player's block whose auction I won.</summary>
+	static Server.Auction won(Server server, string userId)
+	{
+		Server.Auction won = server.auctionIn(1, 414138150);
+		won.bids[userId] = 150;
+		won.curPrice = 150;
+		won.curUserId = userId;
+		won.curUserName = "Winner";
+		won.dueTime = 1000;
+		server.userAuction[userId] = won.key;
+		return won;
+	}
+
+	[Fact]
+	public void AVillaBuiltOnMyWonFieldStandsOnTheMapAndAFinishedOneIsCompleted()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Auction field = won(server, "u1");
+			// A villa of mine in the next block whose build time is over.
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", name = "Old",
+				type = 30100, constructing = true, buildDueTime = 1000 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Winner", money = 1000 }))
+			{
+				const string panel = "UI Root/MainScene/closeUiCamera/BuildingCreatePanel/";
+				game.Do("click " + middleField(game));
+				game.Await(panel + "categoryContainer/BuildingCreateCategory");
+				game.Do("click " + panel + "categoryContainer/BuildingCreateCategory");
+				game.Await(panel + "categoryLabel  \"Villa\"");
+				game.Do("click " + panel + "buildBtn");
+				game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/BuildingPlate(Clone)/nameMesh  \"Winner\"");
+				Server.Building villa = server.buildingAt(414138150, 10, 10);
+				Assert.True(villa.constructing);
+				Assert.Equal(30100, villa.type);
+				Assert.Equal(900, server.users["u1"].money);
+				Assert.False(server.auctions.ContainsKey(field.key));
+
+				game.Do("click UI Root/MainScene/mapNode/MapBlock5-414138151/buildingNode/MapBuilding(Clone)");
+				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/model/Box-10101");
+				Server.Building old = server.buildingAt(414138151, 10, 10);
+				Assert.False(old.constructing);
+				Assert.Equal(1, old.level);
+			}
+		}
+	}
+
+	[Fact]
+	public void MyVillaIsRenamedGivenAPlateUpgradedAndQuicklyFinished()
+	{
+		using (var server = JobTests.started())
+		{
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1, plateId = 1 };
+			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
+			server.buildings.Add(villa);
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 2000, cube = 20, diamond = 500 }))
+			{
+				const string building = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				const string panel = "UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/";
+				game.Await(building + "/model/Box-10101");
+				game.Do("click " + building);
+				game.Await(panel + "categoryLabel  \"Villa\"");
+				game.Do("click " + panel + "namePlate");
+				game.Do("type " + panel + "renameField Sunny Villa");
+				game.Do("click " + panel + "renameConfirmBtn");
+				game.Await("UI Root/Camera/OSD");
+				game.Do("click UI Root/Camera/OSD/btn1");
+				game.Await(building + "/BuildingPlate(Clone)/nameMesh  \"Sunny Villa\"");
+				Assert.Equal("Sunny Villa", villa.name);
+
+				game.Do("click " + panel + "namePlate");
+				// The first plate, free, for the one it has.
+				game.Await("BuildingPlateChangePanel/container/item");
+				game.Do("click UI Root/Camera/BuildingPlateChangePanel/container/item");
+				game.Await("UseMoneyConfirm/confirmBtn");
+				game.Do("click UI Root/Camera/UseMoneyConfirm/confirmBtn");
+				while (game.Await(panel + "upgradeBtn").Contains("BuildingPlateChangePanel")) { }
+				Assert.Equal(0, villa.plateId);
+
+				// Level 2 takes a minute to build: two diamonds finish it at once.
+				game.Do("click " + panel + "upgradeBtn");
+				game.Await(building + "/model/30003(Clone)");
+				Assert.True(villa.constructing);
+				Assert.Equal(1000, server.users["u1"].money);
+				Assert.Equal(10, server.users["u1"].cube);
+				tapUntil(game, building, panel + "quickBtn");
+				game.Do("click " + panel + "quickBtn");
+				game.Await("moneyNode/diamondLabel  \"498\"");
+				game.Await(building + "/model/Box-10101");
+				Assert.Equal(2, villa.level);
+				Assert.False(villa.constructing);
+			}
+		}
+	}
+
+	[Fact]
+	public void MyEstatesListMyVillaAndBuyOneMoreSlot()
+	{
+		using (var server = JobTests.started())
+		{
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 3, name = "Hilltop" };
+			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
+			server.buildings.Add(villa);
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", diamond = 50 }))
+			{
+				const string panel = "UI Root/Camera/EstatePanel/";
+				// My estates are fetched while the map is built.
+				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/model/Box-10101");
+				game.Do("click UI Root/MainScene/estateBtn");
+				game.Await(panel + "container/Hilltop/nameLabel  \"Hilltop\"");
+				game.Do("click " + panel + "unlockBtn");
+				game.Await("UseMoneyConfirm/priceLabel  \"10\"");
+				game.Do("click UI Root/Camera/UseMoneyConfirm/confirmBtn");
+				game.Await("moneyNode/diamondLabel  \"40\"");
+				Assert.Equal(1, server.unlockedBuildingSlots["u1"]);
+				// Flying to it closes the list once the server agreed.
+				game.Do("click " + panel + "container/Hilltop/transmitBtn");
+				while (game.Await("moneyNode/diamondLabel").Contains("EstatePanel")) { }
 			}
 		}
 	}
