@@ -19,13 +19,6 @@ public class HomeTests
 	}
 
 	/// <summary>Shows the screens until they show the anchor without the text.</summary>
-	static void gone(Session game, string text, string anchor)
-	{
-		for (int i = 0; i < 40 && game.Await(anchor).Contains(text); i++)
-			System.Threading.Thread.Sleep(250);
-		Assert.DoesNotContain(text, game.Await(anchor));
-	}
-
 	[Fact]
 	public void MyHomeShowsItsFurnitureAndTheLeaveButtonGoesBackToTheMap()
 	{
@@ -111,7 +104,7 @@ public class HomeTests
 			game.Await("msgLabel  \"Welcome home\"");
 			game.Do("click " + board + "scroller/container/item/btnContainer/deleteBtn");
 			game.Do("click " + ui + "OSD/btn1");
-			gone(game, "Welcome home", board + "postBtn");
+			game.AwaitGone("Welcome home", board + "postBtn");
 			Assert.Empty(server.messageBoards["h1"]);
 		}
 	}

@@ -48,7 +48,7 @@ public class QuestTests
 				game.Await("QuestGiveUpConfirm/btn2");
 				game.Do("click UI Root/Camera/QuestGiveUpConfirm/btn2");
 				until(() => server.questState("q1").onGoing.Count == 0);
-				Assert.DoesNotContain("Toys for the Children", game.Await(list + "questTab"));
+				game.AwaitGone("Toys for the Children", list + "questTab");
 			}
 		}
 	}

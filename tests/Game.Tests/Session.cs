@@ -59,6 +59,14 @@ public sealed class Session : IDisposable
 		throw new Xunit.Sdk.XunitException("never shown: " + text + "\n" + Output);
 	}
 
+	/// <summary>Shows the screens (from the anchor's text on) until they no longer show text.</summary>
+	public void AwaitGone(string text, string anchor)
+	{
+		for (int i = 0; i < 40 && Await(anchor).Contains(text); i++)
+			Thread.Sleep(250);
+		Xunit.Assert.DoesNotContain(text, Await(anchor));
+	}
+
 	public void Dispose()
 	{
 		try
