@@ -14,6 +14,10 @@ namespace GameServer
 		public readonly Dictionary<string, HashSet<string>> farmedEnemyPoints = new Dictionary<string, HashSet<string>>();
 		/// <summary>Experience a kill gives for each level of the enemy (the EnemyData table's level).</summary>
 		public int killExpPerEnemyLevel = 20;
+		/// <summary>When each user who died may revive for free (milliseconds since 1970); gone once revived.</summary>
+		public readonly Dictionary<string, long> reviveDueTimes = new Dictionary<string, long>();
+		/// <summary>How long one who died waits to revive for free.</summary>
+		public int reviveSeconds = 600;
 		static Hashtable row(string name, string key, int value)
 		{
 			return table(name).FirstOrDefault(r => r.valueForKey<int>(key, 0) == value);
@@ -65,6 +69,36 @@ namespace GameServer
 				answer.enemyPointId.AddRange(farmed(((QueryUserMapPointListProtoRequest)request).userId));
 				return answer;
 			};
+
+			// Dying and reviving: the due time goes out with the profile; a quick revive costs a diamond
+			// for each started 30 seconds left (free up to level 10), as the client's revive node counts.
+			on<IAmDyingProtoRequest, IAmDyingProtoResponse>((request, response) => {
+				response.nextReviveDueTime = reviveDueTimes[request.userId] = Utils.dateToTimestamp(DateTime.Now.AddSeconds(reviveSeconds));
+				return response;
+			});
+			on<ReviveProtoRequest, ReviveProtoResponse>((request, response) => {
+				Profile user;
+				if (!users.TryGetValue(request.userId, out user))
+					return response;
+				long due;
+				reviveDueTimes.TryGetValue(user.userId, out due);
+				int cost = user.level <= 10 ? 0 : Utils.leftTimeToDiamond(Utils.dueTimeToLeftTime(due));
+				if (user.diamond < cost)
+					response.code = ReviveProtoResponse.ResponseCode.NOT_ENOUGH_DIAMOND;
+				else
+				{
+					user.diamond -= cost;
+					reviveDueTimes.Remove(user.userId);
+				}
+				response.userDiamond = user.diamond;
+				return response;
+			});
+			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
+				long due;
+				if (reviveDueTimes.TryGetValue(request.userId, out due))
+					response.reviveDueTime = due;
+				return response;
+			});
 
 			on<ThrowMoneyProtoRequest, ThrowMoneyProtoResponse>((request, response) => {
 				Profile user;

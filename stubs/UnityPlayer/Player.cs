@@ -194,7 +194,7 @@ namespace UnityPlayer
 		static readonly Dictionary<string, string[]> hiddenAtStart = new Dictionary<string, string[]> {
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
 			{ SceneName.room, new[] { "floorGridNode" } },
-			{ SceneName.main, new[] { "transmitBtn/waitingMark" } },
+			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
@@ -203,7 +203,8 @@ namespace UnityPlayer
 				"auctionBtn", "didPressAuctionBtn", "shopBtn", "didPressShopBtn", "questBtn", "didPressQuestBtn", "backPackBtn", "didPressBackPackBtn",
 				"friendBtn", "didPressFriendBtn", "chatBtn", "didPressChatBtn", "focusBtn", "didPressFocusBtn", "mapBtn", "didPressMapBtn",
 				"guildBtn", "didPressGuildBtn", "emotionBtn", "didPressEmotionBtn", "petBtn", "didPressPetBtn", "locateBtn", "didPressLocateBtn",
-				"uiAuctionSeeNode/auctionSeeBackBtn", "didPressAuctionSeeBackBtn", "signBtn", "didPressSignBtn" } },
+				"uiAuctionSeeNode/auctionSeeBackBtn", "didPressAuctionSeeBackBtn", "signBtn", "didPressSignBtn",
+				"reviveNode/quickReviveNode/confirmBtn", "didPressQuickReviveConfirmBtn", "reviveNode/quickReviveNode/cancelBtn", "didPressQuickReviveCancelBtn" } },
 			{ SceneName.room, new[] { "storageBtn", "didPressStorageBtn" } },
 		};
 
@@ -285,7 +286,7 @@ namespace UnityPlayer
 				{
 					Component target = root.GetComponent(controller);
 					for (int i = 0; i < wired.Length; i += 2)
-						UIEventListener.Get(child(root, wired[i])).onClick = handler(target, wired[i + 1]);
+						UIEventListener.Get(child(root, wired[i])).onClick = handler(target, wired[i + 1], child(root, wired[i]).transform);
 				}
 				if (toggledAtStart.TryGetValue(scene, out wired))
 					for (int i = 0; i < wired.Length; i += 2)
@@ -326,9 +327,11 @@ namespace UnityPlayer
 			return made;
 		}
 
-		/// <summary>A click handler calling the controller's method, with the button or with nothing, as the method takes.</summary>
-		static UIEventListener.VoidDelegate handler(Component target, string method)
+		/// <summary>A click handler calling the controller's method (or, where it has none, that of the nearest node above the button, e.g. the revive node's), with the button or with nothing, as the method takes.</summary>
+		static UIEventListener.VoidDelegate handler(Component target, string method, Transform button)
 		{
+			while (target.GetType().GetMethod(method) == null && (button = button.parent) != null)
+				target = button.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(method) != null) ?? target;
 			MethodInfo info = target.GetType().GetMethod(method);
 			if (info.GetParameters().Length == 1)
 				return (UIEventListener.VoidDelegate)Delegate.CreateDelegate(typeof(UIEventListener.VoidDelegate), target, info);

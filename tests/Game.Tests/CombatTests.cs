@@ -37,4 +37,52 @@ public class CombatTests
 			}
 		}
 	}
+
+	/// <summary>
+	/// A level 12 player attacks the enemies of the map until they have hit back and killed it;
+	/// the revive node shows, counting down, and its button offers the quick revive.
+	/// </summary>
+	static Session toDeath(Server server, Server.Profile me)
+	{
+		var game = JobTests.toMap(server, me);
+		attackUntil(game, () => { lock (server) return server.reviveDueTimes.ContainsKey(me.userId); });
+		game.Await(main + "reviveNode/reviveBtn");
+		game.Do("click " + main + "reviveNode/reviveBtn");
+		game.Await(main + "reviveNode/quickReviveNode/confirmBtn");
+		return game;
+	}
+
+	[Fact]
+	public void ADeadPlayerRevivesAtOnceForDiamonds()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 12, diamond = 100 };
+			using (var game = toDeath(server, me))
+			{
+				game.Do("click " + main + "reviveNode/quickReviveNode/confirmBtn");
+				game.Await(main + "attackBtn");
+				Assert.DoesNotContain("reviveNode", game.Await("diamondLabel  \"" + me.diamond + "\""));
+				Assert.InRange(me.diamond, 80, 99);
+				Assert.False(server.reviveDueTimes.ContainsKey("u1"));
+			}
+		}
+	}
+
+	[Fact]
+	public void AQuickReviveWithTooFewDiamondsWarnsAndDoesNotRevive()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 12, diamond = 1 };
+			using (var game = toDeath(server, me))
+			{
+				game.Do("click " + main + "reviveNode/quickReviveNode/confirmBtn");
+				string shown = game.Await("You do not have enough diamonds.");
+				Assert.Contains(main + "reviveNode/reviveBtn", shown);
+				Assert.Equal(1, me.diamond);
+				Assert.True(server.reviveDueTimes.ContainsKey("u1"));
+			}
+		}
+	}
 }
