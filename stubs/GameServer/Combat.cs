@@ -18,6 +18,13 @@ namespace GameServer
 		public readonly Dictionary<string, long> reviveDueTimes = new Dictionary<string, long>();
 		/// <summary>How long one who died waits to revive for free.</summary>
 		public int reviveSeconds = 600;
+		/// <summary>The world bosses alive, by region: one each, in the middle block of the first map that asks, at bossBrick.</summary>
+		public readonly Dictionary<int, WorldBossInfoProto> worldBosses = new Dictionary<int, WorldBossInfoProto>();
+		/// <summary>The damage each user has done to each boss (boss id, then user id), which ranks them in the boss mail.</summary>
+		public readonly Dictionary<string, Dictionary<string, long>> bossDamage = new Dictionary<string, Dictionary<string, long>>();
+		int lastBossId;
+		/// <summary>Where in the middle block a boss stands: near its corner by the README's location (25.04,121.5), in reach of one standing there.</summary>
+		public int bossBrickX = 3, bossBrickZ = 21;
 		static Hashtable row(string name, string key, int value)
 		{
 			return table(name).FirstOrDefault(r => r.valueForKey<int>(key, 0) == value);
@@ -53,6 +60,22 @@ namespace GameServer
 				user.exp -= need;
 				user.level++;
 			}
+		}
+
+		/// <summary>A boss's death: gone from its region; each who hit it gets the boss mail, ranked by damage, with the boss rank's cubes.</summary>
+		void bossDied(WorldBossInfoProto boss)
+		{
+			List<string> ranking = bossDamage[boss.bossId].OrderByDescending(d => d.Value).Select(d => d.Key).ToList();
+			int bossRank = WorldBossManager.sharedManager().getBossRank(boss.bossType);
+			for (int i = 0; i < ranking.Count; i++)
+			{
+				MailMessageProto mail = post(string.Empty, ranking[i], Mail.kType.bossAward, string.Empty);
+				mail.worldBossRank.AddRange(ranking);
+				mail.myBossRank = i + 1;
+				mail.bossRank = bossRank;
+				mail.attachments.Add(new PropInfoProto { propId = 2, propCount = 10 * (4 - Math.Min(3, bossRank)) });
+			}
+			worldBosses.Remove(boss.regionIndex);
 		}
 
 		partial void addCombat()
@@ -100,6 +123,26 @@ namespace GameServer
 				return response;
 			});
 
+			// World bosses: the region's boss (the WorldBoss table's first row) stands in the middle
+			// block, its health taken down by the hits; its death mails each who hit it their
+			// rank and the boss's cubes.
+			on<QueryWorldBossListProtoRequest, QueryWorldBossListProtoResponse>((request, response) => {
+				WorldBossInfoProto boss;
+				Hashtable data = table("WorldBoss").FirstOrDefault();
+				if (!worldBosses.TryGetValue(request.regionIndex, out boss) && data != null && request.blockId.Count > 4)
+					worldBosses[request.regionIndex] = boss = new WorldBossInfoProto { bossId = "boss" + ++lastBossId, regionIndex = request.regionIndex,
+						blockId = request.blockId[4], brickX = bossBrickX, brickZ = bossBrickZ, bossType = data.valueForKey<int>("bossType", 1),
+						hp = data.valueForKey<int>("hp", 1), maxHp = data.valueForKey<int>("hp", 1) };
+				if (boss != null && request.blockId.Contains(boss.blockId))
+					response.worldBoss.Add(boss);
+				return response;
+			});
+			on<RefreshWorldBossInfoProtoRequest, RefreshWorldBossInfoProtoResponse>((request, response) => {
+				response.worldBoss = worldBosses.Values.FirstOrDefault(b => b.bossId == request.bossId)
+					?? new WorldBossInfoProto { bossId = request.bossId };
+				return response;
+			});
+
 			on<ThrowMoneyProtoRequest, ThrowMoneyProtoResponse>((request, response) => {
 				Profile user;
 				if (!users.TryGetValue(request.userId, out user))
@@ -120,6 +163,22 @@ namespace GameServer
 						exp += level * killExpPerEnemyLevel;
 					}
 					response.targetEnemy.Add(hit);
+				}
+				foreach (var target in request.targetWorldBoss)
+				{
+					WorldBossInfoProto boss = worldBosses.Values.FirstOrDefault(b => b.bossId == target.targetId);
+					if (boss == null)
+						continue;
+					Dictionary<string, long> damage;
+					if (!bossDamage.TryGetValue(boss.bossId, out damage))
+						bossDamage[boss.bossId] = damage = new Dictionary<string, long>();
+					long done;
+					damage.TryGetValue(user.userId, out done);
+					damage[user.userId] = done + target.money;
+					boss.hp = (int)Math.Max(0, boss.hp - target.money);
+					response.targetWorldBoss.Add(new ThrowMoneyProtoResponse.ThrownTargetInfoAfterThrowProto { targetId = boss.bossId, diffMoney = target.money });
+					if (boss.hp == 0)
+						bossDied(boss);
 				}
 				gainExp(user, exp);
 				response.deltaExp = exp;

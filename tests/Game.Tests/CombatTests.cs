@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using GameServer;
 using Xunit;
@@ -82,6 +83,26 @@ public class CombatTests
 				Assert.Contains(main + "reviveNode/reviveBtn", shown);
 				Assert.Equal(1, me.diamond);
 				Assert.True(server.reviveDueTimes.ContainsKey("u1"));
+			}
+		}
+	}
+
+	[Fact]
+	public void TheBossOfMyRegionFallsToMyAttacksAndMailsMeMyRank()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5 };
+			server.reputations["u1"] = 10000;
+			using (var game = JobTests.toMap(server, me))
+			{
+				Assert.True(SpinWait.SpinUntil(() => { lock (server) return server.worldBosses.Count > 0; }, 20000), "no boss asked for");
+				// A long fight, set in the stand-in: the boss has little health left.
+				lock (server)
+					server.worldBosses.Values.Single().hp = 30;
+				attackUntil(game, () => { lock (server) return server.worldBosses.Count == 0; });
+				lock (server)
+					Assert.Equal(1, server.mails.Single(m => m.type == (int)Mail.kType.bossAward && m.receiver == "u1").myBossRank);
 			}
 		}
 	}
