@@ -23,6 +23,8 @@ namespace GameServer
 		/// <summary>The damage each user has done to each boss (boss id, then user id), which ranks them in the boss mail.</summary>
 		public readonly Dictionary<string, Dictionary<string, long>> bossDamage = new Dictionary<string, Dictionary<string, long>>();
 		int lastBossId;
+		/// <summary>The colour of each user's career (the career itself is the profile's careerId).</summary>
+		public readonly Dictionary<string, int> careerColors = new Dictionary<string, int>();
 		/// <summary>Where in the middle block a boss stands: near its corner by the README's location (25.04,121.5), in reach of one standing there.</summary>
 		public int bossBrickX = 3, bossBrickZ = 21;
 		static Hashtable row(string name, string key, int value)
@@ -116,7 +118,20 @@ namespace GameServer
 				response.userDiamond = user.diamond;
 				return response;
 			});
+			// Careers: the one chosen at a cloth statue is kept and goes out with the profile.
+			on<ChangeUserCareerProtoRequest, ChangeUserCareerProtoResponse>((request, response) => {
+				Profile user;
+				if (users.TryGetValue(request.userId, out user))
+				{
+					user.careerId = request.career;
+					careerColors[user.userId] = request.careerColor;
+				}
+				return response;
+			});
 			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
+				int color;
+				if (response.career != null && careerColors.TryGetValue(request.userId, out color))
+					response.career.careerColor = color;
 				long due;
 				if (reviveDueTimes.TryGetValue(request.userId, out due))
 					response.reviveDueTime = due;

@@ -106,4 +106,25 @@ public class CombatTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheClothStatueOfMyHomeChangesMyCareer()
+	{
+		using (var server = JobTests.started())
+		{
+			const int knightStatue = 2001002;
+			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = knightStatue, x = 2, z = 3 });
+			server.reputations["k1"] = 100;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "k1", name = "Squire", level = 5 }))
+			{
+				game.Do("click " + main + "homeBtn");
+				game.Await("UI Root/RoomScene/furnitureNode/" + knightStatue);
+				game.Do("click UI Root/RoomScene/furnitureNode/" + knightStatue);
+				game.Await("nameLabel  \"Knight\"");
+				game.Do("click UI Root/Camera/ClothStatuePanel/confirmBtn");
+				game.Await("Outfit changed.");
+				Assert.Equal(2, server.users["k1"].careerId);
+			}
+		}
+	}
 }
