@@ -45,6 +45,8 @@ public class CombatTests
 	/// </summary>
 	static Session toDeath(Server server, Server.Profile me)
 	{
+		// The region's boss stands out of reach, so my attacks go to the enemies.
+		server.bossBrickX = server.bossBrickZ = 12;
 		var game = JobTests.toMap(server, me);
 		attackUntil(game, () => { lock (server) return server.reviveDueTimes.ContainsKey(me.userId); });
 		game.Await(main + "reviveNode/reviveBtn");
@@ -112,7 +114,7 @@ public class CombatTests
 	{
 		using (var server = JobTests.started())
 		{
-			const int knightStatue = 2001002;
+			const int knightStatue = 2001003;
 			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = knightStatue, x = 2, z = 3 });
 			server.reputations["k1"] = 100;
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "k1", name = "Squire", level = 5 }))
@@ -123,7 +125,7 @@ public class CombatTests
 				game.Await("nameLabel  \"Knight\"");
 				game.Do("click UI Root/Camera/ClothStatuePanel/confirmBtn");
 				game.Await("Outfit changed.");
-				Assert.Equal(2, server.users["k1"].careerId);
+				Assert.Equal(3, server.users["k1"].careerId);
 			}
 		}
 	}
