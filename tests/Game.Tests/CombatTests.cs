@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using GameServer;
 using Xunit;
@@ -34,6 +35,97 @@ public class CombatTests
 				attackUntil(game, () => { lock (server) return server.farmedEnemyPoints.ContainsKey("u1") && server.farmedEnemyPoints["u1"].Count > 0; });
 				Assert.Equal(20, me.exp);
 				game.Await("cubeLabel  \"1\"");
+			}
+		}
+	}
+
+	/// <summary>
+	/// A level 12 player attacks the enemies of the map until they have hit back and killed it;
+	/// the revive node shows, counting down, and its button offers the quick revive.
+	/// </summary>
+	static Session toDeath(Server server, Server.Profile me)
+	{
+		// The region's boss stands out of reach, so my attacks go to the enemies.
+		server.bossBrickX = server.bossBrickZ = 12;
+		var game = JobTests.toMap(server, me);
+		attackUntil(game, () => { lock (server) return server.reviveDueTimes.ContainsKey(me.userId); });
+		game.Await(main + "reviveNode/reviveBtn");
+		game.Do("click " + main + "reviveNode/reviveBtn");
+		game.Await(main + "reviveNode/quickReviveNode/confirmBtn");
+		return game;
+	}
+
+	[Fact]
+	public void ADeadPlayerRevivesAtOnceForDiamonds()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 12, diamond = 100 };
+			using (var game = toDeath(server, me))
+			{
+				game.Do("click " + main + "reviveNode/quickReviveNode/confirmBtn");
+				game.Await(main + "attackBtn");
+				Assert.DoesNotContain("reviveNode", game.Await("diamondLabel  \"" + me.diamond + "\""));
+				Assert.InRange(me.diamond, 80, 99);
+				Assert.False(server.reviveDueTimes.ContainsKey("u1"));
+			}
+		}
+	}
+
+	[Fact]
+	public void AQuickReviveWithTooFewDiamondsWarnsAndDoesNotRevive()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 12, diamond = 1 };
+			using (var game = toDeath(server, me))
+			{
+				game.Do("click " + main + "reviveNode/quickReviveNode/confirmBtn");
+				string shown = game.Await("You do not have enough diamonds.");
+				Assert.Contains(main + "reviveNode/reviveBtn", shown);
+				Assert.Equal(1, me.diamond);
+				Assert.True(server.reviveDueTimes.ContainsKey("u1"));
+			}
+		}
+	}
+
+	[Fact]
+	public void TheBossOfMyRegionFallsToMyAttacksAndMailsMeMyRank()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5 };
+			server.reputations["u1"] = 10000;
+			using (var game = JobTests.toMap(server, me))
+			{
+				Assert.True(SpinWait.SpinUntil(() => { lock (server) return server.worldBosses.Count > 0; }, 20000), "no boss asked for");
+				// A long fight, set in the stand-in: the boss has little health left.
+				lock (server)
+					server.worldBosses.Values.Single().hp = 30;
+				attackUntil(game, () => { lock (server) return server.worldBosses.Count == 0; });
+				lock (server)
+					Assert.Equal(1, server.mails.Single(m => m.type == (int)Mail.kType.bossAward && m.receiver == "u1").myBossRank);
+			}
+		}
+	}
+
+	[Fact]
+	public void TheClothStatueOfMyHomeChangesMyCareer()
+	{
+		using (var server = JobTests.started())
+		{
+			const int knightStatue = 2001003;
+			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = knightStatue, x = 2, z = 3 });
+			server.reputations["k1"] = 100;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "k1", name = "Squire", level = 5 }))
+			{
+				game.Do("click " + main + "homeBtn");
+				game.Await("UI Root/RoomScene/furnitureNode/" + knightStatue);
+				game.Do("click UI Root/RoomScene/furnitureNode/" + knightStatue);
+				game.Await("nameLabel  \"Knight\"");
+				game.Do("click UI Root/Camera/ClothStatuePanel/confirmBtn");
+				game.Await("Outfit changed.");
+				Assert.Equal(3, server.users["k1"].careerId);
 			}
 		}
 	}
