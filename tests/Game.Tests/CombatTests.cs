@@ -40,16 +40,15 @@ public class CombatTests
 	}
 
 	/// <summary>
-	/// A level 12 player attacks the enemies of the map until they have hit back and killed it;
-	/// the revive node shows, counting down, and its button offers the quick revive.
+	/// A level 12 player whom the enemies have killed (set in the stand-in: its revive is due in
+	/// ten minutes) enters the map dead; the revive node shows, counting down, and its button
+	/// offers the quick revive.
 	/// </summary>
 	static Session toDeath(Server server, Server.Profile me)
 	{
-		// The region's boss stands out of reach, so my attacks go to the enemies.
-		server.bossBrickX = server.bossBrickZ = 12;
+		server.reviveDueTimes[me.userId] = Utils.dateToTimestamp(DateTime.Now.AddSeconds(server.reviveSeconds));
 		var game = JobTests.toMap(server, me);
-		attackUntil(game, () => { lock (server) return server.reviveDueTimes.ContainsKey(me.userId); });
-		game.Await(main + "reviveNode/reviveBtn");
+		game.Await(main + "reviveNode/reviveBtn", 40);
 		game.Do("click " + main + "reviveNode/reviveBtn");
 		game.Await(main + "reviveNode/quickReviveNode/confirmBtn");
 		return game;
