@@ -76,8 +76,90 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>The money cat of a user's rooms (classify 99001), or null.</summary>
+		UserRoomInteriorProto.InteriorPartProto moneyCat(string owner)
+		{
+			return rooms.Where(r => r.Key.StartsWith(owner + "/")).SelectMany(r => r.Value.functionalItems)
+				.FirstOrDefault(f => Furniture.getClassify(f.id) == (int)Furniture.kClassify.moneyCat);
+		}
+
+		/// <summary>The Room/MoneyCat table's row of a level.</summary>
+		static Hashtable moneyCatLevel(int level)
+		{
+			return table("Room/MoneyCat").FirstOrDefault(r => r.valueForKey<int>("catLevel", 0) == level) ?? new Hashtable();
+		}
+
+		/// <summary>
+		/// The coins in the money cat's bubble: its hourly rate (as MoneyCatManager.getRate reckons it from the
+		/// owner's reputation) for each hour since the last collection, up to the level's capacity.
+		/// </summary>
+		int moneyInBubble(string owner)
+		{
+			var cat = moneyCat(owner);
+			long since;
+			if (cat == null || !moneyCatCollected.TryGetValue(owner, out since))
+				return 0;
+			Hashtable row = moneyCatLevel(cat.id % 100);
+			int reputation;
+			reputations.TryGetValue(owner, out reputation);
+			double rate = Math.Ceiling(Math.Pow(reputation, row.valueForKey<float>("factor", 0)) * row.valueForKey<int>("catBasis", 0) / 24.0);
+			return (int)Math.Min(row.valueForKey<int>("catCapacity", 0), rate * (now() - since) / 3600000);
+		}
+
 		partial void addProduction()
 		{
+			// The money cat's upgrade goes under a kind whose name is not its message classes' (UpgradeFuntionalItem...).
+			protoTypes["UpgradeFuntionalItemRequest"] = typeof(UpgradeFunctionalItemProtoRequest);
+			protoTypes["UpgradeFuntionalItemResponse"] = typeof(UpgradeFunctionalItemProtoResponse);
+			// A cat is summoned into the room once the user's level reaches the Room/Cat table's unlock level;
+			// it comes from no inventory, so the home's placing takes the one given here.
+			Handler put = handlers[typeof(PutFurnitureProtoRequest)];
+			handlers[typeof(PutFurnitureProtoRequest)] = (message, response) => {
+				var request = (PutFurnitureProtoRequest)message;
+				Profile user = users[request.userId];
+				Hashtable cat = table("Room/Cat").FirstOrDefault(c => c.valueForKey<int>("uniqueId", 0) == request.id / 100);
+				if (cat != null && user.level >= cat.valueForKey<int>("unlockLevel", 99)
+					&& !room(request.userId, request.buildingType).functionalItems.Any(f => f.id / 100 == request.id / 100))
+				{
+					give(user, request.id);
+					if (Furniture.getClassify(request.id) == (int)Furniture.kClassify.moneyCat)
+						moneyCatCollected[request.userId] = now();
+				}
+				return put(message, response);
+			};
+			on<QueryMoneyCatProtoRequest, QueryMoneyCatProtoResponse>((request, response) => {
+				response.moneyInBubble = moneyInBubble(request.homeOwnerId);
+				return response;
+			});
+			on<CollectMoneyProtoRequest, CollectMoneyProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				response.collectMoney = moneyInBubble(request.userId);
+				user.money += response.collectMoney;
+				moneyCatCollected[request.userId] = now();
+				response.userMoney = user.money;
+				return response;
+			});
+			// Upgrading the money cat: the price that MoneyCatPanel shows (the table's row of the cat's level), the
+			// room level the next level's row asks for.
+			on<UpgradeFunctionalItemProtoRequest, UpgradeFunctionalItemProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				var home = rooms.Where(r => r.Key.StartsWith(request.userId + "/")).Select(r => r.Value)
+					.FirstOrDefault(r => r.functionalItems.Any(f => f.id == request.id));
+				int price = moneyCatLevel(request.id % 100).valueForKey<int>("catUpgradePrice", 0);
+				if (home == null || home.level < moneyCatLevel(request.id % 100 + 1).valueForKey<int>("catUnlockHomeLevel", 99))
+					response.code = UpgradeFunctionalItemProtoResponse.ResponseCode.NOT_ENOUGH_HOME_LEVEL;
+				else if (user.cube < price)
+					response.code = UpgradeFunctionalItemProtoResponse.ResponseCode.NOT_ENOUGH_CUBE;
+				else
+				{
+					user.cube -= price;
+					home.functionalItems.First(f => f.id == request.id).id++;
+					response.luxury = response.reputation = home.luxury();
+				}
+				response.cube = user.cube;
+				return response;
+			});
+
 			on<QueryWorkbenchProtoRequest, QueryWorkbenchProtoResponse>((request, response) => {
 				Bench found = bench(request.userId, request.workbenchModelId);
 				response.workbench = new WorkbenchInfoProto { modelId = request.workbenchModelId,

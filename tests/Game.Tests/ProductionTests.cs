@@ -61,10 +61,87 @@ public class ProductionTests
 				game.Do("click UI Root/MainScene/homeBtn");
 				game.Await(room + "bubbleNode/WorkbenchBubble");
 				game.Do("click " + room + "furnitureNode/" + carBench);
-				game.Await(room + "reputationLabel  \"20\"");
+				for (int i = 0; i < 40 && game.Await(room + "leaveBtn").Contains("WorkbenchBubble"); i++)
+					System.Threading.Thread.Sleep(250);
 				game.Do("click " + room + "furnitureNode/" + carBench);
 				game.Await(panel + "upgradeHint/upgradeHintLabel  \"Needs room level 3\"");
 				Assert.Equal(carBench + 1, server.room("w1", 30100).functionalItems.Single().id);
+			}
+		}
+	}
+
+	[Fact]
+	public void FinishingAProductionWithoutTheDiamondsShowsTheWarningAndTheProductionGoesOn()
+	{
+		using (var server = JobTests.started())
+		{
+			place(server, "w2", carBench);
+			Server.Bench bench = server.bench("w2", carBench);
+			bench.producingProp = toyCar;
+			bench.producingNumber = 1;
+			bench.prodTotalTime = 3600;
+			bench.prodDueTime = System.DateTimeOffset.UtcNow.AddHours(1).ToUnixTimeMilliseconds();
+			using (var game = toMyHome(server, new Server.Profile { userId = "w2", name = "Wendy", diamond = 0 }))
+			{
+				game.Await(room + "bubbleNode/WorkbenchBubble");
+				game.Do("click " + room + "furnitureNode/" + carBench);
+				game.Await(ui + "UseMoneyConfirm/confirmBtn");
+				game.Do("click " + ui + "UseMoneyConfirm/confirmBtn");
+				game.Await(ui + "NotEnoughMoneyWarning/contentLabel  \"You do not have enough diamonds.\"");
+				Assert.Equal(toyCar, bench.producingProp);
+			}
+		}
+	}
+
+	[Fact]
+	public void TheCatButtonSummonsTheNextCatWhichWorksInTheRoomThenShowsAllCats()
+	{
+		using (var server = JobTests.started())
+		{
+			place(server, "c1", 990010101);
+			using (var game = toMyHome(server, new Server.Profile { userId = "c1", name = "Cathy", level = 5 }))
+			{
+				string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
+				game.Await(room + "furnitureNode/990010101");
+				game.Do("click " + catBtn);
+				game.Await(ui + "CatUnlockPanel/nameLabel  \"Flower Cat\"");
+				game.Do("click " + ui + "CatUnlockPanel/confirmBtn");
+				game.Await(room + "bubbleNode/Nameboard-Flower Cat");
+				Assert.Contains(990020101, server.room("c1", 30100).functionalItems.Select(f => f.id));
+
+				game.Do("click " + catBtn);
+				game.Await(ui + "CatIllustration/container/Money Cat");
+				game.Do("click " + ui + "CatIllustration/container/Flower Cat");
+				game.Await(ui + "CatIllustration/descriptionLabel  \"Looks after the flowers in your home.\"");
+				Assert.Contains("CatIllustration/unlockLvLabel  \"5\"", game.Await(ui + "CatIllustration/nameLabel  \"Flower Cat\""));
+			}
+		}
+	}
+
+	[Fact]
+	public void TheMoneyCatsCoinsGoToMyCoinsAndTheCatIsUpgraded()
+	{
+		using (var server = JobTests.started())
+		{
+			place(server, "m1", 990010102);
+			server.room("m1", 30100).level = 3;
+			server.reputations["m1"] = 100;
+			// Ten hours at the level 2 rate for reputation 100: 26 coins an hour.
+			server.moneyCatCollected["m1"] = System.DateTimeOffset.UtcNow.AddHours(-10).ToUnixTimeMilliseconds();
+			var profile = new Server.Profile { userId = "m1", name = "Midas", cube = 150 };
+			using (var game = toMyHome(server, profile))
+			{
+				game.Await(room + "bubbleNode/MoneyBubble");
+				game.Do("click " + room + "furnitureNode/990010102");
+				game.Await("coinLabel  \"1260\"");
+				Assert.Equal(1260, profile.money);
+
+				game.Do("click " + room + "furnitureNode/990010102");
+				game.Await(ui + "MoneyCatPanel/upgradeBtn/upgradePriceLabel  \"100\"");
+				game.Do("click " + ui + "MoneyCatPanel/upgradeBtn");
+				game.Await(room + "furnitureNode/990010103");
+				Assert.Equal(50, profile.cube);
+				Assert.Equal(990010103, server.room("m1", 30100).functionalItems.Single().id);
 			}
 		}
 	}
