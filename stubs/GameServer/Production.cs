@@ -91,7 +91,7 @@ namespace GameServer
 
 		/// <summary>
 		/// The coins in the money cat's bubble: its hourly rate (as MoneyCatManager.getRate reckons it from the
-		/// owner's reputation) for each hour since the last collection, up to the level's capacity.
+		/// owner's reputation) for the hours since the last collection, up to the level's capacity.
 		/// </summary>
 		int moneyInBubble(string owner)
 		{
@@ -100,8 +100,10 @@ namespace GameServer
 			if (cat == null || !moneyCatCollected.TryGetValue(owner, out since))
 				return 0;
 			Hashtable row = moneyCatLevel(cat.id % 100);
+			// The owner's reputation: as the profile gives it, else the luxury that the home's answers give as reputation.
 			int reputation;
-			reputations.TryGetValue(owner, out reputation);
+			if (!reputations.TryGetValue(owner, out reputation))
+				reputation = room(owner, 30100).luxury();
 			double rate = Math.Ceiling(Math.Pow(reputation, row.valueForKey<float>("factor", 0)) * row.valueForKey<int>("catBasis", 0) / 24.0);
 			return (int)Math.Min(row.valueForKey<int>("catCapacity", 0), rate * (now() - since) / 3600000);
 		}
