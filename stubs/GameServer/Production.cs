@@ -111,8 +111,12 @@ namespace GameServer
 		partial void addProduction()
 		{
 			// The money cat's upgrade goes under a kind whose name is not its message classes' (UpgradeFuntionalItem...).
-			protoTypes["UpgradeFuntionalItemRequest"] = typeof(UpgradeFunctionalItemProtoRequest);
-			protoTypes["UpgradeFuntionalItemResponse"] = typeof(UpgradeFunctionalItemProtoResponse);
+			lock (protoTypes)
+				if (!protoTypes.ContainsKey("UpgradeFuntionalItemRequest"))
+				{
+					protoTypes["UpgradeFuntionalItemRequest"] = typeof(UpgradeFunctionalItemProtoRequest);
+					protoTypes["UpgradeFuntionalItemResponse"] = typeof(UpgradeFunctionalItemProtoResponse);
+				}
 			// A cat is summoned into the room once the user's level reaches the Room/Cat table's unlock level;
 			// it comes from no inventory, so the home's placing takes the one given here.
 			Handler put = handlers[typeof(PutFurnitureProtoRequest)];
@@ -233,13 +237,16 @@ namespace GameServer
 				Hashtable row = table("Room/Workbench/WorkbenchUpgrade").FirstOrDefault(r => r.valueForKey<int>("classify", 0) == Furniture.getClassify(request.workbenchModelId));
 				int next = request.workbenchModelId % 100 + 1;
 				int price = row == null ? 0 : row.valueForKey<int>("rscNumLv" + next, 0);
-				if (!found.upgrading && price <= user.cube)
+				// WorkbenchPanel offers no upgrade that the cubes can't pay; the reply has no refusal of its own for one.
+				if (found.upgrading || price > user.cube)
 				{
-					user.cube -= price;
-					found.upgrading = true;
-					found.upgradeTotalTime = row == null ? 0 : row.valueForKey<int>("timeLv" + next, 0);
-					found.upgradeDueTime = now() + found.upgradeTotalTime * 1000L;
+					response.code = UpgradeWorkbenchProtoResponse.ResponseCode.NONE;
+					return response;
 				}
+				user.cube -= price;
+				found.upgrading = true;
+				found.upgradeTotalTime = row == null ? 0 : row.valueForKey<int>("timeLv" + next, 0);
+				found.upgradeDueTime = now() + found.upgradeTotalTime * 1000L;
 				response.upgradeDueTime = found.upgradeDueTime;
 				response.upgradeTotalTime = found.upgradeTotalTime;
 				response.userMoney = user.money;
