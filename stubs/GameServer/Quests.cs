@@ -155,6 +155,14 @@ namespace GameServer
 				return response;
 			});
 
+			// Progress of the goal kinds whose jobs run elsewhere: what each request did is counted
+			// in the extra of the accepted quests of that kind, which the next fetch returns.
+			around<CollectMapResourceProtoRequest, CollectMapResourceProtoResponse>((request, response) => {
+				if (response.propReward != null)
+					count(request.userId, Quest.kType.collect, "collectedCnt", goal => goal["propId"].ToString() == "0" || (int)goal["propId"] == response.propReward.propId, response.propReward.propCount);
+				return response;
+			});
+
 			on<UploadUserGuideFlagProtoRequest, UploadUserGuideFlagProtoResponse>((request, response) => {
 				questState(request.userId).guideFlag = request.guideFlag;
 				return response;
@@ -216,6 +224,22 @@ namespace GameServer
 				}
 				return response;
 			});
+		}
+
+		/// <summary>Adds to a counter in the extra of the user's accepted and daily quests of a kind whose goal matches, up to nothing: the client caps what it shows.</summary>
+		void count(string userId, Quest.kType type, string counter, Func<JsonData, bool> matches, int by = 1)
+		{
+			QuestState state = questState(userId);
+			foreach (Dictionary<int, string> quests in new[] { state.onGoing, state.daily })
+				foreach (int questId in quests.Keys.ToList())
+				{
+					if (state.completed.Contains(questId) || QuestManager.sharedManager().getQuestType(questId) != type
+						|| !matches(JsonMapper.ToObject(QuestManager.sharedManager().getGoalJson(questId))))
+						continue;
+					JsonData extra = string.IsNullOrEmpty(quests[questId]) ? new JsonData() : JsonMapper.ToObject(quests[questId]);
+					extra[counter] = (extra.Keys.Contains(counter) ? (int)extra[counter] : 0) + by;
+					quests[questId] = extra.ToJson();
+				}
 		}
 
 		/// <summary>The quest ids of the client's Quest table, in its order.</summary>

@@ -189,4 +189,56 @@ public class QuestTests
 			}
 		}
 	}
+
+	[Fact]
+	public void WoodCollectedOnTheMapCountsForTheWoodcuttersQuestWhichIsThenCompletedThere()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q8", name = "Picker", money = 1000 };
+			server.questState("q8").onGoing[3] = string.Empty;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				// The block up and right of the middle one starts at the device's corner; its first point is a tree.
+				string shown = game.Await("goBar/regionLabel", 40);
+				string block = System.Text.RegularExpressions.Regex.Match(shown, "MapBlock7-[0-9]+").Value;
+				game.Do("click UI Root/MainScene/mapNode/" + block + "/resourcePointNode/ResourcePoint(Clone)");
+				game.Await("Collect wood from a tree. 1/1");
+				Assert.Equal("{\"collectedCnt\":1}", server.questState("q8").onGoing[3]);
+
+				talk(game, "Woodcutter", "Fine wood! That will keep the fire going.");
+				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
+				until(() => server.questState("q8").completed.Contains(3));
+				game.Await("coinLabel  \"1150\"");
+			}
+		}
+	}
+
+	[Fact]
+	public void AQuestToGoSomewhereTransmitsThereFromTheQuestListAndIsCompletedOnArrival()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "q9", name = "Tourist", money = 1000 };
+			profile.inventory[Server.wingProp] = 1;
+			server.questState("q9").onGoing[4] = string.Empty;
+			using (var game = JobTests.toMap(server, profile))
+			{
+				game.Do("click UI Root/MainScene/questBtn");
+				game.Await("Sightseeing");
+				game.Do("click " + list + "questContainer/QuestListItem/transmitBtn");
+				game.Await("TransmitConfirm/btn2");
+				game.Do("click UI Root/Camera/TransmitConfirm/btn2");
+				until(() => server.positions["q9"].dueTime > 0);
+				Assert.Equal(121.525, server.positions["q9"].lo, 6);
+				Assert.Equal(25.055, server.positions["q9"].la, 6);
+
+				game.Await("npcNode/Explorer", 40);
+				talk(game, "Explorer", "You made it to the harbour and back!");
+				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
+				until(() => server.questState("q9").completed.Contains(4));
+				game.Await("coinLabel  \"1250\"");
+			}
+		}
+	}
 }
