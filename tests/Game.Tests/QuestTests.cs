@@ -30,6 +30,14 @@ public class QuestTests
 		}
 	}
 
+	/// <summary>Waits for the map to be built and its position sent (the game tip goes when helloWorld ends), so that a transmit is not undone by it.</summary>
+	static void mapBuilt(Session game)
+	{
+		string shown = game.Await("goBar/regionLabel", 40);
+		for (DateTime end = DateTime.Now.AddSeconds(20); shown.Contains("GameTipPanel"); shown = game.Await("goBar/regionLabel"))
+			Assert.True(DateTime.Now < end, "the game tip stays");
+	}
+
 	[Fact]
 	public void AnAcceptedQuestShowsInTheQuestListWithItsProgressAndIsGivenUpThere()
 	{
@@ -224,6 +232,7 @@ public class QuestTests
 			server.questState("q9").onGoing[4] = string.Empty;
 			using (var game = JobTests.toMap(server, profile))
 			{
+				mapBuilt(game);
 				game.Do("click UI Root/MainScene/questBtn");
 				game.Await("Sightseeing");
 				game.Do("click " + list + "questContainer/QuestListItem/transmitBtn");
@@ -233,7 +242,8 @@ public class QuestTests
 				Assert.Equal(121.525, server.positions["q9"].lo, 6);
 				Assert.Equal(25.055, server.positions["q9"].la, 6);
 
-				game.Await("npcNode/Explorer", 40);
+				game.Await("mapNode/MapBlock4-" + Server.blockAt(121.525, 25.055) + "/", 40);
+				mapBuilt(game);
 				talk(game, "Explorer", "You made it to the harbour and back!");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
 				until(() => server.questState("q9").completed.Contains(4));
