@@ -2,6 +2,7 @@
 // and the captain's answer, members, notice, kicking and quitting, the daily reward, and the guild
 // hall's room (its keepers) as the room scene fetches it.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -18,6 +19,8 @@ namespace GameServer
 			public string captain;
 			public int level;
 			public string notice = string.Empty;
+			/// <summary>The upgrade energy gathered in the hall's collector, up to guildEnergy's max.</summary>
+			public int energy;
 			public int regionIndex, blockId, brickX, brickZ;
 			public readonly List<string> members = new List<string>();
 			public readonly List<string> applicants = new List<string>();
@@ -67,6 +70,14 @@ namespace GameServer
 					if (Directory.Exists(Path.Combine(dir.FullName, "src", "Resources")))
 						return Path.Combine(dir.FullName, "src", "Resources");
 			throw new DirectoryNotFoundException("src/Resources");
+		}
+
+		/// <summary>The energy prop and the count the hall's next level needs (the hall's level table; the top level asks its own).</summary>
+		static int[] guildEnergy(int level)
+		{
+			List<Hashtable> rows = table("Estate/BuildingLevelData_" + guildHallType);
+			Hashtable row = rows.FirstOrDefault(r => r.valueForKey<int>("level", 0) == level + 1) ?? rows.LastOrDefault();
+			return row == null ? new[] { 0, 0 } : new[] { row.valueForKey<int>("propId2", 0), row.valueForKey<int>("propNum2", 0) };
 		}
 
 		public Guild guildOf(string userId)
@@ -292,6 +303,35 @@ namespace GameServer
 					response.collectMoney = guildNumber(guild.level, "dailyReward");
 					user.money += response.collectMoney;
 					response.userMoney = user.money;
+				}
+				return response;
+			});
+
+			on<QueryGuildEnergyProtoRequest, QueryGuildEnergyProtoResponse>((request, response) => {
+				Guild guild = guildOf(request.userId);
+				if (guild == null || guild.id != request.guild)
+					return response;
+				int[] energy = guildEnergy(guild.level);
+				response.id = energy[0];
+				response.energyMax = energy[1];
+				response.energy = Math.Min(guild.energy, energy[1]);
+				return response;
+			});
+			// The captain empties a full collector into the inventory.
+			on<CollectGuildEnergyProtoRequest, CollectGuildEnergyProtoResponse>((request, response) => {
+				Guild guild = guildOf(request.userId);
+				int[] energy = guild == null ? null : guildEnergy(guild.level);
+				if (guild == null || guild.id != request.guild || guild.captain != request.userId)
+					response.code = CollectGuildEnergyProtoResponse.ResponseCode.GUILD_INFO_ERROR;
+				else if (guild.energy < energy[1] || energy[1] == 0)
+					response.code = CollectGuildEnergyProtoResponse.ResponseCode.CANT_COLLECT_ENERGY;
+				else
+				{
+					Profile user = users[request.userId];
+					give(user, energy[0], energy[1]);
+					guild.energy -= energy[1];
+					response.deltaProp.Add(new PropInfoProto { propId = energy[0], propCount = energy[1] });
+					response.userProp.AddRange(user.props());
 				}
 				return response;
 			});

@@ -6,6 +6,7 @@ using Xunit;
 public class GuildTests
 {
 	const string main = "UI Root/MainScene/";
+	const string mail = "UI Root/MainScene/harvestNode/container/HarvestItem";
 
 	static Server.Guild seedGuild(Server server, string captain, string name, int level = 1)
 	{
@@ -31,6 +32,51 @@ public class GuildTests
 				game.Do("click UI Root/Camera/GuildRecommendPanel/container/GuildItem(Clone)/applyBtn");
 				game.Await("Your application has been sent.");
 				Assert.Equal(new[] { "a1" }, guild.applicants);
+			}
+		}
+	}
+
+	const string ui = "UI Root/Camera/";
+	const string room = "UI Root/RoomScene/";
+	const string keeper = "UI Root/RoomScene/furnitureNode/990300001";
+
+	/// <summary>The captain (or a member) enters the hall with guildBtn; the hall has loaded once the rewarder's or informer's state shows.</summary>
+	static void toHall(Session game, string loaded = "bubbleNode/MoneyBubble")
+	{
+		game.Do("click " + main + "guildBtn");
+		game.Await(loaded, 30);
+	}
+
+	[Fact]
+	public void TheCaptainAcceptsAnApplicationInTheHallAndTheApplicantIsToldByMail()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["a1"] = new Server.Profile { userId = "a1", name = "Applicant", level = 9 };
+			Server.Guild guild = seedGuild(server, "c1", "Knights");
+			guild.applicants.Add("a1");
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "c1", name = "Captain", level = 12 }))
+			{
+				toHall(game);
+				game.Do("click " + keeper);
+				game.Await("memberNode/handleBtn");
+				game.Do("click " + ui + "GuildKeeperPanel/memberNode/handleBtn");
+				game.Await("applyContainer/GuildApplyItem");
+				game.Do("click " + ui + "GuildKeeperPanel/applyNode/applyContainer/GuildApplyItem");
+				game.Await("GuildApplyItem/acceptBtn");
+				game.Do("click " + ui + "GuildKeeperPanel/applyNode/applyContainer/GuildApplyItem/acceptBtn");
+				game.Await("guildItem/memberCntLabel  \"2/20\"");
+				Assert.Equal(new[] { "c1", "a1" }, guild.members);
+				Assert.Empty(guild.applicants);
+			}
+			using (var game = JobTests.toMap(server, server.users["a1"]))
+			{
+				game.Await(mail, 40);
+				game.Do("click " + mail);
+				game.Await("You have joined the guild Knights.");
+				game.Do("click " + ui + "MailDetail_Notify/okBtn");
+				toHall(game);
+				game.Await(room + "ownerNameLabel  \"Knights\"");
 			}
 		}
 	}
