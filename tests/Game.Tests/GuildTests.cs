@@ -80,4 +80,47 @@ public class GuildTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheHallsKeepersPostTheNoticePayTheDailyRewardEmptyTheEnergyAndRankTheGuilds()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["m1"] = new Server.Profile { userId = "m1", name = "Member", level = 9 };
+			Server.Guild guild = seedGuild(server, "c1", "Knights");
+			guild.members.Add("m1");
+			seedGuild(server, "x1", "Rivals");
+			guild.energy = 100;
+			var captain = new Server.Profile { userId = "c1", name = "Captain", level = 12, money = 1000 };
+			using (var game = JobTests.toMap(server, captain))
+			{
+				toHall(game, "bubbleNode/GuildEnergyBubble");
+				game.Do("click " + keeper);
+				game.Await("GuildKeeperPanel/noticeEditBtn");
+				game.Do("click " + ui + "GuildKeeperPanel/noticeEditBtn");
+				game.Do("type " + ui + "GuildKeeperPanel/noticeEditPanel/inputField Meet at noon");
+				game.Do("click " + ui + "GuildKeeperPanel/noticeEditPanel/okBtn");
+				game.Await("noticeLabel  \"Meet at noon\"");
+				Assert.Equal("Meet at noon", guild.notice);
+				Assert.Contains(server.mails, m => m.receiver == "m1" && m.content == "guildNotice[separator]Knights[separator]Meet at noon");
+
+				// The daily reward once, then its table; the energy once full, then its progress.
+				game.Do("click " + room + "furnitureNode/990330001");
+				game.Await(room + "moneyNode/coinLabel  \"1100\"");
+				game.Do("click " + room + "furnitureNode/990330001");
+				string shown = game.Await("GuildDailyRewardPanel/currentLabel  \"100\"");
+				Assert.Contains("GuildDailyRewardPanel/nextLabel  \"200\"", shown);
+				game.Do("click " + room + "furnitureNode/990340001");
+				game.Await("CollectTip");
+				Assert.Equal(100, captain.cube);
+				game.Do("click " + room + "furnitureNode/990340001");
+				game.Await("GuildEnergyCollectorPanel/progressLabel  \"0/100\"");
+				Assert.Equal(0, guild.energy);
+
+				game.Do("click " + room + "furnitureNode/990350001");
+				shown = game.Await("GuildItem(Clone)/nameLabel  \"Rivals\"");
+				Assert.Contains("GuildRankPanel/myGuildItem/nameLabel  \"Knights\"", shown);
+			}
+		}
+	}
 }
