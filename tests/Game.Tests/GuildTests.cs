@@ -123,4 +123,45 @@ public class GuildTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AMemberQuitsAndTheCaptainKicksAnother()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Guild guild = seedGuild(server, "c1", "Knights");
+			guild.members.Clear();
+			guild.members.AddRange(new[] { "m1", "m2", "c1" });
+			server.users["m2"] = new Server.Profile { userId = "m2", name = "Second", level = 9 };
+			server.users["c1"] = new Server.Profile { userId = "c1", name = "Captain", level = 12 };
+			const string firstRow = ui + "GuildKeeperPanel/memberNode/memberContainer/GuildMemberItem";
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "m1", name = "First", level = 9 }))
+			{
+				toHall(game);
+				game.Do("click " + keeper);
+				game.Await("GuildMemberItem/nickNameLabel  \"First\"");
+				game.Do("click " + firstRow);
+				game.Await("GuildMemberItem/kickBtn");
+				game.Do("click " + firstRow + "/kickBtn");
+				game.Await("Leave your guild?");
+				game.Do("click " + ui + "OSD/btn1");
+				game.Await("You have left the guild.");
+				Assert.Equal(new[] { "m2", "c1" }, guild.members);
+			}
+			using (var game = JobTests.toMap(server, server.users["c1"]))
+			{
+				toHall(game);
+				game.Do("click " + keeper);
+				game.Await("GuildMemberItem/nickNameLabel  \"Second\"");
+				game.Do("click " + firstRow);
+				game.Await("GuildMemberItem/kickBtn");
+				game.Do("click " + firstRow + "/kickBtn");
+				game.Await("Remove Second from the guild?");
+				game.Do("click " + ui + "OSD/btn1");
+				game.Await("guildItem/memberCntLabel  \"1/20\"");
+				Assert.Equal(new[] { "c1" }, guild.members);
+				Assert.Contains(server.mails, m => m.receiver == "m2" && m.content == "kickedByGuild[separator]Knights");
+			}
+		}
+	}
 }
