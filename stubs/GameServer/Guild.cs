@@ -34,6 +34,8 @@ namespace GameServer
 		/// <summary>The guild hall's estate type, the hall's room and the level a register needs (the client's own numbers).</summary>
 		const int guildHallType = 3900100;
 		const int guildRegisterLevel = 9;
+		/// <summary>The guild registrar of the NpcSetting table (an Npc of type guildRegister).</summary>
+		const int guildRegisterNpc = 200;
 		/// <summary>The keepers standing in every guild hall: hall keeper, merchant, trader, rewarder, energy collector, informer.</summary>
 		static readonly int[] guildKeepers = { 990300001, 990310001, 990320001, 990330001, 990340001, 990350001 };
 
@@ -169,6 +171,13 @@ namespace GameServer
 					else if (card != null)
 						playerCard(card, userId);
 				}
+				return response;
+			});
+
+			// The guild registrar stands by every player.
+			around<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {
+				if (!response.userNpc.Contains(guildRegisterNpc))
+					response.userNpc.Add(guildRegisterNpc);
 				return response;
 			});
 

@@ -164,4 +164,39 @@ public class GuildTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheGuildRegistrarRegistersANamedGuildAndTheCaptainIsAskedToBuildTheHall()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "r1", name = "Founder", level = 9, money = 1000 }))
+		{
+			const string panel = ui + "GuildRegisterPanel/registerNode/";
+			for (int tries = 1; ; tries++)
+			{
+				// Taps while the map is still being built go unheard.
+				game.Do("click " + main + "npcNode/Guild Registrar");
+				try { game.Await(panel + "registerBtn", 10); break; }
+				catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+			}
+			game.Do("click " + panel + "registerBtn");
+			Assert.DoesNotContain("confirmPanel", game.Await("Please enter a guild name."));
+			Assert.Empty(server.guilds);
+
+			game.Do("type " + panel + "registerNameField Knights");
+			game.Do("click " + panel + "registerBtn");
+			game.Await("confirmPanel/nameLabel  \"Knights\"");
+			game.Do("click " + panel + "confirmPanel/confirmBtn");
+			const string buildHall = "GuildBuildHallPanel/guildNameLabel  \"Knights\"";
+			game.Await(buildHall);
+			Server.Guild guild = Assert.Single(server.guilds.Values);
+			Assert.Equal(new[] { "r1" }, guild.members);
+			Assert.Equal("r1", guild.captain);
+
+			// Before its hall is built, the guild button asks the captain again to build it.
+			game.Do("click " + main + "guildBtn");
+			for (int shows = 0; game.Await(buildHall).Split(buildHall).Length < 3; shows++)
+				Assert.True(shows < 50, "the guild button opened no second build-hall panel");
+		}
+	}
 }
