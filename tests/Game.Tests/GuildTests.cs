@@ -199,4 +199,28 @@ public class GuildTests
 				Assert.True(shows < 50, "the guild button opened no second build-hall panel");
 		}
 	}
+
+	[Fact]
+	public void AGuildHallOnTheMapShowsItsGuildToAVisitorWhoAppliesThere()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["c1"] = new Server.Profile { userId = "c1", name = "Captain", level = 12 };
+			Server.Guild guild = seedGuild(server, "c1", "Knights");
+			guild.blockId = 414138150;
+			guild.brickX = guild.brickZ = 10;
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "c1", type = 3900100, level = 1, size = 33 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "v1", name = "Visitor", level = 9 }))
+			{
+				const string hall = "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				game.Await(hall);
+				game.Do("click " + hall);
+				string shown = game.Await("BuildingDetail_Guild/guildItem/captainLabel  \"Captain\"");
+				Assert.Contains("BuildingDetail_Guild/guildItem/nameLabel  \"Knights\"", shown);
+				game.Do("click " + ui + "BuildingDetail_Guild/guildItem/applyBtn");
+				game.Await("Your application has been sent.");
+				Assert.Equal(new[] { "v1" }, guild.applicants);
+			}
+		}
+	}
 }
