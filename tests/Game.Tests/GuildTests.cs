@@ -48,23 +48,31 @@ public class GuildTests
 	}
 
 	[Fact]
-	public void TheCaptainAcceptsAnApplicationInTheHallAndTheApplicantIsToldByMail()
+	public void TheCaptainRejectsOneApplicationAndAcceptsAnotherWhoseApplicantIsToldByMail()
 	{
 		using (var server = JobTests.started())
 		{
 			server.users["a1"] = new Server.Profile { userId = "a1", name = "Applicant", level = 9 };
+			server.users["b1"] = new Server.Profile { userId = "b1", name = "Refused", level = 9 };
 			Server.Guild guild = seedGuild(server, "c1", "Knights");
-			guild.applicants.Add("a1");
+			guild.applicants.AddRange(new[] { "b1", "a1" });
+			const string firstRow = ui + "GuildKeeperPanel/applyNode/applyContainer/GuildApplyItem";
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "c1", name = "Captain", level = 12 }))
 			{
 				toHall(game);
 				game.Do("click " + keeper);
 				game.Await("memberNode/handleBtn");
 				game.Do("click " + ui + "GuildKeeperPanel/memberNode/handleBtn");
-				game.Await("applyContainer/GuildApplyItem");
-				game.Do("click " + ui + "GuildKeeperPanel/applyNode/applyContainer/GuildApplyItem");
+				game.Await("GuildApplyItem/nickNameLabel  \"Refused\"");
+				game.Do("click " + firstRow);
+				game.Await("GuildApplyItem/rejectBtn");
+				game.Do("click " + firstRow + "/rejectBtn");
+				for (int shows = 0; game.Await("GuildApplyItem/nickNameLabel").Contains("\"Refused\""); shows++)
+					Assert.True(shows < 50, "the rejected application stayed in the list");
+				Assert.Equal(new[] { "a1" }, guild.applicants);
+				game.Do("click " + firstRow);
 				game.Await("GuildApplyItem/acceptBtn");
-				game.Do("click " + ui + "GuildKeeperPanel/applyNode/applyContainer/GuildApplyItem/acceptBtn");
+				game.Do("click " + firstRow + "/acceptBtn");
 				game.Await("guildItem/memberCntLabel  \"2/20\"");
 				Assert.Equal(new[] { "c1", "a1" }, guild.members);
 				Assert.Empty(guild.applicants);
@@ -82,7 +90,7 @@ public class GuildTests
 	}
 
 	[Fact]
-	public void TheHallsKeepersPostTheNoticePayTheDailyRewardEmptyTheEnergyAndRankTheGuilds()
+	public void TheHallsKeepersPostTheNoticePayTheDailyRewardEmptyTheEnergyRankTheGuildsAndOpenTheShops()
 	{
 		using (var server = JobTests.started())
 		{
@@ -120,6 +128,12 @@ public class GuildTests
 				game.Do("click " + room + "furnitureNode/990350001");
 				shown = game.Await("GuildItem(Clone)/nameLabel  \"Rivals\"");
 				Assert.Contains("GuildRankPanel/myGuildItem/nameLabel  \"Knights\"", shown);
+
+				// The merchant and the trader open the store's shops.
+				game.Do("click " + room + "furnitureNode/990310001");
+				game.Await("MerchantPanel/npcNameLabel  \"Merchant\"");
+				game.Do("click " + room + "furnitureNode/990320001");
+				game.Await("SystemTradingShopPanel/btnSell");
 			}
 		}
 	}
