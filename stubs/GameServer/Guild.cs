@@ -345,6 +345,21 @@ namespace GameServer
 				return response;
 			});
 
+			// A finished guild hall is its captain's guild's hall: the guild stands there, at the hall's level.
+			around<FinishBuildProtoRequest, FinishBuildProtoResponse>((request, response) => {
+				Building hall = buildingAt(request.blockId, request.brickX, request.brickY);
+				Guild guild = hall == null ? null : guildOf(hall.owner);
+				if (guild != null && guild.captain == hall.owner && hall.type == guildHallType && !hall.constructing)
+				{
+					guild.level = hall.level;
+					guild.regionIndex = hall.regionIndex;
+					guild.blockId = hall.blockId;
+					guild.brickX = hall.brickX;
+					guild.brickZ = hall.brickY;
+				}
+				return response;
+			});
+
 			// The guild hall's room: its keepers stand along the back wall.
 			around<QueryUserRoomProtoRequest, QueryUserRoomProtoResponse>((request, response) => {
 				if (request.buildingType != guildHallType)

@@ -237,4 +237,30 @@ public class GuildTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheCaptainFinishesTheGuildHallOnTheMapAndEntersIt()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Guild guild = seedGuild(server, "c1", "Knights", 0);
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "c1", type = 3900100, level = 1,
+				size = 33, constructing = true, buildDueTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 1000 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "c1", name = "Captain", level = 12 }))
+			{
+				const string hall = "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				game.Await(hall);
+				game.Do("click " + hall);
+				for (int tries = 1; ; tries++)
+				{
+					// The guild button leads into the hall once the finished hall's guild is fetched.
+					game.Do("click " + main + "guildBtn");
+					try { game.Await(room + "ownerNameLabel  \"Knights\"", 10); break; }
+					catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+				}
+				Assert.Equal(1, guild.level);
+				Assert.Equal(new[] { 414138150, 10, 10 }, new[] { guild.blockId, guild.brickX, guild.brickZ });
+			}
+		}
+	}
 }
