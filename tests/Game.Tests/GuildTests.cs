@@ -97,6 +97,7 @@ public class GuildTests
 			server.users["m1"] = new Server.Profile { userId = "m1", name = "Member", level = 9 };
 			Server.Guild guild = seedGuild(server, "c1", "Knights");
 			guild.members.Add("m1");
+			server.users["x1"] = new Server.Profile { userId = "x1", name = "Rival", level = 12 };
 			seedGuild(server, "x1", "Rivals");
 			guild.energy = 100;
 			var captain = new Server.Profile { userId = "c1", name = "Captain", level = 12, money = 1000 };
