@@ -90,10 +90,10 @@ public sealed partial class SocketManager
 			request.msgType = msgType;
 			request.successAction = success;
 			request.failureAction = failure;
-			request.send();
-			// The request is added to the pending list only after send() returns, so it is not
-			// listed if send() throws.
+			// The request is listed before it is sent: the reply comes back on the socket's thread
+			// and finds its request in this list, however soon it arrives.
 			this.requests.Add(request);
+			request.send();
 		}
 	}
 
@@ -109,8 +109,8 @@ public sealed partial class SocketManager
 			request.msgType = msgType;
 			request.successAction = success;
 			request.failureAction = failure;
-			request.send();
 			this.requests.Add(request);
+			request.send();
 		}
 	}
 

@@ -81,13 +81,13 @@ public class SocketRequest {
         using (MemoryStream memStream = new MemoryStream()) {
             // write entry
             Serializer.SerializeWithLengthPrefix<HmmSocketMessage>(memStream, this.msg, PrefixStyle.Fixed32BigEndian);
-            // send packet
-            this.channel.sendStream(memStream);
-
             // The timer is created lazily, on the first send, because its duration depends on
-            // msgType.
+            // msgType. It starts before the packet goes out, so a reply that arrives at once stops it.
             initTimer();
             _timer.Start();
+
+            // send packet
+            this.channel.sendStream(memStream);
         }
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: guilds. Register, the recommended and ranking lists, applications
-// and the captain's answer, members, notice, kicking and quitting, the daily reward, and the guild
-// hall's room (its keepers) as the room scene fetches it.
+// and the captain's answer, members, notice, kicking and quitting, the daily reward, the upgrade
+// energy, the guild registrar on the map, the hall on the map once built, and the guild hall's room
+// (its keepers) as the room scene fetches it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -74,7 +75,7 @@ namespace GameServer
 			throw new DirectoryNotFoundException("src/Resources");
 		}
 
-		/// <summary>The energy prop and the count the hall's next level needs (the hall's level table; the top level asks its own).</summary>
+		/// <summary>The energy prop and the count the hall's next level needs (the hall's level table; at the top level, that level's row).</summary>
 		static int[] guildEnergy(int level)
 		{
 			List<Hashtable> rows = table("Estate/BuildingLevelData_" + guildHallType);

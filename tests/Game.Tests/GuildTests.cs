@@ -2,7 +2,9 @@ using System.Linq;
 using GameServer;
 using Xunit;
 
-// The guild's jobs, each from the map: find and join a guild, the hall and its keepers, members.
+// The guild's jobs, each from the map: register at the registrar and finish the hall, find and join a
+// guild and the captain's answer, the hall and its keepers, members quitting and kicked, the hall on
+// the map.
 public class GuildTests
 {
 	const string main = "UI Root/MainScene/";
