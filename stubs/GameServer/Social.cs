@@ -15,8 +15,6 @@ namespace GameServer
 		public readonly List<MailMessageProto> mails = new List<MailMessageProto>();
 		/// <summary>The lines said on the world channel, in order.</summary>
 		public readonly List<string> worldChat = new List<string>();
-		/// <summary>Each user's reputation (nothing here raises it; a test may set it).</summary>
-		public readonly Dictionary<string, int> reputation = new Dictionary<string, int>();
 		int lastMailId;
 
 		HashSet<string> friendsOf(string userId)
@@ -30,7 +28,7 @@ namespace GameServer
 		int reputationOf(string userId)
 		{
 			int value;
-			return reputation.TryGetValue(userId ?? string.Empty, out value) ? value : 0;
+			return reputations.TryGetValue(userId ?? string.Empty, out value) ? value : 0;
 		}
 
 		/// <summary>Posts a mail from the server's side (a friend's answer, a sponsorship) as the client reads it.</summary>
@@ -43,10 +41,12 @@ namespace GameServer
 
 		OtherUserProfileProto otherProfile(Profile user)
 		{
+			MountInfoProto mount;
 			return new OtherUserProfileProto {
 				userId = user.userId, name = user.name, sex = user.sex, level = user.level, diamond = user.diamond,
-				reputation = reputationOf(user.userId), roadName = string.Empty, guild = string.Empty, guildName = string.Empty,
-				career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 }, mount = new MountInfoProto(), userPet = new PetInfoProto() };
+				reputation = reputationOf(user.userId), roadName = position(user.userId).roadName ?? string.Empty, guild = string.Empty, guildName = string.Empty,
+				career = new CareerInfoProto { careerId = user.careerId, careerColor = 1 },
+				mount = mounts.TryGetValue(user.userId, out mount) ? mount : new MountInfoProto(), userPet = new PetInfoProto() };
 		}
 
 		List<UserRankingProtoInfo> ranking(int from)

@@ -172,4 +172,51 @@ public class SocialTests
 			}
 		}
 	}
+
+	const string card = "UI Root/Camera/PlayerCard/";
+
+	[Fact]
+	public void TappingAPlayerOpensTheirCardWhereASponsorshipUnlocksAskingThemAsAFriend()
+	{
+		using (var server = JobTests.started())
+		{
+			server.reputations["ua"] = 7;
+			server.reputations["ub"] = 100;
+			using (var alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice", level = 3 }))
+			using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob", money = 1000 }))
+			{
+				bob.Await("Nameboard-Alice/playerNameLabel", 40);
+				bob.Do("click UI Root/MainScene/playerNode/Alice");
+				string shown = bob.Await(card + "nameLabel  \"Alice\"");
+				Assert.Contains(card + "levelLabel  \"3\"", shown);
+				Assert.Contains(card + "reputation  \"7\"", shown);
+				bob.Do("click " + card + "friendBtn");
+				bob.Do("click " + card + "sponsorBtn");
+				bob.Await("moneyNode/coinLabel  \"842\"");
+				Assert.Equal("158", server.mails.Single().content);
+				bob.Do("click " + card + "friendBtn");
+				bob.Await("You have already sent a friend request to this player.");
+				Assert.Equal((int)Mail.kType.friendRequest, server.mails.Last().type);
+				bob.Do("click " + card + "giftBtn");
+				bob.Await("SendGiftPanel/btnSendGift");
+			}
+		}
+	}
+
+	[Fact]
+	public void TheRankStatueOfMyHomeShowsTheWorldsFirstPlayer()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["ua"] = new Server.Profile { userId = "ua", name = "Alice" };
+			server.reputations["ua"] = 300;
+			server.reputations["ub"] = 100;
+			server.room("ub", 30100).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 8900001, x = 2, z = 2 });
+			using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob", level = 5 }))
+			{
+				bob.Do("click UI Root/MainScene/homeBtn");
+				bob.Await("UI Root/RoomScene/furnitureNode/8900001/Alice", 30);
+			}
+		}
+	}
 }
