@@ -219,4 +219,37 @@ public class SocialTests
 			}
 		}
 	}
+
+	/// <summary>
+	/// Waits until an object that shows only a sprite (which the show command does not list) is on
+	/// the screen: typing at it then finds an object there that is no input field.
+	/// </summary>
+	static void awaitSprite(Session game, string path)
+	{
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (!game.Output.Contains("no input field at " + path))
+		{
+			if (DateTime.Now > end)
+				throw new Xunit.Sdk.XunitException("never shown: " + path + "\n" + game.Output);
+			game.Do("type " + path + " ?");
+			System.Threading.Thread.Sleep(200);
+		}
+	}
+
+	[Fact]
+	public void AnEmotionShowsOverMeAndOverMeOnTheOtherPlayersMap()
+	{
+		using (var server = JobTests.started())
+		using (var alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice" }))
+		using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob" }))
+		{
+			bob.Await("Nameboard-Alice/playerNameLabel", 40);
+			alice.Do("click UI Root/MainScene/emotionBtn");
+			alice.Await("UI Root/Camera/EmotionPanel/container/3");
+			Assert.DoesNotContain("no input field at UI Root/Camera/EmotionBubble", bob.Output);
+			alice.Do("click UI Root/Camera/EmotionPanel/container/3");
+			awaitSprite(alice, "UI Root/Camera/EmotionBubble");
+			awaitSprite(bob, "UI Root/Camera/EmotionBubble");
+		}
+	}
 }
