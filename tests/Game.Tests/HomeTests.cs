@@ -138,4 +138,47 @@ public class HomeTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AVisitorWorksAtAFriendsChairFromTheirCardAndOpensTheChestWhenDone()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["h1"] = new Server.Profile { userId = "h1", name = "Homer" };
+			server.positions["h1"] = new Server.Position { lo = 121.5, la = 25.04 };
+			server.friends["h1"] = new System.Collections.Generic.HashSet<string> { "v1" };
+			server.friends["v1"] = new System.Collections.Generic.HashSet<string> { "h1" };
+			server.room("h1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = chair, x = 2, z = 3 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "v1", name = "Visitor" }))
+			{
+				game.Await("Nameboard-Homer/playerNameLabel", 40);
+				game.Do("click UI Root/MainScene/playerNode/Homer");
+				game.Await(ui + "PlayerCard/homeBtn");
+				game.Do("click " + ui + "PlayerCard/homeBtn");
+				game.Await(ui + "InteractionBubble/bubbleSp", 30);
+				game.Do("click " + ui + "InteractionBubble/bubbleSp");
+				game.Await(ui + "FurnitureInteractionStartConfirm/startBtn");
+				game.Do("click " + ui + "FurnitureInteractionStartConfirm/startBtn");
+				gone(game, "InteractionBubble", room + "leaveBtn");
+				Assert.Equal("h1", server.partTimes["v1"].roomOwner);
+				game.Do("click " + room + "leaveBtn");
+				game.Await("interactionBar/timeLabel  \"59 min\"");
+			}
+			// The hour is over, as if waited.
+			server.partTimes["v1"].dueTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 1000;
+			using (var game = JobTests.toMap(server, server.users["v1"]))
+			{
+				// The bar takes taps once the sign-in's fetch of my part time job has come back.
+				for (int i = 0; !game.Output.Contains("FurnitureInteractionRewardPanel/chestBoard/chest  [button]"); i++)
+				{
+					Assert.True(i < 20, "the finished job's bar never opened the chest");
+					game.Do("click UI Root/MainScene/interactionBar");
+					game.Await("UI Root/MainScene/interactionBar");
+				}
+				game.Do("click " + ui + "FurnitureInteractionRewardPanel/chestBoard/chest");
+				game.Await(ui + "RewardResultPanel/okBtn");
+				Assert.False(server.partTimes.ContainsKey("v1"));
+			}
+		}
+	}
 }
