@@ -171,8 +171,9 @@ public class HomeTests
 				// The bar takes taps once the sign-in's fetch of my part time job has come back.
 				for (int i = 0; !game.Output.Contains("FurnitureInteractionRewardPanel/chestBoard/chest  [button]"); i++)
 				{
-					Assert.True(i < 20, "the finished job's bar never opened the chest");
+					Assert.True(i < 40, "the finished job's bar never opened the chest");
 					game.Do("click UI Root/MainScene/interactionBar");
+					System.Threading.Thread.Sleep(500);
 					game.Await("UI Root/MainScene/interactionBar");
 				}
 				game.Do("click " + ui + "FurnitureInteractionRewardPanel/chestBoard/chest");

@@ -76,4 +76,32 @@ public class InventoryTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheMountStatueOfMyHomeSetsMeOnItsMountAndTakesMeOffAgain()
+	{
+		using (var server = JobTests.started())
+		{
+			server.room("u1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 3001001, x = 2, z = 3 });
+			server.reputations["u1"] = 100;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Rider" }))
+			{
+				string statue = "UI Root/RoomScene/furnitureNode/3001001";
+				string panel = "UI Root/Camera/MountStatuePanel/";
+				game.Do("click " + main + "homeBtn");
+				game.Await(statue + "  [button]", 30);
+				game.Do("click " + statue);
+				game.Await(panel + "confirmBtn");
+				game.Do("click " + panel + "confirmBtn");
+				game.Await("Mount changed.");
+				Assert.Equal(1, server.mounts["u1"].mount);
+
+				game.Do("click " + statue);
+				game.Await(panel + "cancelMountBtn");
+				game.Do("click " + panel + "cancelMountBtn");
+				game.Await("You got off your mount.");
+				Assert.False(server.mounts.ContainsKey("u1"));
+			}
+		}
+	}
 }
