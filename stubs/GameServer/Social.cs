@@ -15,6 +15,8 @@ namespace GameServer
 		public readonly List<MailMessageProto> mails = new List<MailMessageProto>();
 		/// <summary>The lines said on the world channel, in order.</summary>
 		public readonly List<string> worldChat = new List<string>();
+		/// <summary>Who created their character with whose invite code (a user's code is their user id): invitee, then inviter.</summary>
+		public readonly Dictionary<string, string> invitedBy = new Dictionary<string, string>();
 		int lastMailId;
 
 		HashSet<string> friendsOf(string userId)
@@ -217,6 +219,31 @@ namespace GameServer
 					post(user.userId, target.userId, Mail.kType.sponsor, amount.ToString());
 				}
 				response.userMoney = user.money;
+				return response;
+			});
+
+			// Invites: a user's code is their user id; a new character created with it counts for them.
+			// Whether an invitee's level is enough, and the diamonds of the reward, no client table
+			// says: the level condition is left unmet, so no reward is offered.
+			Handler create = handlers[typeof(CreateUserProfileRequest)];
+			handlers[typeof(CreateUserProfileRequest)] = (request, response) => {
+				var asked = (CreateUserProfileRequest)request;
+				string code = (asked.invitationCode ?? string.Empty).Trim();
+				if (code.Length > 0 && !users.ContainsKey(code))
+				{
+					((CreateUserProfileResponse)response).code = CreateUserProfileResponse.ResponseCode.INVITATION_CODE_NOT_EXIST;
+					return response;
+				}
+				var answer = (CreateUserProfileResponse)create(request, response);
+				if (code.Length > 0 && answer.code == CreateUserProfileResponse.ResponseCode.SUCCESS)
+					invitedBy[asked.userId] = code;
+				return answer;
+			};
+			on<QueryUserInvitationProtoRequest, QueryUserInvitationProtoResponse>((request, response) => {
+				response.invitationCode = request.userId;
+				foreach (string invitee in invitedBy.Where(i => i.Value == request.userId).Select(i => i.Key))
+					response.invitee.Add(new QueryUserInvitationProtoResponse.InviteeInfoProto { userId = invitee,
+						bindPhone = accounts.Values.Any(a => a.userId == invitee) });
 				return response;
 			});
 

@@ -252,4 +252,39 @@ public class SocialTests
 			awaitSprite(bob, "UI Root/Camera/EmotionBubble");
 		}
 	}
+
+	[Fact]
+	public void AnInviteCodeTypedByANewPlayerCountsForTheInviterAndAnUnknownOneIsRefused()
+	{
+		using (var server = JobTests.started())
+		{
+			var alice = new Server.Profile { userId = "ua", name = "Alice" };
+			server.users["ua"] = alice;
+			using (var newcomer = new Session())
+			{
+				string create = "UI Root/CreateCharacterScene/";
+				JobTests.toLoginPanel(newcomer, server);
+				newcomer.Do("click UI Root/LoginScene/loginPanel/anonymousBtn");
+				newcomer.Await("ServerPanel/container/ServerListItem");
+				newcomer.Do("click UI Root/Camera/ServerPanel/container/ServerListItem");
+				newcomer.Await(create + "nameField");
+				newcomer.Do("type " + create + "nameField Newbie");
+				newcomer.Do("type " + create + "inviteCodeField nobody");
+				newcomer.Do("click " + create + "okBtn");
+				newcomer.Await("This invite code does not exist.");
+				newcomer.Do("click UI Root/Camera/Warning/btn1");
+				newcomer.Do("type " + create + "inviteCodeField ua");
+				newcomer.Do("click " + create + "okBtn");
+				until(() => server.invitedBy.Count == 1);
+			}
+			using (var game = JobTests.toMap(server, alice))
+			{
+				game.Do("click UI Root/MainScene/avatarNode");
+				game.Await("SettingPanel/inviteBtn");
+				game.Do("click UI Root/Camera/SettingPanel/inviteBtn");
+				string shown = game.Await("InvitePanel/container/item/nickNameLabel  \"Newbie\"");
+				Assert.Contains("myInviteCodeLabel  \"ua\"", shown);
+			}
+		}
+	}
 }
