@@ -172,4 +172,119 @@ public class SocialTests
 			}
 		}
 	}
+
+	const string card = "UI Root/Camera/PlayerCard/";
+
+	[Fact]
+	public void TappingAPlayerOpensTheirCardWhereASponsorshipUnlocksAskingThemAsAFriend()
+	{
+		using (var server = JobTests.started())
+		{
+			server.reputations["ua"] = 7;
+			server.reputations["ub"] = 100;
+			using (var alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice", level = 3 }))
+			using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob", money = 1000 }))
+			{
+				bob.Await("Nameboard-Alice/playerNameLabel", 40);
+				bob.Do("click UI Root/MainScene/playerNode/Alice");
+				string shown = bob.Await(card + "nameLabel  \"Alice\"");
+				Assert.Contains(card + "levelLabel  \"3\"", shown);
+				Assert.Contains(card + "reputation  \"7\"", shown);
+				bob.Do("click " + card + "friendBtn");
+				bob.Do("click " + card + "sponsorBtn");
+				bob.Await("moneyNode/coinLabel  \"842\"");
+				Assert.Equal("158", server.mails.Single().content);
+				bob.Do("click " + card + "friendBtn");
+				bob.Await("You have already sent a friend request to this player.");
+				Assert.Equal((int)Mail.kType.friendRequest, server.mails.Last().type);
+				bob.Do("click " + card + "giftBtn");
+				bob.Await("SendGiftPanel/btnSendGift");
+			}
+		}
+	}
+
+	[Fact]
+	public void TheRankStatueOfMyHomeShowsTheWorldsFirstPlayer()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["ua"] = new Server.Profile { userId = "ua", name = "Alice" };
+			server.reputations["ua"] = 300;
+			server.reputations["ub"] = 100;
+			server.room("ub", 30100).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 8900001, x = 2, z = 2 });
+			using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob", level = 5 }))
+			{
+				bob.Do("click UI Root/MainScene/homeBtn");
+				bob.Await("UI Root/RoomScene/furnitureNode/8900001/Alice", 30);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Waits until an object that shows only a sprite (which the show command does not list) is on
+	/// the screen: typing at it then finds an object there that is no input field.
+	/// </summary>
+	static void awaitSprite(Session game, string path)
+	{
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (!game.Output.Contains("no input field at " + path))
+		{
+			if (DateTime.Now > end)
+				throw new Xunit.Sdk.XunitException("never shown: " + path + "\n" + game.Output);
+			game.Do("type " + path + " ?");
+			System.Threading.Thread.Sleep(200);
+		}
+	}
+
+	[Fact]
+	public void AnEmotionShowsOverMeAndOverMeOnTheOtherPlayersMap()
+	{
+		using (var server = JobTests.started())
+		using (var alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice" }))
+		using (var bob = JobTests.toMap(server, new Server.Profile { userId = "ub", name = "Bob" }))
+		{
+			bob.Await("Nameboard-Alice/playerNameLabel", 40);
+			alice.Do("click UI Root/MainScene/emotionBtn");
+			alice.Await("UI Root/Camera/EmotionPanel/container/3");
+			Assert.DoesNotContain("no input field at UI Root/Camera/EmotionBubble", bob.Output);
+			alice.Do("click UI Root/Camera/EmotionPanel/container/3");
+			awaitSprite(alice, "UI Root/Camera/EmotionBubble");
+			awaitSprite(bob, "UI Root/Camera/EmotionBubble");
+		}
+	}
+
+	[Fact]
+	public void AnInviteCodeTypedByANewPlayerCountsForTheInviterAndAnUnknownOneIsRefused()
+	{
+		using (var server = JobTests.started())
+		{
+			var alice = new Server.Profile { userId = "ua", name = "Alice" };
+			server.users["ua"] = alice;
+			using (var newcomer = new Session())
+			{
+				string create = "UI Root/CreateCharacterScene/";
+				JobTests.toLoginPanel(newcomer, server);
+				newcomer.Do("click UI Root/LoginScene/loginPanel/anonymousBtn");
+				newcomer.Await("ServerPanel/container/ServerListItem");
+				newcomer.Do("click UI Root/Camera/ServerPanel/container/ServerListItem");
+				newcomer.Await(create + "nameField");
+				newcomer.Do("type " + create + "nameField Newbie");
+				newcomer.Do("type " + create + "inviteCodeField nobody");
+				newcomer.Do("click " + create + "okBtn");
+				newcomer.Await("This invite code does not exist.");
+				newcomer.Do("click UI Root/Camera/Warning/btn1");
+				newcomer.Do("type " + create + "inviteCodeField ua");
+				newcomer.Do("click " + create + "okBtn");
+				until(() => server.invitedBy.Count == 1);
+			}
+			using (var game = JobTests.toMap(server, alice))
+			{
+				game.Do("click UI Root/MainScene/avatarNode");
+				game.Await("SettingPanel/inviteBtn");
+				game.Do("click UI Root/Camera/SettingPanel/inviteBtn");
+				string shown = game.Await("InvitePanel/container/item/nickNameLabel  \"Newbie\"");
+				Assert.Contains("myInviteCodeLabel  \"ua\"", shown);
+			}
+		}
+	}
 }
