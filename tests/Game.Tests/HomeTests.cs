@@ -152,7 +152,7 @@ public class HomeTests
 				game.Do("click " + ui + "InteractionBubble/bubbleSp");
 				game.Await(ui + "FurnitureInteractionStartConfirm/startBtn");
 				game.Do("click " + ui + "FurnitureInteractionStartConfirm/startBtn");
-				gone(game, "InteractionBubble", room + "leaveBtn");
+				game.AwaitGone("InteractionBubble", room + "leaveBtn");
 				Assert.Equal("h1", server.partTimes["v1"].roomOwner);
 				game.Do("click " + room + "leaveBtn");
 				game.Await("interactionBar/timeLabel  \"59 min\"");
