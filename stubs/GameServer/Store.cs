@@ -121,6 +121,23 @@ namespace GameServer
 				return response;
 			});
 
+			// The trade NPCs stand two bricks from the user, in the user's own block: the client walks the
+			// player to an NPC before talking, and only within its move range around the player's place.
+			around<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {
+				Position at = position(request.userId);
+				int blockId = blockAt(at.lo, at.la);
+				double startLo = blockId % blocksPerRow * blockSize - 180, startLa = blockId / blocksPerRow * blockSize - 90;
+				int x = Math.Clamp((int)((at.lo - startLo) / blockSize * MapBlock.xWidth), 0, MapBlock.xWidth - 1);
+				int z = Math.Clamp((int)((at.la - startLa) / blockSize * MapBlock.zWidth), 0, MapBlock.zWidth - 1);
+				foreach (NpcInfoProto npc in response.worldNpc.Where(npc => tradeNpcs().Contains(npc.npcId)).ToList())
+				{
+					response.worldNpc.Remove(npc);
+					response.worldNpc.Insert(0, new NpcInfoProto { npcId = npc.npcId, regionIndex = npc.regionIndex, blockId = blockId,
+						brickX = x < MapBlock.xWidth / 2 ? x + 2 : x - 2, brickZ = z < MapBlock.zWidth / 2 ? z + 2 : z - 2 });
+				}
+				return response;
+			});
+
 			// The trading shop buys props at half their price, rounded up, as the client shows it.
 			on<TradeUserInventoryProtoRequest, TradeUserInventoryProtoResponse>((request, response) => {
 				Profile user = users[request.userId];
@@ -188,6 +205,16 @@ namespace GameServer
 				response.userDiamond = user.diamond;
 				return response;
 			});
+		}
+
+		/// <summary>The NPCs of the client's NPC table whose type is trade.</summary>
+		static List<int> tradeNpcs()
+		{
+			string[] lines = File.ReadAllLines(Path.Combine(UnityEngine.Host.resourcesRoot, "CommonData", "NpcSetting.csv"));
+			string[] header = lines[0].Split(',');
+			int id = Array.IndexOf(header, "npcId"), type = Array.IndexOf(header, "npcType");
+			return lines.Skip(1).Select(line => line.Split(',')).Where(cells => cells.Length > type && cells[type] == ((int)Npc.kNpcType.trade).ToString())
+				.Select(cells => int.Parse(cells[id])).ToList();
 		}
 
 		/// <summary>The Iap id in a Google Play product id ("google.product.hmm_1"), as the client's IapManager makes them.</summary>

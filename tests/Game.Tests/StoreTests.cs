@@ -100,4 +100,26 @@ public class StoreTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheTraderBuysAPropForHalfItsPriceAndTakesItFromTheInventory()
+	{
+		var profile = new Server.Profile { userId = "m1", name = "Seller", money = 100 };
+		profile.inventory[6] = 3;
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, profile))
+		{
+			const string shop = "UI Root/Camera/SystemTradingShopPanel/";
+			game.Await("npcNode/Trader");
+			game.Do("click UI Root/MainScene/npcNode/Trader");
+			game.Await(shop + "btnSell");
+			game.Do("press " + shop + "btnAdd");
+			game.Await(shop + "propCount  \"3\"");
+			game.Do("release");
+			game.Await(shop + "propPrice  \"75\"");
+			game.Do("click " + shop + "btnSell");
+			game.Await("coinLabel  \"175\"");
+			Assert.False(profile.inventory.ContainsKey(6));
+		}
+	}
 }
