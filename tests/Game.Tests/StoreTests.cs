@@ -122,4 +122,52 @@ public class StoreTests
 			Assert.False(profile.inventory.ContainsKey(6));
 		}
 	}
+
+	/// <summary>A member of a guild enters its hall from the map and taps the guild's merchant.</summary>
+	static Session toGuildMerchant(Server server, Server.Profile profile)
+	{
+		var guild = new Server.Guild { id = "g1", name = "Knights", captain = profile.userId, level = 1, regionIndex = 1, blockId = 4000, brickX = 3, brickZ = 4 };
+		guild.members.Add(profile.userId);
+		server.guilds[guild.id] = guild;
+		Session game = JobTests.toMap(server, profile);
+		game.Do("click UI Root/MainScene/guildBtn");
+		game.Await("Nameboard-Merchant/MerchantBubble");
+		game.Do("click UI Root/RoomScene/furnitureNode/990310001");
+		game.Await(merchant + "container/MerchantItem");
+		return game;
+	}
+
+	const string merchant = "UI Root/Camera/MerchantPanel/";
+
+	[Fact]
+	public void TheGuildMerchantSellsASlotAtItsPriceInCoins()
+	{
+		var profile = new Server.Profile { userId = "m2", name = "Buyer", money = 1000 };
+		using (var server = JobTests.started())
+		using (var game = toGuildMerchant(server, profile))
+		{
+			game.Do("click " + merchant + "container/MerchantItem(Clone)");
+			game.Await("UI Root/Camera/ItemBuyConfirm/buyBtn");
+			game.Do("click UI Root/Camera/ItemBuyConfirm/buyBtn");
+			game.Await("coinLabel  \"700\"");
+			Assert.Equal(1, profile.inventory[6]);
+		}
+	}
+
+	[Fact]
+	public void ARefreshOfTheGuildMerchantCostsItsPriceInDiamondsAndRestocksTheStall()
+	{
+		var profile = new Server.Profile { userId = "m3", name = "Refresher", diamond = 25 };
+		using (var server = JobTests.started())
+		{
+			server.merchantStalls["m3"] = new System.Collections.Generic.List<ZalteNo.PropInfoProto> { new ZalteNo.PropInfoProto { propId = 6, propCount = 0 } };
+			using (var game = toGuildMerchant(server, profile))
+			{
+				game.Await(merchant + "refreshPriceLabel  \"10\"");
+				game.Do("click " + merchant + "refreshBtn");
+				game.Await("diamondLabel  \"15\"");
+				Assert.Equal(1, server.merchantStalls["m3"][0].propCount);
+			}
+		}
+	}
 }
