@@ -199,6 +199,11 @@ namespace GameServer
 				response.mapUrl = string.Format("http://{0}:{1}/map/v1/minimap", host, mapPort);
 				return response;
 			});
+			// The region's hot estates for the minimap's pins: its buildings, the highest levels first.
+			on<QueryTopBuildingCollectionProtoRequest, QueryTopBuildingCollectionProtoResponse>((request, response) => {
+				response.buildingList.AddRange(buildings.Where(b => b.regionIndex == request.regionIndex).OrderByDescending(b => b.level).Select(buildingProto));
+				return response;
+			});
 
 			on<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
 				HashSet<string> collected;

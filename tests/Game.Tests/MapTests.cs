@@ -172,4 +172,37 @@ public class MapTests
 				Assert.DoesNotContain("cheatNode", mapShown(game));
 		}
 	}
+
+	[Fact]
+	public void TheMinimapShowsMyEstateItsToggleShowsTheHospitalAndItsPinTeleportsMeThere()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "u1", name = "Mapper", level = 2 };
+			profile.inventory[Server.wingProp] = 1;
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.51, 25.05), brickX = 5, brickY = 5,
+				owner = "u1", name = "Rose Villa", type = 30100, level = 1 });
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.52, 25.06), brickX = 5, brickY = 5,
+				owner = "u2", name = "Tulip Villa", type = 30100, level = 1 });
+			using (var game = JobTests.toMap(server, profile))
+			{
+				mapShown(game);
+				game.Do("click " + main + "mapBtn");
+				const string panel = "UI Root/Camera/MiniMapPanel/";
+				// My estate and another's, the hot one, stand on the map; the hospital shows only by its toggle.
+				game.Await(panel + "scroller/mapItem/Rose Villa");
+				string shown = game.Await(panel + "scroller/mapItem/Tulip Villa");
+				Assert.DoesNotContain("mapItem/City Hospital", shown);
+				game.Do("click " + panel + "toggleNode/communalToggleNode/hospitalToggle");
+				game.Await(panel + "scroller/mapItem/City Hospital");
+				game.Do("click " + panel + "scroller/mapItem/City Hospital");
+				game.Await("MapPinDetail_Communal/basic/nameLabel  \"City Hospital\"");
+				game.Do("click UI Root/Camera/MapPinDetail_Communal/basic/transmitBtn");
+				Assert.True(SpinWait.SpinUntil(() => server.positions["u1"].dueTime > 0, 20000));
+				Assert.Equal(139.767, server.positions["u1"].lo, 3);
+				Assert.Equal(0, profile.inventory[Server.wingProp]);
+				Assert.DoesNotContain("MiniMapPanel", game.Await(blocks + "MapBlock4-" + Server.blockAt(139.767, 35.681) + "/", 40));
+			}
+		}
+	}
 }
