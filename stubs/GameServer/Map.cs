@@ -83,7 +83,7 @@ namespace GameServer
 				Position at = position(request.userId);
 				int wings;
 				user.inventory.TryGetValue(wingProp, out wings);
-				bool free = request.option == FlyProtoRequest.FlyOption.TARGET_LOLA && request.freeWing;
+				bool free = (request.option == FlyProtoRequest.FlyOption.TARGET_LOLA || request.option == FlyProtoRequest.FlyOption.TARGET_UNIQUE_POS) && request.freeWing;
 				if (!free && wings < 1)
 				{
 					response.code = FlyProtoResponse.ResponseCode.NOT_ENOUGH_WING_RESOURCE;
@@ -93,6 +93,11 @@ namespace GameServer
 				{
 					case FlyProtoRequest.FlyOption.TARGET_LOLA:
 						at.lo = request.lo; at.la = request.la;
+						break;
+					case FlyProtoRequest.FlyOption.TARGET_UNIQUE_POS:
+						// A building's brick (a minimap estate pin, the estate list), as UniquePosToLola gives it.
+						at.lo = request.blockId % blocksPerRow * blockSize - 180 + (request.brickX + 0.5) * blockSize / MapBlock.xWidth;
+						at.la = request.blockId / blocksPerRow * blockSize - 90 + (request.brickY + 0.5) * blockSize / MapBlock.zWidth;
 						break;
 					case FlyProtoRequest.FlyOption.TARGET_USER_POSITION:
 						Position target = position(request.targetUserId);
