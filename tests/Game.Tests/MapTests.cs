@@ -180,16 +180,16 @@ public class MapTests
 		{
 			var profile = new Server.Profile { userId = "u1", name = "Mapper", level = 2 };
 			profile.inventory[Server.wingProp] = 1;
-			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.51, 25.05), brickX = 5, brickY = 5,
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.7, 25.2), brickX = 5, brickY = 5,
 				owner = "u1", name = "Rose Villa", type = 30100, level = 1 });
-			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.52, 25.06), brickX = 5, brickY = 5,
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.8, 25.3), brickX = 5, brickY = 5,
 				owner = "u2", name = "Tulip Villa", type = 30100, level = 1 });
 			using (var game = JobTests.toMap(server, profile))
 			{
 				mapShown(game);
 				game.Do("click " + main + "mapBtn");
 				const string panel = "UI Root/Camera/MiniMapPanel/";
-				// My estate and another's, the hot one, stand on the map; the hospital shows only by its toggle.
+				// My estate and another's, the hot one, stand on the minimap (out of the blocks around me); the hospital shows only by its toggle.
 				game.Await(panel + "scroller/mapItem/Rose Villa");
 				string shown = game.Await(panel + "scroller/mapItem/Tulip Villa");
 				Assert.DoesNotContain("mapItem/City Hospital", shown);
