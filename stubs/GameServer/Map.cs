@@ -50,8 +50,29 @@ namespace GameServer
 		/// <summary>Each user's collected resource points, by point id.</summary>
 		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
 
+		/// <summary>Every how many throws of a user the shoot-money incident comes, and the diamonds it gives.</summary>
+		public int shootMoneyIncidentEvery = 20, shootMoneyIncidentDiamonds = 5;
+		/// <summary>Each user's throws toward the next shoot-money incident.</summary>
+		public readonly Dictionary<string, int> throwsToIncident = new Dictionary<string, int>();
+		bool incidentsAdded;
+
 		partial void addMap()
 		{
+			// The shoot-money incident rides on the attack's answer (the combat area's): the profile's answer,
+			// which comes before any attack, adds it to that answer once every area has registered its own.
+			Handler profileAnswer = handlers[typeof(QueryUserProfileRequest)];
+			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
+				if (!incidentsAdded)
+				{
+					incidentsAdded = true;
+					Handler throwAnswer;
+					handlers.TryGetValue(typeof(ThrowMoneyProtoRequest), out throwAnswer);
+					handlers[typeof(ThrowMoneyProtoRequest)] = (throwRequest, throwResponse) =>
+						shootMoneyIncident((ThrowMoneyProtoRequest)throwRequest, (ThrowMoneyProtoResponse)(throwAnswer == null ? throwResponse : throwAnswer(throwRequest, throwResponse)));
+				}
+				return profileAnswer(request, response);
+			};
+
 			route("map/v1/block", request => {
 				int blockId = int.Parse(request.query["blockId"]);
 				double startLo = blockId % blocksPerRow * blockSize - 180, startLa = blockId / blocksPerRow * blockSize - 90;
@@ -235,6 +256,28 @@ namespace GameServer
 				response.userInventory.AddRange(user.props());
 				return response;
 			});
+		}
+
+		/// <summary>
+		/// A throw's answer with the shoot-money incident when the user's throws reach it: diamonds (prop 3)
+		/// added to the user, the answer's diamonds counting them; no incident otherwise.
+		/// </summary>
+		ThrowMoneyProtoResponse shootMoneyIncident(ThrowMoneyProtoRequest request, ThrowMoneyProtoResponse response)
+		{
+			Profile user;
+			response.propReward = null;
+			if (request.userId == null || !users.TryGetValue(request.userId, out user))
+				return response;
+			int count;
+			throwsToIncident.TryGetValue(user.userId, out count);
+			throwsToIncident[user.userId] = ++count % shootMoneyIncidentEvery;
+			if (count >= shootMoneyIncidentEvery)
+			{
+				user.diamond += shootMoneyIncidentDiamonds;
+				response.propReward = new PropInfoProto { propId = 3, propCount = shootMoneyIncidentDiamonds };
+			}
+			response.diamond = user.diamond;
+			return response;
 		}
 
 		/// <summary>The id of the block at a position, as map/v1/position numbers them.</summary>

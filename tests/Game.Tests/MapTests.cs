@@ -205,4 +205,32 @@ public class MapTests
 			}
 		}
 	}
+
+	[Fact]
+	public void TheShootMoneyIncidentComesWithItsAttackAloneAndItsOkButtonCountsItsDiamonds()
+	{
+		using (var server = JobTests.started())
+		{
+			// Two throws short of the incident, as many attacks would leave it.
+			server.throwsToIncident["u1"] = server.shootMoneyIncidentEvery - 2;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Thrower", level = 5, diamond = 10 }))
+			{
+				mapShown(game);
+				string shown = null;
+				for (DateTime until = DateTime.Now.AddSeconds(40); shown == null || !shown.Contains("ShootMoneyIncidentPanel"); )
+				{
+					Assert.True(DateTime.Now < until, "no incident\n" + game.Output);
+					game.Do("press " + main + "attackBtn");
+					game.Do("release");
+					shown = game.Await("attackBtn");
+				}
+				// The attack before it brought none: one panel, with the incident's diamonds.
+				shown = game.Await("ShootMoneyIncidentPanel/rewardCntLabel  \"" + server.shootMoneyIncidentDiamonds + "\"");
+				Assert.Single(Regex.Matches(shown, "ShootMoneyIncidentPanel/rewardCntLabel"));
+				game.Do("click UI Root/Camera/ShootMoneyIncidentPanel/okBtn");
+				game.Await("moneyNode/diamondLabel  \"" + (10 + server.shootMoneyIncidentDiamonds) + "\"");
+				Assert.Equal(10 + server.shootMoneyIncidentDiamonds, server.users["u1"].diamond);
+			}
+		}
+	}
 }
