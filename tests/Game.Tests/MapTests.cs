@@ -233,4 +233,25 @@ public class MapTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AnotherPlayersVillaShowsTheRewardChestOfItsLevel()
+	{
+		using (var server = JobTests.started())
+		{
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.5, 25.04), brickX = 5, brickY = 5,
+				owner = "u2", name = "Tulip Villa", type = 30100, level = 2 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Visitor" }))
+			{
+				string building = blocks + blockName(mapShown(game), 4) + "/buildingNode/MapBuilding(Clone)";
+				game.Do("click " + building);
+				// Level 2's chest (the villa level table) holds coins, cubes and diamonds (the chest table).
+				const string chest = "UI Root/Camera/BuildingDetail_Villa/workRewardListNode/";
+				string shown = game.Await(chest + "reward3/nameLabel");
+				Assert.Contains(chest + "reward1/nameLabel  \"Coin\"", shown);
+				Assert.Contains(chest + "reward2/nameLabel  \"Cube\"", shown);
+				Assert.Contains(chest + "reward3/nameLabel  \"Diamond\"", shown);
+			}
+		}
+	}
 }
