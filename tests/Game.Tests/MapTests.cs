@@ -137,19 +137,33 @@ public class MapTests
 	}
 
 	[Fact]
-	public void PlayersNearMeShowWithTheirNamesOneSeesTheOtherArriveAndATapOpensTheirCard()
+	public void PlayersNearMeShowWithTheirNamesOneSeesTheOtherArriveATapOpensTheirCardAndOneSeesTheOtherFlyAway()
 	{
 		using (var server = JobTests.started())
-		using (var first = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Alice" }))
 		{
-			mapShown(first);
-			using (var second = JobTests.toMap(server, new Server.Profile { userId = "u2", name = "Bob" }))
+			var alice = new Server.Profile { userId = "u1", name = "Alice" };
+			alice.inventory[Server.wingProp] = 1;
+			using (var first = JobTests.toMap(server, alice))
 			{
-				second.Await("Nameboard-Alice/playerNameLabel  \"Alice\"", 40);
-				first.Await("Nameboard-Bob/playerNameLabel  \"Bob\"", 40);
-				mapShown(second);
-				second.Do("click " + main + "playerNode/Alice");
-				second.Await("PlayerCard");
+				mapShown(first);
+				using (var second = JobTests.toMap(server, new Server.Profile { userId = "u2", name = "Bob" }))
+				{
+					second.Await("Nameboard-Alice/playerNameLabel  \"Alice\"", 40);
+					first.Await("Nameboard-Bob/playerNameLabel  \"Bob\"", 40);
+					mapShown(second);
+					second.Do("click " + main + "playerNode/Alice");
+					second.Await("PlayerCard");
+
+					// Alice flies away: her action's push takes her off Bob's map.
+					first.Do("click " + main + "transmitBtn");
+					first.Await("TransmitConfirm/btn2");
+					first.Do("click UI Root/Camera/TransmitConfirm/btn2");
+					string shown = second.Await("goBar/regionLabel");
+					for (DateTime until = DateTime.Now.AddSeconds(20); shown.Contains("playerNode/Alice") && DateTime.Now < until; )
+						shown = second.Await("goBar/regionLabel");
+					Assert.DoesNotContain("playerNode/Alice", shown);
+					Assert.DoesNotContain("Nameboard-Alice", shown);
+				}
 			}
 		}
 	}
