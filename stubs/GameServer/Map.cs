@@ -50,8 +50,29 @@ namespace GameServer
 		/// <summary>Each user's collected resource points, by point id.</summary>
 		public readonly Dictionary<string, HashSet<string>> collectedPoints = new Dictionary<string, HashSet<string>>();
 
+		/// <summary>Every how many throws of a user the shoot-money incident comes, and the diamonds it gives.</summary>
+		public int shootMoneyIncidentEvery = 20, shootMoneyIncidentDiamonds = 5;
+		/// <summary>Each user's throws toward the next shoot-money incident.</summary>
+		public readonly Dictionary<string, int> throwsToIncident = new Dictionary<string, int>();
+		bool incidentsAdded;
+
 		partial void addMap()
 		{
+			// The shoot-money incident rides on the attack's answer (the combat area's): the profile's answer,
+			// which comes before any attack, adds it to that answer once every area has registered its own.
+			Handler profileAnswer = handlers[typeof(QueryUserProfileRequest)];
+			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
+				if (!incidentsAdded)
+				{
+					incidentsAdded = true;
+					Handler throwAnswer;
+					handlers.TryGetValue(typeof(ThrowMoneyProtoRequest), out throwAnswer);
+					handlers[typeof(ThrowMoneyProtoRequest)] = (throwRequest, throwResponse) =>
+						shootMoneyIncident((ThrowMoneyProtoRequest)throwRequest, (ThrowMoneyProtoResponse)(throwAnswer == null ? throwResponse : throwAnswer(throwRequest, throwResponse)));
+				}
+				return profileAnswer(request, response);
+			};
+
 			route("map/v1/block", request => {
 				int blockId = int.Parse(request.query["blockId"]);
 				double startLo = blockId % blocksPerRow * blockSize - 180, startLa = blockId / blocksPerRow * blockSize - 90;
@@ -83,7 +104,7 @@ namespace GameServer
 				Position at = position(request.userId);
 				int wings;
 				user.inventory.TryGetValue(wingProp, out wings);
-				bool free = request.option == FlyProtoRequest.FlyOption.TARGET_LOLA && request.freeWing;
+				bool free = (request.option == FlyProtoRequest.FlyOption.TARGET_LOLA || request.option == FlyProtoRequest.FlyOption.TARGET_UNIQUE_POS) && request.freeWing;
 				if (!free && wings < 1)
 				{
 					response.code = FlyProtoResponse.ResponseCode.NOT_ENOUGH_WING_RESOURCE;
@@ -93,6 +114,11 @@ namespace GameServer
 				{
 					case FlyProtoRequest.FlyOption.TARGET_LOLA:
 						at.lo = request.lo; at.la = request.la;
+						break;
+					case FlyProtoRequest.FlyOption.TARGET_UNIQUE_POS:
+						// A building's brick (a minimap estate pin, the estate list), as UniquePosToLola gives it.
+						at.lo = request.blockId % blocksPerRow * blockSize - 180 + (request.brickX + 0.5) * blockSize / MapBlock.xWidth;
+						at.la = request.blockId / blocksPerRow * blockSize - 90 + (request.brickY + 0.5) * blockSize / MapBlock.zWidth;
 						break;
 					case FlyProtoRequest.FlyOption.TARGET_USER_POSITION:
 						Position target = position(request.targetUserId);
@@ -199,6 +225,11 @@ namespace GameServer
 				response.mapUrl = string.Format("http://{0}:{1}/map/v1/minimap", host, mapPort);
 				return response;
 			});
+			// The region's hot estates for the minimap's pins: its buildings, the highest levels first.
+			on<QueryTopBuildingCollectionProtoRequest, QueryTopBuildingCollectionProtoResponse>((request, response) => {
+				response.buildingList.AddRange(buildings.Where(b => b.regionIndex == request.regionIndex).OrderByDescending(b => b.level).Select(buildingProto));
+				return response;
+			});
 
 			on<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
 				HashSet<string> collected;
@@ -225,6 +256,28 @@ namespace GameServer
 				response.userInventory.AddRange(user.props());
 				return response;
 			});
+		}
+
+		/// <summary>
+		/// A throw's answer with the shoot-money incident when the user's throws reach it: diamonds (prop 3)
+		/// added to the user, the answer's diamonds counting them; no incident otherwise.
+		/// </summary>
+		ThrowMoneyProtoResponse shootMoneyIncident(ThrowMoneyProtoRequest request, ThrowMoneyProtoResponse response)
+		{
+			Profile user;
+			response.propReward = null;
+			if (request.userId == null || !users.TryGetValue(request.userId, out user))
+				return response;
+			int count;
+			throwsToIncident.TryGetValue(user.userId, out count);
+			throwsToIncident[user.userId] = ++count % shootMoneyIncidentEvery;
+			if (count >= shootMoneyIncidentEvery)
+			{
+				user.diamond += shootMoneyIncidentDiamonds;
+				response.propReward = new PropInfoProto { propId = 3, propCount = shootMoneyIncidentDiamonds };
+			}
+			response.diamond = user.diamond;
+			return response;
 		}
 
 		/// <summary>The id of the block at a position, as map/v1/position numbers them.</summary>

@@ -137,19 +137,33 @@ public class MapTests
 	}
 
 	[Fact]
-	public void PlayersNearMeShowWithTheirNamesOneSeesTheOtherArriveAndATapOpensTheirCard()
+	public void PlayersNearMeShowWithTheirNamesOneSeesTheOtherArriveATapOpensTheirCardAndOneSeesTheOtherFlyAway()
 	{
 		using (var server = JobTests.started())
-		using (var first = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Alice" }))
 		{
-			mapShown(first);
-			using (var second = JobTests.toMap(server, new Server.Profile { userId = "u2", name = "Bob" }))
+			var alice = new Server.Profile { userId = "u1", name = "Alice" };
+			alice.inventory[Server.wingProp] = 1;
+			using (var first = JobTests.toMap(server, alice))
 			{
-				second.Await("Nameboard-Alice/playerNameLabel  \"Alice\"", 40);
-				first.Await("Nameboard-Bob/playerNameLabel  \"Bob\"", 40);
-				mapShown(second);
-				second.Do("click " + main + "playerNode/Alice");
-				second.Await("PlayerCard");
+				mapShown(first);
+				using (var second = JobTests.toMap(server, new Server.Profile { userId = "u2", name = "Bob" }))
+				{
+					second.Await("Nameboard-Alice/playerNameLabel  \"Alice\"", 40);
+					first.Await("Nameboard-Bob/playerNameLabel  \"Bob\"", 40);
+					mapShown(second);
+					second.Do("click " + main + "playerNode/Alice");
+					second.Await("PlayerCard");
+
+					// Alice flies away: her action's push takes her off Bob's map.
+					first.Do("click " + main + "transmitBtn");
+					first.Await("TransmitConfirm/btn2");
+					first.Do("click UI Root/Camera/TransmitConfirm/btn2");
+					string shown = second.Await("goBar/regionLabel");
+					for (DateTime until = DateTime.Now.AddSeconds(20); shown.Contains("playerNode/Alice") && DateTime.Now < until; )
+						shown = second.Await("goBar/regionLabel");
+					Assert.DoesNotContain("playerNode/Alice", shown);
+					Assert.DoesNotContain("Nameboard-Alice", shown);
+				}
 			}
 		}
 	}
@@ -170,6 +184,88 @@ public class MapTests
 			}
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u2", name = "Plain" }))
 				Assert.DoesNotContain("cheatNode", mapShown(game));
+		}
+	}
+
+	[Fact]
+	public void TheMinimapShowsMyEstateItsToggleShowsTheHospitalAndItsPinTeleportsMeThere()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "u1", name = "Mapper", level = 2 };
+			profile.inventory[Server.wingProp] = 1;
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.7, 25.2), brickX = 5, brickY = 5,
+				owner = "u1", name = "Rose Villa", type = 30100, level = 1 });
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.8, 25.3), brickX = 5, brickY = 5,
+				owner = "u2", name = "Tulip Villa", type = 30100, level = 1 });
+			using (var game = JobTests.toMap(server, profile))
+			{
+				mapShown(game);
+				game.Do("click " + main + "mapBtn");
+				const string panel = "UI Root/Camera/MiniMapPanel/";
+				// My estate and another's, the hot one, stand on the minimap (out of the blocks around me); the hospital shows only by its toggle.
+				game.Await(panel + "scroller/mapItem/Rose Villa");
+				string shown = game.Await(panel + "scroller/mapItem/Tulip Villa");
+				Assert.DoesNotContain("mapItem/City Hospital", shown);
+				game.Do("click " + panel + "toggleNode/communalToggleNode/hospitalToggle");
+				game.Await(panel + "scroller/mapItem/City Hospital");
+				game.Do("click " + panel + "scroller/mapItem/City Hospital");
+				game.Await("MapPinDetail_Communal/basic/nameLabel  \"City Hospital\"");
+				game.Do("click UI Root/Camera/MapPinDetail_Communal/basic/transmitBtn");
+				Assert.True(SpinWait.SpinUntil(() => server.positions["u1"].dueTime > 0, 20000));
+				Assert.Equal(139.767, server.positions["u1"].lo, 3);
+				Assert.Equal(0, profile.inventory[Server.wingProp]);
+				Assert.DoesNotContain("MiniMapPanel", game.Await(blocks + "MapBlock4-" + Server.blockAt(139.767, 35.681) + "/", 40));
+			}
+		}
+	}
+
+	[Fact]
+	public void TheShootMoneyIncidentComesWithItsAttackAloneAndItsOkButtonCountsItsDiamonds()
+	{
+		using (var server = JobTests.started())
+		{
+			// Two throws short of the incident, as many attacks would leave it.
+			server.throwsToIncident["u1"] = server.shootMoneyIncidentEvery - 2;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Thrower", level = 5, diamond = 10 }))
+			{
+				mapShown(game);
+				string shown = null;
+				for (DateTime until = DateTime.Now.AddSeconds(40); shown == null || !shown.Contains("ShootMoneyIncidentPanel"); )
+				{
+					Assert.True(DateTime.Now < until, "no incident\n" + game.Output);
+					game.Do("press " + main + "attackBtn");
+					game.Do("release");
+					shown = game.Await("attackBtn");
+				}
+				// The attack before it brought none: one panel, with the incident's diamonds.
+				shown = game.Await("ShootMoneyIncidentPanel/rewardCntLabel  \"" + server.shootMoneyIncidentDiamonds + "\"");
+				Assert.Single(Regex.Matches(shown, "ShootMoneyIncidentPanel/rewardCntLabel"));
+				game.Do("click UI Root/Camera/ShootMoneyIncidentPanel/okBtn");
+				game.Await("moneyNode/diamondLabel  \"" + (10 + server.shootMoneyIncidentDiamonds) + "\"");
+				Assert.Equal(10 + server.shootMoneyIncidentDiamonds, server.users["u1"].diamond);
+			}
+		}
+	}
+
+	[Fact]
+	public void AnotherPlayersVillaShowsTheRewardChestOfItsLevel()
+	{
+		using (var server = JobTests.started())
+		{
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.5, 25.04), brickX = 5, brickY = 5,
+				owner = "u2", name = "Tulip Villa", type = 30100, level = 2 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Visitor" }))
+			{
+				string building = blocks + blockName(mapShown(game), 4) + "/buildingNode/MapBuilding(Clone)";
+				game.Do("click " + building);
+				// Level 2's chest (the villa level table) holds coins, cubes and diamonds (the chest table).
+				const string chest = "UI Root/Camera/BuildingDetail_Villa/workRewardListNode/";
+				string shown = game.Await(chest + "reward3/nameLabel");
+				Assert.Contains(chest + "reward1/nameLabel  \"Coin\"", shown);
+				Assert.Contains(chest + "reward2/nameLabel  \"Cube\"", shown);
+				Assert.Contains(chest + "reward3/nameLabel  \"Diamond\"", shown);
+			}
 		}
 	}
 }
