@@ -205,6 +205,8 @@ namespace GameServer
 				response.userProp.AddRange(user.props());
 				return response;
 			});
+			// The shoot-money incident (the map's) rides on the attack's answer.
+			around<ThrowMoneyProtoRequest, ThrowMoneyProtoResponse>(shootMoneyIncident);
 		}
 	}
 }

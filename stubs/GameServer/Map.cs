@@ -54,25 +54,9 @@ namespace GameServer
 		public int shootMoneyIncidentEvery = 20, shootMoneyIncidentDiamonds = 5;
 		/// <summary>Each user's throws toward the next shoot-money incident.</summary>
 		public readonly Dictionary<string, int> throwsToIncident = new Dictionary<string, int>();
-		bool incidentsAdded;
 
 		partial void addMap()
 		{
-			// The shoot-money incident rides on the attack's answer (the combat area's): the profile's answer,
-			// which comes before any attack, adds it to that answer once every area has registered its own.
-			Handler profileAnswer = handlers[typeof(QueryUserProfileRequest)];
-			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
-				if (!incidentsAdded)
-				{
-					incidentsAdded = true;
-					Handler throwAnswer;
-					handlers.TryGetValue(typeof(ThrowMoneyProtoRequest), out throwAnswer);
-					handlers[typeof(ThrowMoneyProtoRequest)] = (throwRequest, throwResponse) =>
-						shootMoneyIncident((ThrowMoneyProtoRequest)throwRequest, (ThrowMoneyProtoResponse)(throwAnswer == null ? throwResponse : throwAnswer(throwRequest, throwResponse)));
-				}
-				return profileAnswer(request, response);
-			};
-
 			route("map/v1/block", request => {
 				int blockId = int.Parse(request.query["blockId"]);
 				double startLo = blockId % blocksPerRow * blockSize - 180, startLa = blockId / blocksPerRow * blockSize - 90;
