@@ -205,6 +205,7 @@ namespace GameServer
 				response.userProp.AddRange(user.props());
 				return response;
 			});
+			addTower();
 		}
 	}
 }

@@ -199,6 +199,7 @@ namespace UnityPlayer
 			{ SceneName.room, new[] { "floorGridNode" } },
 			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode" } },
 			{ SceneName.buildingCustomize, new[] { "operationBoard" } },
+			{ SceneName.towerScene, new[] { "completeDialog" } },
 		};
 
 		/// <summary>The scene's objects that stand under another of its objects: each object's path, then its parent's.</summary>
@@ -254,6 +255,22 @@ namespace UnityPlayer
 				progress.isActing = false;
 				progress.curve = AnimationCurve.Linear(0, 0, 1, 1);
 				ring.AddComponent<BoxCollider>().enabled = false;
+			} },
+			{ SceneName.towerScene, root => {
+				// The camera looks down on me at a slant; the stages stand in a row ahead of the start point, each with its model under the model node.
+				var controller = root.GetComponent<TowerSceneController>();
+				controller.gameCamera = Camera.main.gameObject.AddComponent<MoveableCamera>();
+				controller.gameCamera.transform.position = new Vector3(0, 10, -10);
+				controller.gameCamera.transform.eulerAngles = new Vector3(45, 0, 0);
+				for (int i = 1; i <= 3; i++)
+				{
+					TowerStageItem stage = Host.Spawn("stage" + i, typeof(TowerStageItem)).GetComponent<TowerStageItem>();
+					stage.transform.SetParent(root.transform, false);
+					stage.transform.position = controller.startPoint.position + new Vector3(0, 0, 2 * i);
+					stage.sceneController = controller;
+					controller.stageItems.Add(stage);
+					child(root, "stageItemModelNode/model" + i);
+				}
 			} },
 			{ SceneName.buildingCustomize, root => {
 				// The building in the middle of the scene, the exterior shop's tab and goods lists, the edit board's buttons.
