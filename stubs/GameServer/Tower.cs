@@ -1,5 +1,6 @@
 // The tower: each player's progress up its stages, and completing a stage for the props it asks,
 // giving those it rewards.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZalteNo;
@@ -39,6 +40,25 @@ namespace GameServer
 
 		void addTower()
 		{
+			// The tower keeper (the NPC table's tower entrance) stands once, near the player who asks,
+			// rather than in every block whose id gives its place in the table.
+			around<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {
+				List<int> keepers = table("NpcSetting").Where(row => Convert.ToInt32(row["npcType"]) == (int)Npc.kNpcType.towerEntrance)
+					.Select(row => Convert.ToInt32(row["npcId"])).ToList();
+				Position at = position(request.userId);
+				int own = blockAt(at.lo, at.la);
+				response.worldNpc.RemoveAll(npc => keepers.Contains(npc.npcId));
+				if (keepers.Count > 0 && request.blockId.Contains(own))
+				{
+					// A couple of bricks from where the player stands, within a walk.
+					double startLo = own % blocksPerRow * blockSize - 180, startLa = own / blocksPerRow * blockSize - 90;
+					int x = (int)((at.lo - startLo) / blockSize * MapBlock.xWidth), z = (int)((at.la - startLa) / blockSize * MapBlock.zWidth);
+					response.worldNpc.Add(new NpcInfoProto { npcId = keepers[0], regionIndex = request.regionIndex, blockId = own,
+						brickX = x < MapBlock.xWidth - 3 ? x + 2 : x - 2, brickZ = z < MapBlock.zWidth - 3 ? z + 2 : z - 2 });
+				}
+				return response;
+			});
+
 			on<QueryUserTowerInfoProtoRequest, QueryUserTowerInfoProtoResponse>((request, response) => {
 				TowerState state = towerState(request.userId);
 				response.mainStage = state.mainStage;
