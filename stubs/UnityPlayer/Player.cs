@@ -259,7 +259,7 @@ namespace UnityPlayer
 			{ SceneName.towerScene, root => {
 				// The camera looks down on me at a slant; the stages stand in a row ahead of the start point, each with its model under the model node.
 				var controller = root.GetComponent<TowerSceneController>();
-				controller.gameCamera = Camera.main.gameObject.AddComponent<MoveableCamera>();
+				controller.gameCamera = Camera.main.GetComponent<MoveableCamera>();
 				controller.gameCamera.transform.position = new Vector3(0, 10, -10);
 				controller.gameCamera.transform.eulerAngles = new Vector3(45, 0, 0);
 				for (int i = 1; i <= 3; i++)
@@ -300,7 +300,8 @@ namespace UnityPlayer
 					typeof(Guide_FirstEnterGame)).GetComponent<Guide_FirstEnterGame>().triggerType = Guide.kTriggerType.manually; // the main scene triggers it
 			}
 			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) }
-				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) } : new[] { typeof(Camera) });
+				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) }
+				: scene == SceneName.towerScene ? new[] { typeof(Camera), typeof(MoveableCamera), typeof(UICamera) } : new[] { typeof(Camera) });
 			mainCamera.tag = "MainCamera";
 			// The map's camera looks down on it from above, at a slant.
 			if (scene == SceneName.main)
