@@ -207,6 +207,7 @@ namespace GameServer
 			});
 			// The shoot-money incident (the map's) rides on the attack's answer.
 			around<ThrowMoneyProtoRequest, ThrowMoneyProtoResponse>(shootMoneyIncident);
+			addTower();
 		}
 	}
 }

@@ -199,6 +199,7 @@ namespace UnityPlayer
 			{ SceneName.room, new[] { "floorGridNode" } },
 			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode" } },
 			{ SceneName.buildingCustomize, new[] { "operationBoard" } },
+			{ SceneName.towerScene, new[] { "completeDialog" } },
 		};
 
 		/// <summary>The scene's objects that stand under another of its objects: each object's path, then its parent's.</summary>
@@ -255,6 +256,22 @@ namespace UnityPlayer
 				progress.curve = AnimationCurve.Linear(0, 0, 1, 1);
 				ring.AddComponent<BoxCollider>().enabled = false;
 			} },
+			{ SceneName.towerScene, root => {
+				// The camera looks down on me at a slant; the stages stand in a row ahead of the start point, each with its model under the model node.
+				var controller = root.GetComponent<TowerSceneController>();
+				controller.gameCamera = Camera.main.GetComponent<MoveableCamera>();
+				controller.gameCamera.transform.position = new Vector3(0, 10, -10);
+				controller.gameCamera.transform.eulerAngles = new Vector3(45, 0, 0);
+				for (int i = 1; i <= 3; i++)
+				{
+					TowerStageItem stage = Host.Spawn("stage" + i, typeof(TowerStageItem)).GetComponent<TowerStageItem>();
+					stage.transform.SetParent(root.transform, false);
+					stage.transform.position = controller.startPoint.position + new Vector3(0, 0, 2 * i);
+					stage.sceneController = controller;
+					controller.stageItems.Add(stage);
+					child(root, "stageItemModelNode/model" + i);
+				}
+			} },
 			{ SceneName.buildingCustomize, root => {
 				// The building in the middle of the scene, the exterior shop's tab and goods lists, the edit board's buttons.
 				var controller = root.GetComponent<BuildingCustomizeController>();
@@ -283,7 +300,8 @@ namespace UnityPlayer
 					typeof(Guide_FirstEnterGame)).GetComponent<Guide_FirstEnterGame>().triggerType = Guide.kTriggerType.manually; // the main scene triggers it
 			}
 			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) }
-				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) } : new[] { typeof(Camera) });
+				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) }
+				: scene == SceneName.towerScene ? new[] { typeof(Camera), typeof(MoveableCamera), typeof(UICamera) } : new[] { typeof(Camera) });
 			mainCamera.tag = "MainCamera";
 			// The map's camera looks down on it from above, at a slant.
 			if (scene == SceneName.main)
