@@ -129,10 +129,10 @@ namespace GameServer
 				double startLo = blockId % blocksPerRow * blockSize - 180, startLa = blockId / blocksPerRow * blockSize - 90;
 				int x = Math.Clamp((int)((at.lo - startLo) / blockSize * MapBlock.xWidth), 0, MapBlock.xWidth - 1);
 				int z = Math.Clamp((int)((at.la - startLa) / blockSize * MapBlock.zWidth), 0, MapBlock.zWidth - 1);
-				foreach (NpcInfoProto npc in response.worldNpc.Where(npc => tradeNpcs().Contains(npc.npcId)).ToList())
+				foreach (int npcId in tradeNpcs())
 				{
-					response.worldNpc.Remove(npc);
-					response.worldNpc.Insert(0, new NpcInfoProto { npcId = npc.npcId, regionIndex = npc.regionIndex, blockId = blockId,
+					response.worldNpc.RemoveAll(npc => npc.npcId == npcId);
+					response.worldNpc.Insert(0, new NpcInfoProto { npcId = npcId, regionIndex = request.regionIndex, blockId = blockId,
 						brickX = x < MapBlock.xWidth / 2 ? x + 2 : x - 2, brickZ = z < MapBlock.zWidth / 2 ? z + 2 : z - 2 });
 				}
 				return response;
