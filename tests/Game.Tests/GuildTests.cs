@@ -229,7 +229,7 @@ public class GuildTests
 			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "c1", type = 3900100, level = 1, size = 33 });
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "v1", name = "Visitor", level = 9 }))
 			{
-				const string hall = "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				const string hall = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
 				game.Await(hall);
 				game.Do("click " + hall);
 				string shown = game.Await("BuildingDetail_Guild/guildItem/captainLabel  \"Captain\"");
@@ -251,7 +251,7 @@ public class GuildTests
 				size = 33, constructing = true, buildDueTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 1000 });
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "c1", name = "Captain", level = 12 }))
 			{
-				const string hall = "UI Root/MainScene/mapBuilder/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				const string hall = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
 				game.Await(hall);
 				game.Do("click " + hall);
 				for (int tries = 1; ; tries++)
