@@ -206,4 +206,30 @@ public class EstateTests
 			}
 		}
 	}
+
+	[Fact]
+	public void MyEstatesPinOnTheMinimapFliesMeThereForFree()
+	{
+		// The pin detail is where the move and demolish panels pick their buildings; nothing of the client opens those panels.
+		using (var server = JobTests.started())
+		{
+			int block = Server.blockAt(121.7, 25.2);
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = block, brickX = 5, brickY = 5, owner = "u1", name = "Rose Villa", type = 30100, level = 1 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", level = 2 }))
+			{
+				const string detail = "UI Root/Camera/MapPinDetail_Estate/";
+				string shown = game.Await("goBar/regionLabel", 40);
+				while (shown.Contains("GameTipPanel"))
+					shown = game.Await("goBar/regionLabel");
+				game.Do("click UI Root/MainScene/mapBtn");
+				game.Await("UI Root/Camera/MiniMapPanel/scroller/mapItem/Rose Villa");
+				game.Do("click UI Root/Camera/MiniMapPanel/scroller/mapItem/Rose Villa");
+				Assert.DoesNotContain(detail + "transmitBtn", game.Await(detail + "freeTransmitBtn"));
+				game.Do("click " + detail + "freeTransmitBtn");
+				Assert.DoesNotContain("MiniMapPanel", game.Await("UI Root/MainScene/mapNode/MapBlock4-" + block + "/", 40));
+				// Without wings: only a free flight takes me there.
+				Assert.False(server.users["u1"].inventory.ContainsKey(Server.wingProp));
+			}
+		}
+	}
 }
