@@ -278,6 +278,7 @@ namespace UnityPlayer
 				controller.buildingPrefab = Resources.Load("Prefab/MapBuilding") as GameObject;
 				controller.shop.classifyPrefab = Resources.Load("Prefab/UI/ExterialShopClassify") as GameObject;
 				controller.shop.goodsPrefab = Resources.Load("Prefab/UI/ExterialShopGoods") as GameObject;
+				controller.operationBoard.box = null; // the board holds no box until one is picked (the scene leaves it empty)
 				controller.shop.classifyScrollView.container.AddComponent<UIGrid>();
 				controller.shop.goodsScrollView.container.AddComponent<UIGrid>();
 				foreach (string button in new[] { "confirmBtn", "rotateBtn", "deleteBtn", "cancelBtn" })

@@ -232,4 +232,33 @@ public class EstateTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AWindowBoughtInTheCustomizeSceneIsAddedToMyVillaForItsDiamonds()
+	{
+		using (var server = JobTests.started())
+		{
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 };
+			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
+			server.buildings.Add(villa);
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", diamond = 100 }))
+			{
+				const string building = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				const string scene = "UI Root/BuildingCustomizeScene/";
+				game.Await(building + "/model/Box-10101");
+				tapUntil(game, building, "BuildingUpgradePanel/customizeBtn");
+				game.Do("click UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/customizeBtn");
+				game.Await(scene + "shop/classifyScrollView/container/Window");
+				game.Do("click " + scene + "shop/classifyScrollView/container/Window");
+				game.Await(scene + "shop/goodsScrollView/container/Round Window");
+				game.Do("click " + scene + "shop/goodsScrollView/container/Round Window");
+				string shown = game.Await("BuildingBoxPlaceholder");
+				game.Do("click " + Regex.Match(shown, scene + "\\S+BuildingBoxPlaceholder\\S*").Value);
+				game.Await(scene + "operationBoard/confirmBtn");
+				game.Do("click " + scene + "operationBoard/confirmBtn");
+				Assert.True(System.Threading.SpinWait.SpinUntil(() => villa.boxes.Count == 2, 20000));
+				Assert.Equal(50, server.users["u1"].diamond);
+			}
+		}
+	}
 }
