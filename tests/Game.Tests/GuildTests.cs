@@ -247,7 +247,7 @@ public class GuildTests
 		using (var server = JobTests.started())
 		{
 			Server.Guild guild = seedGuild(server, "c1", "Knights", 0);
-			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "c1", type = 3900100, level = 1,
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "c1", type = 3900100, level = 0,
 				size = 33, constructing = true, buildDueTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 1000 });
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "c1", name = "Captain", level = 12 }))
 			{
