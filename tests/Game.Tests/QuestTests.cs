@@ -9,15 +9,6 @@ public class QuestTests
 	const string list = "UI Root/Camera/QuestListPanel/";
 
 	/// <summary>Waits for the server stand-in's state to hold what a tap sent.</summary>
-	static void until(Func<bool> done, int seconds = 20)
-	{
-		DateTime end = DateTime.Now.AddSeconds(seconds);
-		while (!done())
-		{
-			Assert.True(DateTime.Now < end, "the server's state never changed");
-			System.Threading.Thread.Sleep(100);
-		}
-	}
 
 	/// <summary>Taps an NPC on the map until its dialog shows text (taps while the map is still being built go unheard).</summary>
 	static string talk(Session game, string npc, string text)
@@ -55,7 +46,7 @@ public class QuestTests
 				game.Do("click " + list + "questContainer/QuestListItem/giveUpBtn");
 				game.Await("QuestGiveUpConfirm/btn2");
 				game.Do("click UI Root/Camera/QuestGiveUpConfirm/btn2");
-				until(() => server.questState("q1").onGoing.Count == 0);
+				Session.Until(() => server.questState("q1").onGoing.Count == 0);
 				game.AwaitGone("Toys for the Children", list + "questTab");
 			}
 		}
@@ -71,7 +62,7 @@ public class QuestTests
 			game.Await("npcNode/Baker");
 			talk(game, "Baker", "Could you bring me two toy cars?");
 			game.Do("click " + dialog + "startNode/acceptBtn");
-			until(() => server.questState("q2").onGoing.ContainsKey(2));
+			Session.Until(() => server.questState("q2").onGoing.ContainsKey(2));
 
 			string shown = talk(game, "Baker", "Do you have the toy cars yet?");
 			Assert.DoesNotContain("completeBtn", shown);
@@ -92,7 +83,7 @@ public class QuestTests
 				game.Await("npcNode/Baker");
 				talk(game, "Baker", "The children will be so happy.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				until(() => server.questState("q3").completed.Contains(2));
+				Session.Until(() => server.questState("q3").completed.Contains(2));
 				Assert.False(profile.inventory.ContainsKey(6));
 				game.Await("coinLabel  \"1300\"");
 			}
@@ -118,11 +109,11 @@ public class QuestTests
 				game.Do("click " + panel + "grid/HandInItem");
 				game.Await("handInCountLabel  \"1/2\"");
 				game.Do("click " + panel + "grid/HandInItem");
-				until(() => !profile.inventory.ContainsKey(6));
+				Session.Until(() => !profile.inventory.ContainsKey(6));
 				game.Await("coinLabel  \"1300\"");
 
 				game.Do("click " + panel + "rewardBtn");
-				until(() => state.handInRewarded);
+				Session.Until(() => state.handInRewarded);
 				game.Await("diamondLabel  \"15\"");
 				Assert.DoesNotContain(panel + "rewardBtn", game.Await("RewardResultPanel/okBtn"));
 			}
@@ -138,7 +129,7 @@ public class QuestTests
 			const string dialog = "UI Root/Camera/NpcDialog/";
 			string shown = game.Await("Welcome Newcomer! I am the Fairy Queen of this town.", 40);
 			Assert.Contains(dialog + "speakerLabel  \"Fairy Queen\"", shown);
-			until(() => (server.questState("q5").guideFlag & GuideFlag.firstEnterGame) != 0);
+			Session.Until(() => (server.questState("q5").guideFlag & GuideFlag.firstEnterGame) != 0);
 			game.Do("click " + dialog + "mask");
 			game.Await("The map around you is the real world.");
 			game.Do("click " + dialog + "mask");
@@ -157,11 +148,11 @@ public class QuestTests
 				game.Await("npcNode/Mayor");
 				talk(game, "Mayor", "Hello Walker! My friend the baker is new in town.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/startNode/acceptBtn");
-				until(() => server.questState("q6").onGoing.ContainsKey(1));
+				Session.Until(() => server.questState("q6").onGoing.ContainsKey(1));
 
 				talk(game, "Baker", "Oh hello! Thank you for coming to see me.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				until(() => server.questState("q6").completed.Contains(1));
+				Session.Until(() => server.questState("q6").completed.Contains(1));
 				game.Await("coinLabel  \"1100\"");
 			}
 		}
@@ -192,7 +183,7 @@ public class QuestTests
 				string shown = game.Await("Pest Control");
 				Assert.True(shown.Contains("progressLabel  \"3/3\""), shown);
 				game.Do("click " + list + "dailyNode/dailyContainer/DailyListItem/rewardBtn");
-				until(() => state.completed.Contains(101));
+				Session.Until(() => state.completed.Contains(101));
 				game.Await("coinLabel  \"1200\"");
 			}
 		}
@@ -216,7 +207,7 @@ public class QuestTests
 
 				talk(game, "Woodcutter", "Fine wood! That will keep the fire going.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				until(() => server.questState("q8").completed.Contains(3));
+				Session.Until(() => server.questState("q8").completed.Contains(3));
 				game.Await("coinLabel  \"1150\"");
 			}
 		}
@@ -238,7 +229,7 @@ public class QuestTests
 				game.Do("click " + list + "questContainer/QuestListItem/transmitBtn");
 				game.Await("TransmitConfirm/btn2");
 				game.Do("click UI Root/Camera/TransmitConfirm/btn2");
-				until(() => server.positions["q9"].dueTime > 0);
+				Session.Until(() => server.positions["q9"].dueTime > 0);
 				Assert.Equal(121.525, server.positions["q9"].lo, 6);
 				Assert.Equal(25.055, server.positions["q9"].la, 6);
 
@@ -246,7 +237,7 @@ public class QuestTests
 				mapBuilt(game);
 				talk(game, "Explorer", "You made it to the harbour and back!");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				until(() => server.questState("q9").completed.Contains(4));
+				Session.Until(() => server.questState("q9").completed.Contains(4));
 				game.Await("coinLabel  \"1250\"");
 			}
 		}

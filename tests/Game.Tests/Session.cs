@@ -59,6 +59,17 @@ public sealed class Session : IDisposable
 		throw new Xunit.Sdk.XunitException("never shown: " + text + "\n" + Output);
 	}
 
+	/// <summary>Waits for the server stand-in's state to show what a request changed.</summary>
+	public static void Until(Func<bool> done, int seconds = 20)
+	{
+		DateTime end = DateTime.Now.AddSeconds(seconds);
+		while (!done())
+		{
+			Xunit.Assert.True(DateTime.Now < end, "the server's state never changed");
+			Thread.Sleep(100);
+		}
+	}
+
 	/// <summary>Shows the screens (from the anchor's text on) until they no longer show text.</summary>
 	public void AwaitGone(string text, string anchor)
 	{

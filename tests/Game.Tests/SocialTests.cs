@@ -9,17 +9,6 @@ public class SocialTests
 {
 	const string chat = "UI Root/Camera/ChatPanel/";
 
-	/// <summary>Waits for the server stand-in's state to show what a request changed.</summary>
-	static void until(Func<bool> done)
-	{
-		DateTime end = DateTime.Now.AddSeconds(10);
-		while (!done())
-		{
-			if (DateTime.Now > end)
-				throw new Xunit.Sdk.XunitException("the server's state never changed");
-			System.Threading.Thread.Sleep(100);
-		}
-	}
 
 	static void openWorldChat(Session game)
 	{
@@ -113,7 +102,7 @@ public class SocialTests
 				bob.Do("click " + mail);
 				bob.Await("Alice sent you a gift.");
 				bob.Do("click UI Root/Camera/MailDetail_Gift/recvBtn");
-				until(() => both[1].inventory.ContainsKey(100101));
+				Session.Until(() => both[1].inventory.ContainsKey(100101));
 				Assert.Empty(server.mails);
 			}
 		}
@@ -134,7 +123,7 @@ public class SocialTests
 				alice.Await("FriendSendMailNode/receiveName  \"Bob\"");
 				alice.Do("type UI Root/Camera/FriendSendMailNode/uiInput see you at noon");
 				alice.Do("click UI Root/Camera/FriendSendMailNode/btnSend");
-				until(() => server.mails.Count == 1);
+				Session.Until(() => server.mails.Count == 1);
 
 				bob.Await(mail, 40);
 				bob.Do("click " + mail);
@@ -144,7 +133,7 @@ public class SocialTests
 				bob.Await("ReplyFriendMailNode/btnReply");
 				bob.Do("type UI Root/Camera/ReplyFriendMailNode/uiInput fine");
 				bob.Do("click UI Root/Camera/ReplyFriendMailNode/btnReply");
-				until(() => server.mails.Count == 1 && server.mails[0].receiver == "ua");
+				Session.Until(() => server.mails.Count == 1 && server.mails[0].receiver == "ua");
 				Assert.Equal("fine", server.mails[0].content);
 				Assert.Equal((int)Mail.kType.chat, server.mails[0].type);
 			}
@@ -275,7 +264,7 @@ public class SocialTests
 				newcomer.Do("click UI Root/Camera/Warning/btn1");
 				newcomer.Do("type " + create + "inviteCodeField ua");
 				newcomer.Do("click " + create + "okBtn");
-				until(() => server.invitedBy.Count == 1);
+				Session.Until(() => server.invitedBy.Count == 1);
 			}
 			using (var game = JobTests.toMap(server, alice))
 			{
