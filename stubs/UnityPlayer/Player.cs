@@ -109,6 +109,30 @@ namespace UnityPlayer
 				case "release":
 					UICamera.Release();
 					break;
+				case "drag":
+					// A finger goes down on the object, moves DX DY pixels over a few frames (NGUI sends OnDrag each step), then lifts.
+					string[] parts = argument.Split(' ');
+					if (parts.Length < 3 || (target = find(string.Join(" ", parts, 0, parts.Length - 2))) == null)
+						break;
+					Vector2 move = new Vector2(float.Parse(parts[parts.Length - 2], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parts[parts.Length - 1], System.Globalization.CultureInfo.InvariantCulture));
+					Vector3 at = Camera.main == null ? Vector3.zero : Camera.main.WorldToViewportPoint(target.transform.position);
+					at = new Vector3(at.x * Screen.width, at.y * Screen.height, 0);
+					Host.SetMouse(at, true);
+					if (target.GetComponent<Collider>() == null)
+						target.AddComponent<BoxCollider>();
+					if (!UICamera.Press(target))
+					{
+						output.WriteLine(argument + " takes no taps now");
+						break;
+					}
+					for (int step = 1; step <= 10; step++)
+					{
+						Host.SetMouse(at + (Vector3)(move * (step / 10f)), true);
+						target.SendMessage("OnDrag", move * 0.1f, SendMessageOptions.DontRequireReceiver);
+						Frame();
+					}
+					UICamera.Release();
+					break;
 				case "type":
 					// Names may hold spaces ("UI Root"): the path is the longest start of the line that leads to an object.
 					int cut = argument.Length;
@@ -124,7 +148,7 @@ namespace UnityPlayer
 						output.WriteLine("no input field at " + argument.Substring(0, cut));
 					break;
 				default:
-					output.WriteLine("unknown command: " + words[0] + " (show, click PATH, press PATH, release, type PATH TEXT, key NAME, wait SECONDS, quit)");
+					output.WriteLine("unknown command: " + words[0] + " (show, click PATH, press PATH, release, drag PATH DX DY, type PATH TEXT, key NAME, wait SECONDS, quit)");
 					break;
 			}
 			return true;
@@ -381,6 +405,7 @@ namespace UnityPlayer
 					child(root, "floorNode").AddComponent<RoomWallFloor>().isFloor = true;
 					child(root, "wallNode").AddComponent<RoomWallFloor>();
 					root.GetComponent<RoomSceneController>().shopkeeperPrefab = Resources.Load("Prefab/ShopKeeper") as GameObject;
+					root.GetComponent<RoomSceneController>().furniturePrefab = Resources.Load("Prefab/Furniture") as GameObject;
 				}
 				Action<GameObject> build;
 				if (builtAtStart.TryGetValue(scene, out build))

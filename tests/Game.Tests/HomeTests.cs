@@ -76,6 +76,36 @@ public class HomeTests
 	}
 
 	[Fact]
+	public void AChairDraggedInEditModeStaysAtItsNewPlaceOnTheNextVisit()
+	{
+		using (var server = JobTests.started())
+		{
+			var placed = server.room("h1", 30100).decorations;
+			placed.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = chair, x = 2, z = 3 });
+			using (var game = toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
+			{
+				game.Await(room + "furnitureNode/" + chair + "  [button]");
+				game.Do("click " + room + "editBtn");
+				game.Await(room + "storageBtn");
+				game.Do("click " + room + "furnitureNode/" + chair);
+				game.Await(ui + "FurnitureEditBoard/confirmBtn");
+				game.Do("drag " + room + "furnitureNode/" + chair + " 0 -150");
+				game.Do("click " + ui + "FurnitureEditBoard/confirmBtn");
+				for (int i = 0; i < 40 && placed.Single().x == 2 && placed.Single().z == 3; i++)
+					System.Threading.Thread.Sleep(250);
+				var moved = placed.Single();
+				Assert.False(moved.x == 2 && moved.z == 3, "the chair was not moved");
+
+				game.Do("click " + room + "leaveBtn");
+				game.Await("UI Root/MainScene/homeBtn");
+				game.Do("click UI Root/MainScene/homeBtn");
+				game.Await(room + "furnitureNode/" + chair + "  [button]");
+				Assert.Equal((moved.x, moved.z), (placed.Single().x, placed.Single().z));
+			}
+		}
+	}
+
+	[Fact]
 	public void APostOnMyMessageBoardIsThereOnTheNextVisitAndIDeleteIt()
 	{
 		using (var server = JobTests.started())
