@@ -119,6 +119,27 @@ public class ProductionTests
 	}
 
 	[Fact]
+	public void ANewPlayersFirstWorkbenchIsTheWoodCatSummonedAfterTheMoneyCat()
+	{
+		using (var server = JobTests.started())
+		using (var game = toMyHome(server, new Server.Profile { userId = "n1", name = "Newton" }))
+		{
+			string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
+			game.Await(catBtn);
+			game.Do("click " + catBtn);
+			game.Await(ui + "CatUnlockPanel/nameLabel  \"Money Cat\"");
+			game.Do("click " + ui + "CatUnlockPanel/confirmBtn");
+			game.Await(room + "furnitureNode/990010101");
+			game.Do("click " + catBtn);
+			game.Await(ui + "CatUnlockPanel/nameLabel  \"Wood Cat\"");
+			game.Do("click " + ui + "CatUnlockPanel/confirmBtn");
+			game.Await(room + "bubbleNode/Nameboard-Wood Cat");
+			game.Do("click " + room + "furnitureNode/990100101");
+			game.Await(ui + "WorkbenchPanel/detailItem/nameLabel  \"Wooden Chair\"");
+		}
+	}
+
+	[Fact]
 	public void TheMoneyCatsCoinsGoToMyCoinsAndTheCatIsUpgraded()
 	{
 		using (var server = JobTests.started())
