@@ -99,6 +99,7 @@ public class ProductionTests
 		using (var server = JobTests.started())
 		{
 			place(server, "c1", 990010101);
+			place(server, "c1", 990100101);
 			using (var game = toMyHome(server, new Server.Profile { userId = "c1", name = "Cathy", level = 5 }))
 			{
 				string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
