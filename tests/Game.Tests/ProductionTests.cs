@@ -99,6 +99,7 @@ public class ProductionTests
 		using (var server = JobTests.started())
 		{
 			place(server, "c1", 990010101);
+			place(server, "c1", 990100101);
 			using (var game = toMyHome(server, new Server.Profile { userId = "c1", name = "Cathy", level = 5 }))
 			{
 				string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
@@ -115,6 +116,27 @@ public class ProductionTests
 				game.Await(ui + "CatIllustration/descriptionLabel  \"Looks after the flowers in your home.\"");
 				Assert.Contains("CatIllustration/unlockLvLabel  \"5\"", game.Await(ui + "CatIllustration/nameLabel  \"Flower Cat\""));
 			}
+		}
+	}
+
+	[Fact]
+	public void ANewPlayersFirstWorkbenchIsTheWoodCatSummonedAfterTheMoneyCat()
+	{
+		using (var server = JobTests.started())
+		using (var game = toMyHome(server, new Server.Profile { userId = "n1", name = "Newton" }))
+		{
+			string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
+			game.Await(catBtn);
+			game.Do("click " + catBtn);
+			game.Await(ui + "CatUnlockPanel/nameLabel  \"Money Cat\"");
+			game.Do("click " + ui + "CatUnlockPanel/confirmBtn");
+			game.Await(room + "furnitureNode/990010101");
+			game.Do("click " + catBtn);
+			game.Await(ui + "CatUnlockPanel/nameLabel  \"Wood Cat\"");
+			game.Do("click " + ui + "CatUnlockPanel/confirmBtn");
+			game.Await(room + "bubbleNode/Nameboard-Wood Cat");
+			game.Do("click " + room + "furnitureNode/990100101");
+			game.Await(ui + "WorkbenchPanel/detailItem/nameLabel  \"Wooden Chair\"");
 		}
 	}
 
