@@ -7,6 +7,19 @@ using System.Threading;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
+static class TestProcess
+{
+	/// <summary>
+	/// The engine stand-in keeps the data folder it first reads; the game code that runs in the test
+	/// process (the server stand-in's, the in-process player's) gets a fresh one of its own.
+	/// </summary>
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void FreshDataFolder()
+	{
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("game-").FullName);
+	}
+}
+
 /// <summary>
 /// One run of the game as a person runs it: the player (stubs/UnityPlayer) in its own process, fed
 /// typed lines, against the server stand-in that the test starts in this process.

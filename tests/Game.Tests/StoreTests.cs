@@ -66,7 +66,6 @@ public class StoreTests
 		{
 			server.users["u1"] = new Server.Profile { userId = "u1", name = "Payer", diamond = 10 };
 			server.accounts["0900999999"] = new Server.Account { account = "0900999999", userId = "u1", password = Utils.md5Encrypt("secret1") };
-			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", System.IO.Directory.CreateTempSubdirectory("game-").FullName);
 			Environment.SetEnvironmentVariable("UNITY_LOCATION", "25.04,121.5");
 			var player = new UnityPlayer.Player(Console.Out);
 			player.Start();
