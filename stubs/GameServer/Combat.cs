@@ -85,15 +85,10 @@ namespace GameServer
 			route("map/v1/enemypoint", request => new { enemyPointData = enemyPoints(int.Parse(request.query["blockId"])) });
 
 			// The map's points list: the map area fills the resource points, this one the farmed enemy points.
-			Handler mapPoints;
-			handlers.TryGetValue(typeof(QueryUserMapPointListProtoRequest), out mapPoints);
-			handlers[typeof(QueryUserMapPointListProtoRequest)] = (request, response) => {
-				if (mapPoints != null)
-					response = mapPoints(request, response);
-				var answer = (QueryUserMapPointListProtoResponse)response;
-				answer.enemyPointId.AddRange(farmed(((QueryUserMapPointListProtoRequest)request).userId));
-				return answer;
-			};
+			around<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {
+				response.enemyPointId.AddRange(farmed(request.userId));
+				return response;
+			});
 
 			// Dying and reviving: the due time goes out with the profile; a quick revive costs a diamond
 			// for each started 30 seconds left (free up to level 10), as the client's revive node counts.

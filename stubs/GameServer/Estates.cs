@@ -149,12 +149,10 @@ namespace GameServer
 			responseTypes["QueryBuildingCollectionInOneBlockResponse"] = typeof(QueryBuildingCollectionProtoResponse);
 
 			// The profile carries the user's auction.
-			Handler profile = handlers[typeof(QueryUserProfileRequest)];
-			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
-				var answer = (QueryUserProfileResponse)profile(request, response);
-				answer.auctionKey = auctionOf(((QueryUserProfileRequest)request).userId);
-				return answer;
-			};
+			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
+				response.auctionKey = auctionOf(request.userId);
+				return response;
+			});
 
 			on<QueryAuctionCollectionProtoRequest, QueryAuctionCollectionProtoResponse>((request, response) => {
 				auctionIn(request.regionIndex, request.blockId);

@@ -40,18 +40,15 @@ namespace GameServer
 			});
 
 			// The profile carries the pet and the mount chosen last, and the reputation.
-			Handler profile = handlers[typeof(QueryUserProfileRequest)];
-			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
-				var answer = (QueryUserProfileResponse)profile(request, response);
-				string userId = ((QueryUserProfileRequest)request).userId;
+			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
 				int petId;
 				MountInfoProto mount;
-				if (pets.TryGetValue(userId, out petId) && petId != 0)
-					answer.userPet = new PetInfoProto { petId = petId, petLevel = petLevel(users[userId], petId) };
-				if (mounts.TryGetValue(userId, out mount))
-					answer.mount = mount;
-				return answer;
-			};
+				if (pets.TryGetValue(request.userId, out petId) && petId != 0)
+					response.userPet = new PetInfoProto { petId = petId, petLevel = petLevel(users[request.userId], petId) };
+				if (mounts.TryGetValue(request.userId, out mount))
+					response.mount = mount;
+				return response;
+			});
 
 			// Combining: the pieces the Pet table asks for the level leave the inventory, a medal comes in.
 			on<CombinePetMedalProtoRequest, CombinePetMedalProtoResponse>((request, response) => {

@@ -60,10 +60,8 @@ namespace GameServer
 		partial void addQuests()
 		{
 			// The profile carries the accepted quests, the completed count and the guide flags.
-			Handler profile = handlers[typeof(QueryUserProfileRequest)];
-			handlers[typeof(QueryUserProfileRequest)] = (request, response) => {
-				var reply = (QueryUserProfileResponse)profile(request, response);
-				QuestState state = questState(((QueryUserProfileRequest)request).userId);
+			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, reply) => {
+				QuestState state = questState(request.userId);
 				foreach (var quest in state.onGoing)
 					reply.userQuest.Add(new QuestInfoProto { questId = quest.Key, extra = quest.Value, status = QuestInfoProto.QuestStatus.ACCEPTED });
 				foreach (var quest in state.daily)
@@ -72,7 +70,7 @@ namespace GameServer
 				reply.completedQuestCnt = state.completed.Count;
 				reply.guideFlag = state.guideFlag;
 				return reply;
-			};
+			});
 
 			// The quest NPCs stand by the player, beside the NPCs that the map places in the blocks.
 			around<QueryNpcProtoRequest, QueryNpcProtoResponse>((request, response) => {

@@ -26,17 +26,6 @@ namespace GameServer
 			return resourcesOf(userId).Select(r => new PersonalResourceProto { resourceType = r.Key, resource = r.Value });
 		}
 
-		/// <summary>Adds to another area's answer to one request kind (the profiles carry the photos).</summary>
-		void after<TRequest, TResponse>(System.Action<TResponse> add)
-		{
-			Handler first = handlers[typeof(TRequest)];
-			handlers[typeof(TRequest)] = (request, response) => {
-				object answer = first(request, response);
-				add((TResponse)answer);
-				return answer;
-			};
-		}
-
 		partial void addSettings()
 		{
 			// Photos: the server keeps the uploaded picture and serves it at the address it answers.
@@ -48,13 +37,20 @@ namespace GameServer
 				return response;
 			});
 			route("game/v1/picture", request => pictures[int.Parse(request.query["id"]) - 1]);
-			after<QueryUserProfileRequest, QueryUserProfileResponse>(r => r.personalResource.AddRange(resourceProtos(r.userId)));
-			after<QueryOtherUserProfileRequest, QueryOtherUserProfileResponse>(r => {
+			// The profiles carry the photos.
+			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, r) => {
+				r.personalResource.AddRange(resourceProtos(r.userId));
+				return r;
+			});
+			around<QueryOtherUserProfileRequest, QueryOtherUserProfileResponse>((request, r) => {
 				if (r.otherUserProfile != null)
 					r.otherUserProfile.personalResource.AddRange(resourceProtos(r.otherUserProfile.userId));
+				return r;
 			});
-			after<QueryOtherUserProfileListProtoRequest, QueryOtherUserProfileListProtoResponse>(r =>
-				r.otherUserProfile.ForEach(p => p.personalResource.AddRange(resourceProtos(p.userId))));
+			around<QueryOtherUserProfileListProtoRequest, QueryOtherUserProfileListProtoResponse>((request, r) => {
+				r.otherUserProfile.ForEach(p => p.personalResource.AddRange(resourceProtos(p.userId)));
+				return r;
+			});
 
 			on<ChangeUserNameProtoRequest, ChangeUserNameProtoResponse>((request, response) => {
 				Profile user = users[request.userId];
