@@ -221,7 +221,7 @@ namespace UnityPlayer
 		static readonly Dictionary<string, string[]> hiddenAtStart = new Dictionary<string, string[]> {
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
 			{ SceneName.room, new[] { "floorGridNode" } },
-			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode" } },
+			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode", "closeUiCamera" } },
 			{ SceneName.buildingCustomize, new[] { "operationBoard" } },
 			{ SceneName.towerScene, new[] { "completeDialog" } },
 		};
@@ -338,6 +338,8 @@ namespace UnityPlayer
 			mainCamera.GetComponent<Camera>().depth = -1;
 			GameObject uiRoot = Host.Spawn("UI Root", typeof(UIRoot));
 			Host.Spawn("Camera", typeof(Camera), typeof(UICamera)).transform.parent = uiRoot.transform;
+			// The UI's camera draws the screens, not the map's buildings: only the map's camera sends taps to them (none while it looks close).
+			uiRoot.transform.Find("Camera").GetComponent<Camera>().cullingMask = ~(1 << LayerMask.NameToLayer("Building"));
 
 			Type controller = null;
 			switch (scene)

@@ -133,7 +133,7 @@ public class EstateTests
 	}
 
 	[Fact]
-	public void MyVillaIsRenamedGivenAPlateAndUpgraded()
+	public void MyVillaIsRenamedGivenAPlateUpgradedAndQuicklyFinished()
 	{
 		using (var server = JobTests.started())
 		{
@@ -164,12 +164,18 @@ public class EstateTests
 				while (game.Await(panel + "upgradeBtn").Contains("BuildingPlateChangePanel")) { }
 				Assert.Equal(0, villa.plateId);
 
-				// Level 2 takes a minute to build.
+				// Level 2 takes a minute to build: two diamonds finish it at once.
 				game.Do("click " + panel + "upgradeBtn");
 				game.Await(building + "/model/30003(Clone)");
 				Assert.True(villa.constructing);
 				Assert.Equal(1000, server.users["u1"].money);
 				Assert.Equal(10, server.users["u1"].cube);
+				tapUntil(game, building, panel + "quickBtn");
+				game.Do("click " + panel + "quickBtn");
+				game.Await("moneyNode/diamondLabel  \"498\"");
+				game.Await(building + "/model/Box-10101");
+				Assert.Equal(2, villa.level);
+				Assert.False(villa.constructing);
 			}
 		}
 	}
