@@ -234,17 +234,19 @@ public class EstateTests
 	}
 
 	[Fact]
-	public void AWindowBoughtInTheCustomizeSceneIsAddedToMyVillaForItsDiamonds()
+	public void AWindowBoughtInTheCustomizeSceneIsAddedToMyVillaForItsDiamondsMovedAndDeleted()
 	{
 		using (var server = JobTests.started())
 		{
 			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 };
 			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
+			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10301, classify = 3, x = 1 });
 			server.buildings.Add(villa);
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", diamond = 100 }))
 			{
 				const string building = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
 				const string scene = "UI Root/BuildingCustomizeScene/";
+				const string model = scene + "environmentNode/MapBuilding(Clone)/model/";
 				game.Await(building + "/model/Box-10101");
 				tapUntil(game, building, "BuildingUpgradePanel/customizeBtn");
 				game.Do("click UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/customizeBtn");
@@ -256,8 +258,28 @@ public class EstateTests
 				game.Do("click " + Regex.Match(shown, scene + "\\S+BuildingBoxPlaceholder\\S*").Value);
 				game.Await(scene + "operationBoard/confirmBtn");
 				game.Do("click " + scene + "operationBoard/confirmBtn");
-				Assert.True(System.Threading.SpinWait.SpinUntil(() => villa.boxes.Count == 2, 20000));
+				Session.Until(() => villa.boxes.Count == 3);
 				Assert.Equal(50, server.users["u1"].diamond);
+				var window = villa.boxes.Single(b => b.modelId == 10201);
+
+				// Moved: the window swaps places with the box on the ground.
+				game.AwaitGone(scene + "operationBoard/confirmBtn", scene + "leaveBtn");
+				game.Do("click " + model + "Box-10201");
+				game.Await(scene + "operationBoard/deleteBtn");
+				game.Do("click " + model + "Box-10301");
+				game.Do("click " + scene + "operationBoard/confirmBtn");
+				Session.Until(() => villa.boxes.Any(b => b.modelId == 10201 && b.x == 1 && b.y == 0));
+				Assert.Contains(villa.boxes, b => b.modelId == 10301 && b.x == window.x && b.y == window.y && b.z == window.z);
+
+				// Deleted, once I confirm.
+				game.AwaitGone(scene + "operationBoard/confirmBtn", scene + "leaveBtn");
+				game.Do("click " + model + "Box-10201");
+				game.Await(scene + "operationBoard/deleteBtn");
+				game.Do("click " + scene + "operationBoard/deleteBtn");
+				game.Await("UI Root/Camera/OSD/btn1");
+				game.Do("click UI Root/Camera/OSD/btn1");
+				Session.Until(() => villa.boxes.Count == 2);
+				Assert.DoesNotContain(villa.boxes, b => b.modelId == 10201);
 			}
 		}
 	}
