@@ -62,6 +62,29 @@ public class EstateTests
 	}
 
 	[Fact]
+	public void ABidWithEveryBuildingSlotTakenOpensTheEstateCertificateThatBuysOneMore()
+	{
+		using (var server = JobTests.started())
+		{
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", name = "One", type = 30100, level = 1 });
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 5, brickY = 5, owner = "u1", name = "Two", type = 30100, level = 1 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 1000, diamond = 50 }))
+			{
+				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/BuildingPlate(Clone)/nameMesh  \"Two\"");
+				game.Do("click " + middleField(game));
+				game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
+				game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");
+				game.Await("EstateCertificatePanel/unlockPriceLabel  \"10\"");
+				game.Do("click UI Root/Camera/EstateCertificatePanel/buyBtn");
+				game.Await("moneyNode/diamondLabel  \"40\"");
+				Assert.Equal(1, server.unlockedBuildingSlots["u1"]);
+				Assert.All(server.auctions.Values, a => Assert.Empty(a.bids));
+				game.AwaitGone("EstateCertificatePanel", "moneyNode/diamondLabel");
+			}
+		}
+	}
+
+	[Fact]
 	public void ALostBidsMoneyComesBackFromTheAuctionPanel()
 	{
 		using (var server = JobTests.started())
