@@ -27,6 +27,8 @@ namespace GameServer
 		public readonly Dictionary<string, int> careerColors = new Dictionary<string, int>();
 		/// <summary>Where in the middle block a boss stands: near its corner by the README's location (25.04,121.5), in reach of one standing there.</summary>
 		public int bossBrickX = 3, bossBrickZ = 21;
+		/// <summary>One more enemy point in each block, at this brick (x, z), where set: e.g. in reach of one standing at the README's location.</summary>
+		public int[] enemyPointBrick;
 		static Hashtable row(string name, string key, int value)
 		{
 			return table(name).FirstOrDefault(r => r.valueForKey<int>(key, 0) == value);
@@ -82,7 +84,14 @@ namespace GameServer
 
 		partial void addCombat()
 		{
-			route("map/v1/enemypoint", request => new { enemyPointData = enemyPoints(int.Parse(request.query["blockId"])) });
+			route("map/v1/enemypoint", request => {
+				int blockId = int.Parse(request.query["blockId"]);
+				List<object> points = enemyPoints(blockId);
+				if (enemyPointBrick != null)
+					points.Add(new { id = string.Format("e{0}-near", blockId), x = enemyPointBrick[0], z = enemyPointBrick[1],
+						type = table("EnemyData").First().valueForKey<int>("enemyType", 0) });
+				return new { enemyPointData = points };
+			});
 
 			// The map's points list: the map area fills the resource points, this one the farmed enemy points.
 			around<QueryUserMapPointListProtoRequest, QueryUserMapPointListProtoResponse>((request, response) => {

@@ -32,7 +32,7 @@ namespace UnityPlayer
 				typeof(MainSceneController), typeof(RoomSceneController), typeof(TowerSceneController), typeof(ComicsSceneController),
 				typeof(BuildingCustomizeController), typeof(MainSceneCamera), typeof(Pet) });
 			// A character's name board and pet are made by its own code, never by a scene or view.
-			Host.keptNullFields.UnionWith(new[] { typeof(global::Player).GetField("nameBoard"), typeof(global::Player).GetField("pet") });
+			Host.keptNullFields.UnionWith(new[] { typeof(global::Player).GetField("nameBoard"), typeof(global::Player).GetField("pet"), typeof(MainSceneSkillBtn).GetField("skillRange") });
 			// The device's position, "latitude,longitude", as a setting; without it the device has no fix.
 			string location = Environment.GetEnvironmentVariable("UNITY_LOCATION");
 			if (!string.IsNullOrEmpty(location))
@@ -228,7 +228,7 @@ namespace UnityPlayer
 
 		/// <summary>The scene's objects that stand under another of its objects: each object's path, then its parent's.</summary>
 		static readonly Dictionary<string, string[]> placedAtStart = new Dictionary<string, string[]> {
-			{ SceneName.main, new[] { "myCharacter", "beaconNode" } },
+			{ SceneName.main, new[] { "myCharacter", "beaconNode", "skillBtn/descriptionLabel", "skillBtn/tipBoard" } },
 		};
 
 		/// <summary>References that the scene points at one of its objects: the component's path, its field, then the object's path.</summary>
@@ -238,7 +238,7 @@ namespace UnityPlayer
 
 		/// <summary>The scene's objects that hold the scene's own components: each object's path, then its components.</summary>
 		static readonly Dictionary<string, string[]> madeAtStart = new Dictionary<string, string[]> {
-			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger" } },
+			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger", "skillBtn", "MainSceneSkillBtn" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>

@@ -128,4 +128,26 @@ public class CombatTests
 			}
 		}
 	}
+
+	/// <summary>
+	/// My career's skill (career 1's, from the skill button) hits the enemy beside me (its point
+	/// set in the stand-in, the boss moved off): the damage shows on the enemy's name board.
+	/// </summary>
+	[Fact]
+	public void MyCareerSkillHitsAnEnemy()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5, careerId = 1 };
+			server.reputations["u1"] = 16;
+			server.bossBrickX = 21; server.bossBrickZ = 3;
+			server.enemyPointBrick = new[] { 3, 21 };
+			using (var game = JobTests.toMap(server, me))
+			{
+				game.Await("Nameboard-Slime");
+				game.Do("click " + main + "skillBtn");
+				game.Await("Nameboard-Slime/normalHudText/HUDText entry  \"");
+			}
+		}
+	}
 }
