@@ -5,7 +5,7 @@ using System.Threading;
 using GameServer;
 using Xunit;
 
-// Combat: enemies of the map's enemy points, dying and reviving.
+// Combat: enemies of the map's enemy points and my career's skill, dying and reviving, world bosses and their skills.
 public class CombatTests
 {
 	const string main = "UI Root/MainScene/";
@@ -147,6 +147,24 @@ public class CombatTests
 				game.Await("Nameboard-Slime");
 				game.Do("click " + main + "skillBtn");
 				game.Await("Nameboard-Slime/normalHudText/HUDText entry  \"");
+			}
+		}
+	}
+
+	/// <summary>
+	/// The boss of my region, five steps from me, casts its skill (the WorldBoss table's skill, a
+	/// bullet that leaves its debuff on whom it hits): its damage shows on my name board.
+	/// </summary>
+	[Fact]
+	public void TheBossOfMyRegionCastsItsSkillOnMe()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5 };
+			using (var game = JobTests.toMap(server, me))
+			{
+				int damage = UnityEngine.Mathf.RoundToInt(WorldBossManager.sharedManager().getAttackPower(1) * BossSkillManager.sharedManager().getDamageFactor(WorldBossManager.sharedManager().getSkillId(1)));
+				game.Await("Nameboard-me/npcNormalHudText/HUDText entry  \"" + damage + "\"", 30);
 			}
 		}
 	}
