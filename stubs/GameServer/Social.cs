@@ -217,6 +217,7 @@ namespace GameServer
 				{
 					user.money -= amount;
 					post(user.userId, target.userId, Mail.kType.sponsor, amount.ToString());
+					count(user.userId, Quest.kType.sponsor, "sponsoredCount", goal => true);
 				}
 				response.userMoney = user.money;
 				return response;
