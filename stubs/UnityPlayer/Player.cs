@@ -239,6 +239,7 @@ namespace UnityPlayer
 		/// <summary>The scene's objects that hold the scene's own components: each object's path, then its components.</summary>
 		static readonly Dictionary<string, string[]> madeAtStart = new Dictionary<string, string[]> {
 			{ SceneName.main, new[] { "cheatNode", "CheatNode,LocationDebugger" } },
+			{ SceneName.room, new[] { "questNode/itemPrefab", "RoomQuestItem" } },
 		};
 
 		/// <summary>The buttons that the scene, not the code, wires to its controller: each button's path, then the controller's method.</summary>
@@ -322,7 +323,12 @@ namespace UnityPlayer
 				Host.Spawn("AppDelegate", typeof(NotDestroy), typeof(AppDelegate), typeof(HttpManager), typeof(AssetBundleLoader),
 					typeof(ImageLoader), typeof(LoginManager), typeof(AudioPlayer), typeof(CoroutineHelper), typeof(GuideController),
 					typeof(LocationManager), typeof(PayMentManager), typeof(PhoneNativeEvent), typeof(MailBox), typeof(FacebookSDK), typeof(VariableBridge), typeof(Setting),
-					typeof(Guide_FirstEnterGame)).GetComponent<Guide_FirstEnterGame>().triggerType = Guide.kTriggerType.manually; // the main scene triggers it
+					typeof(Guide_FirstEnterGame), typeof(Guide_Attack), typeof(Guide_Auction), typeof(Guide_BackPack), typeof(Guide_BuildVilla), typeof(Guide_FindSb),
+					typeof(Guide_FirstEnterHome), typeof(Guide_Locate), typeof(Guide_LuxuryChange), typeof(Guide_PutFurniture), typeof(Guide_SummonCat), typeof(Guide_UpgradeVilla));
+				// The guides whose first step takes the accepted quest start when a quest is accepted; the others are triggered by the code.
+				foreach (Guide guide in AppDelegate.current.GetComponents<Guide>())
+					guide.triggerType = guide is Guide_FirstEnterGame || guide is Guide_BackPack || guide is Guide_FirstEnterHome || guide is Guide_LuxuryChange
+						? Guide.kTriggerType.manually : Guide.kTriggerType.onQuestAccept;
 			}
 			GameObject mainCamera = Host.Spawn("Main Camera", scene == SceneName.room ? new[] { typeof(Camera), typeof(RoomSceneCamera) }
 				: scene == SceneName.main ? new[] { typeof(Camera), typeof(MainSceneCamera), typeof(UICamera) }
