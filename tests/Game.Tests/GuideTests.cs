@@ -1,0 +1,62 @@
+using GameServer;
+using Xunit;
+
+// Quest pins on the minimap and in the room, and the guides after the first, each as a new player meets them.
+public class GuideTests
+{
+	const string ui = "UI Root/Camera/";
+
+	[Fact]
+	public void ANewPlayerIsLedFromTheFairyQueenToThePostmanThenToTheMapAndTheQuestPinAndNotAgainAfterANewStart()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "g1", name = "Rookie", level = 2 };
+			profile.inventory[Server.wingProp] = 1;
+			using (var game = JobTests.toMap(server, profile, firstGuide: true))
+			{
+				game.Await("I am the Fairy Queen of this town.", 40);
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await("The map around you is the real world.");
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await("Let me show you around.");
+				game.Do("click " + ui + "NpcDialog/mask");
+
+				// The intro points at the postman's bubble; his quest to find somebody starts the map's guide.
+				game.Await(ui + "UIStrongGuidePanel/NpcBubble");
+				game.Do("click " + ui + "UIStrongGuidePanel/NpcBubble");
+				game.Await("I have a letter for the baker at the bakery.");
+				game.Do("click " + ui + "QuestDialogPanel/startNode/acceptBtn");
+				game.Await("This is the map. People you need to find are marked on it.");
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await("Tap a marker to see where to go.");
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await(ui + "UIStrongGuidePanel/mapBtn");
+				Server.Position at;
+				Session.Until(() => server.positions.TryGetValue("g1", out at) && at.lo > 121); // the minimap covers where the server has me
+				game.Do("click " + ui + "UIStrongGuidePanel/mapBtn");
+
+				// On the minimap the quest's button is pointed at; its pin's detail flies me to the baker.
+				game.Await(ui + "UIStrongGuidePanel/questBtn");
+				Session.Until(() => (server.questState("g1").guideFlag & GuideFlag.findSb) != 0);
+				Assert.Contains(ui + "MiniMapPanel/scroller/mapItem/A Letter for the Baker", game.Await(ui + "UIStrongGuidePanel/questBtn"));
+				game.Do("click " + ui + "UIStrongGuidePanel/questBtn");
+				string shown = game.Await("MapPinDetail_Quest/questNameLabel  \"A Letter for the Baker\"");
+				Assert.Contains("goalLabel  \"Find the baker at the bakery.\"", shown);
+				game.Do("click " + ui + "MapPinDetail_Quest/transmitBtn");
+				Session.Until(() => server.positions["g1"].dueTime > 0);
+				Assert.Equal(121.502, server.positions["g1"].lo, 6);
+			}
+
+			// A new start with the flags the server kept: no introduction, the pin is not pointed at again.
+			using (var game = JobTests.toMap(server, profile, firstGuide: true))
+			{
+				game.Await("UI Root/MainScene/mapBtn", 40);
+				game.Do("click UI Root/MainScene/mapBtn");
+				string shown = game.Await(ui + "MiniMapPanel/questBtnNode/container/questBtn");
+				Assert.DoesNotContain("UIStrongGuidePanel", shown);
+				Assert.DoesNotContain("Fairy Queen of this town", shown);
+			}
+		}
+	}
+}
