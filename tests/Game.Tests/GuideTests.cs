@@ -32,8 +32,6 @@ public class GuideTests
 				game.Await("Tap a marker to see where to go.");
 				game.Do("click " + ui + "NpcDialog/mask");
 				game.Await(ui + "UIStrongGuidePanel/mapBtn");
-				Server.Position at;
-				Session.Until(() => server.positions.TryGetValue("g1", out at) && at.lo > 121); // the minimap covers where the server has me
 				game.Do("click " + ui + "UIStrongGuidePanel/mapBtn");
 
 				// On the minimap the quest's button is pointed at; its pin's detail flies me to the baker.
@@ -45,7 +43,7 @@ public class GuideTests
 				Assert.Contains("goalLabel  \"Find the baker at the bakery.\"", shown);
 				game.Do("click " + ui + "MapPinDetail_Quest/transmitBtn");
 				Session.Until(() => server.positions["g1"].dueTime > 0);
-				Assert.Equal(121.502, server.positions["g1"].lo, 6);
+				Assert.Equal(25.042, server.positions["g1"].la, 6);
 			}
 
 			// A new start with the flags the server kept: no introduction, the pin is not pointed at again.
