@@ -32,13 +32,14 @@ public class JobTests
 	/// <summary>
 	/// A player with the given profile (made with a phone account) signs in and reaches the map, as
 	/// the README's start does; the map is built once the money node and the blocks show. Unless
-	/// asked for, the first-time guide is marked done, so that it does not cover the map.
+	/// the first-time guide is asked for, every guide is marked done, so that none covers the map
+	/// or points away from what a test taps.
 	/// </summary>
 	internal static Session toMap(Server server, Server.Profile profile, bool firstGuide = false)
 	{
 		server.users[profile.userId] = profile;
 		if (!firstGuide)
-			server.questState(profile.userId).guideFlag |= GuideFlag.firstEnterGame;
+			server.questState(profile.userId).guideFlag = ~0L;
 		string phone = "0900" + (server.accounts.Count + 1).ToString("D6");
 		server.accounts[phone] = new Server.Account { account = phone, userId = profile.userId, password = Utils.md5Encrypt("secret1") };
 		var game = new Session();
