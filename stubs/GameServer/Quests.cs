@@ -222,6 +222,7 @@ namespace GameServer
 				}
 				return response;
 			});
+			addQuestGoalsB();
 		}
 
 		/// <summary>Adds to a counter in the extra of the user's accepted and daily quests of a kind whose goal matches, up to nothing: the client caps what it shows.</summary>
