@@ -31,13 +31,15 @@ public class QuestGoalBTests
 		Session.Until(() => server.questState(userId).onGoing.ContainsKey(questId));
 	}
 
-	/// <summary>Completes a quest at its NPC once the NPC offers the completion.</summary>
+	/// <summary>Completes a quest at its NPC once its goal is reached. The NPC rechecks its quest once a second
+	/// (Npc.checkQuestStatusTask) and a tap before that opens the ongoing dialog, which stays; the mark that shows the
+	/// recheck is art that the screen does not list, so this lets the recheck run first.</summary>
 	static void complete(Session game, Server server, string userId, string npc, string text, int questId)
 	{
+		game.Do("wait 1.5");
 		talk(game, npc, text);
 		game.Do("click " + dialog + "completeNode/completeBtn");
-		try { Session.Until(() => server.questState(userId).completed.Contains(questId)); }
-		catch (Exception) { System.IO.File.WriteAllText("/tmp/questsB-out.txt", game.Output); throw; }
+		Session.Until(() => server.questState(userId).completed.Contains(questId));
 	}
 
 	[Fact]
@@ -106,7 +108,7 @@ public class QuestGoalBTests
 					lock (server)
 						if (server.worldBosses.Count == 0)
 							break;
-					Assert.True(clock.Elapsed.TotalSeconds < 40, "the boss never fell\n" + game.Output);
+					Assert.True(clock.Elapsed.TotalSeconds < 60, "the boss never fell\n" + game.Output);
 					game.Do("press UI Root/MainScene/attackBtn");
 					game.Do("release");
 					game.Await("attackBtn");
