@@ -95,6 +95,13 @@ public class QuestGoalBTests
 		using (var server = JobTests.started())
 		{
 			server.reputations["g3"] = 10000;
+			// The enemies of the nine blocks around me are beaten already, so that my attacks go to the boss.
+			var beaten = new System.Collections.Generic.HashSet<string>();
+			foreach (double lo in new[] { 121.495, 121.505, 121.515 })
+				foreach (double la in new[] { 25.025, 25.035, 25.045 })
+					for (int i = 0; i < 3; i++)
+						beaten.Add(string.Format("e{0}-{1}", Server.blockAt(lo, la), i));
+			server.farmedEnemyPoints["g3"] = beaten;
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "g3", name = "Hunter", level = 5, money = 1000 }))
 			{
 				accept(game, server, "g3", "Boss Hunter", "A world boss roams this region.", 9204);
