@@ -223,6 +223,7 @@ namespace GameServer
 				return response;
 			});
 			addQuestGoalsA();
+			addQuestGoalsB();
 		}
 
 		/// <summary>Adds to a counter in the extra of the user's accepted and daily quests of a kind whose goal matches, up to nothing: the client caps what it shows.</summary>
