@@ -190,11 +190,7 @@ namespace GameServer
 							break;
 					}
 					foreach (PropInfoProto prop in mail.attachments)
-					{
-						int count;
-						reader.inventory.TryGetValue(prop.propId, out count);
-						reader.inventory[prop.propId] = count + prop.propCount;
-					}
+						give(reader, prop.propId, prop.propCount);
 				}
 				response.userProp.AddRange(reader.props());
 				response.userMoney = reader.money;
