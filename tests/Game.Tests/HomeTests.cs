@@ -12,6 +12,8 @@ public class HomeTests
 
 	static Session toMyHome(Server server, Server.Profile profile)
 	{
+		// The home button stays only for a player with an estate: a villa of mine.
+		server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = profile.userId, type = 30100, level = 1 });
 		Session game = JobTests.toMap(server, profile);
 		game.Do("click UI Root/MainScene/homeBtn");
 		game.Await(room + "leaveBtn");
