@@ -113,15 +113,15 @@ public class CombatTests
 	{
 		using (var server = JobTests.started())
 		{
-			const int knightStatue = 2001003;
-			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = knightStatue, x = 2, z = 3 });
+			const int soldierStatue = 2001003;
+			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = soldierStatue, x = 2, z = 3 });
 			server.reputations["k1"] = 100;
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "k1", name = "Squire", level = 5 }))
 			{
 				game.Do("click " + main + "homeBtn");
-				game.Await("UI Root/RoomScene/furnitureNode/" + knightStatue);
-				game.Do("click UI Root/RoomScene/furnitureNode/" + knightStatue);
-				game.Await("nameLabel  \"Knight\"");
+				game.Await("UI Root/RoomScene/furnitureNode/" + soldierStatue);
+				game.Do("click UI Root/RoomScene/furnitureNode/" + soldierStatue);
+				game.Await("nameLabel  \"Soldier\"");
 				game.Do("click UI Root/Camera/ClothStatuePanel/confirmBtn");
 				game.Await("Outfit changed.");
 				Assert.Equal(3, server.users["k1"].careerId);
