@@ -183,6 +183,9 @@ namespace GameServer
 					}
 					response.targetEnemy.Add(hit);
 				}
+				// Players hit (myself too, by the skills that buff me or those around me) come back as sent.
+				foreach (var target in request.targetUserIds)
+					response.targetUserIds.Add(new ThrowMoneyProtoResponse.ThrownTargetInfoAfterThrowProto { targetId = target.targetId, diffMoney = target.money });
 				foreach (var target in request.targetWorldBoss)
 				{
 					WorldBossInfoProto boss = worldBosses.Values.FirstOrDefault(b => b.bossId == target.targetId);

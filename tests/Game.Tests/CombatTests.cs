@@ -168,4 +168,23 @@ public class CombatTests
 			}
 		}
 	}
+
+	/// <summary>
+	/// The detective's skill (career 4's, from the skill button) is a buff on me that dodges every
+	/// hit: the boss's skill, which lands on me otherwise, misses.
+	/// </summary>
+	[Fact]
+	public void TheDetectivesSkillMakesTheBossMissMe()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Sleuth", level = 5, careerId = 4 };
+			server.reputations["u1"] = 150;
+			using (var game = JobTests.toMap(server, me))
+			{
+				game.Do("click " + main + "skillBtn");
+				game.Await("Nameboard-me/normalHudText/HUDText entry  \"miss\"", 15);
+			}
+		}
+	}
 }
