@@ -97,7 +97,7 @@ public class BossSkill : Skill
 		}
 		GameObject debuffGo = GameObject.Instantiate(debuffPrb) as GameObject;
 		CommonUI.addChild(target.gameObject, debuffGo);
-		// The Debuff component must already be on the prefab, unlike Buff, which is added here.
+		// The Debuff component must already be on the prefab, as the Buff one must for appendBuff.
 		Debuff debuff = debuffGo.GetComponent<Debuff>();
 
 		BossSkillManager m = BossSkillManager.sharedManager();
@@ -128,8 +128,7 @@ public class BossSkill : Skill
 		GameObject buffGo = GameObject.Instantiate(buffPrb) as GameObject;
 		CommonUI.addChild(target.gameObject, buffGo);
 		buffGo.transform.localPosition = new Vector3(0, 1, 0);
-		// Buff is added as a component, so the prefab needs none.
-		Buff buff = buffGo.AddComponent<Buff>();
+		Buff buff = buffGo.GetComponent<Buff>();
 
 		BossSkillManager m = BossSkillManager.sharedManager();
 		buff.buffId = buffId;
