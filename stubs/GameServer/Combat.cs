@@ -27,6 +27,8 @@ namespace GameServer
 		public readonly Dictionary<string, int> careerColors = new Dictionary<string, int>();
 		/// <summary>Where in the middle block a boss stands: near its corner by the README's location (25.04,121.5), in reach of one standing there.</summary>
 		public int bossBrickX = 3, bossBrickZ = 21;
+		/// <summary>Which of the WorldBoss table's bosses (its bossType) stands in each region.</summary>
+		public int bossType = 1;
 		/// <summary>One more enemy point in each block, at this brick (x, z), where set: e.g. in reach of one standing at the README's location.</summary>
 		public int[] enemyPointBrick;
 		static Hashtable row(string name, string key, int value)
@@ -142,12 +144,12 @@ namespace GameServer
 				return response;
 			});
 
-			// World bosses: the region's boss (the WorldBoss table's first row) stands in the middle
+			// World bosses: the region's boss (the WorldBoss table's row of bossType) stands in the middle
 			// block, its health taken down by the hits; its death mails each who hit it their
 			// rank and the boss's cubes.
 			on<QueryWorldBossListProtoRequest, QueryWorldBossListProtoResponse>((request, response) => {
 				WorldBossInfoProto boss;
-				Hashtable data = table("WorldBoss").FirstOrDefault();
+				Hashtable data = table("WorldBoss").FirstOrDefault(row => row.valueForKey<int>("bossType", 0) == bossType);
 				if (!worldBosses.TryGetValue(request.regionIndex, out boss) && data != null && request.blockId.Count > 4)
 					worldBosses[request.regionIndex] = boss = new WorldBossInfoProto { bossId = "boss" + ++lastBossId, regionIndex = request.regionIndex,
 						blockId = request.blockId[4], brickX = bossBrickX, brickZ = bossBrickZ, bossType = data.valueForKey<int>("bossType", 1),
