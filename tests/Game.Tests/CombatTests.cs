@@ -170,6 +170,24 @@ public class CombatTests
 	}
 
 	/// <summary>
+	/// The WorldBoss table's second boss lobs its skill's bomb (BossSkill row 2, leaving its buff on
+	/// whom it hits) at me: its damage shows on my name board.
+	/// </summary>
+	[Fact]
+	public void TheBombBossLobsItsBombAtMe()
+	{
+		using (var server = JobTests.started())
+		{
+			server.bossType = 2;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Fighter", level = 5 }))
+			{
+				int damage = UnityEngine.Mathf.RoundToInt(WorldBossManager.sharedManager().getAttackPower(2) * BossSkillManager.sharedManager().getDamageFactor(WorldBossManager.sharedManager().getSkillId(2)));
+				game.Await("Nameboard-me/npcNormalHudText/HUDText entry  \"" + damage + "\"", 30);
+			}
+		}
+	}
+
+	/// <summary>
 	/// The detective's skill (career 4's, from the skill button) is a buff on me that dodges every
 	/// hit: the boss's skill, which lands on me otherwise, misses.
 	/// </summary>
