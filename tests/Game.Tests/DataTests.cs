@@ -12,7 +12,7 @@ public class DataTests
 		Assert.Equal(80001, careers.getCareerModel(1, kSex.male));
 		Assert.Equal(80002, careers.getCareerModel(1, kSex.female));
 		Assert.Equal("Townsman", careers.getCareerName(1, kSex.male, 1));
-		Assert.Equal(string.Empty, careers.getCareerName(2, kSex.male, 1));
+		Assert.Equal(string.Empty, careers.getCareerName(13, kSex.male, 1));
 
 		ExpManager levels = ExpManager.sharedManager();
 		Assert.Equal(100, levels.getExpTotalToLevelUp(1));
