@@ -113,15 +113,15 @@ public class CombatTests
 	{
 		using (var server = JobTests.started())
 		{
-			const int knightStatue = 2001003;
-			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = knightStatue, x = 2, z = 3 });
+			const int soldierStatue = 2001003;
+			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = soldierStatue, x = 2, z = 3 });
 			server.reputations["k1"] = 100;
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "k1", name = "Squire", level = 5 }))
 			{
 				game.Do("click " + main + "homeBtn");
-				game.Await("UI Root/RoomScene/furnitureNode/" + knightStatue);
-				game.Do("click UI Root/RoomScene/furnitureNode/" + knightStatue);
-				game.Await("nameLabel  \"Knight\"");
+				game.Await("UI Root/RoomScene/furnitureNode/" + soldierStatue);
+				game.Do("click UI Root/RoomScene/furnitureNode/" + soldierStatue);
+				game.Await("nameLabel  \"Soldier\"");
 				game.Do("click UI Root/Camera/ClothStatuePanel/confirmBtn");
 				game.Await("Outfit changed.");
 				Assert.Equal(3, server.users["k1"].careerId);
@@ -165,6 +165,43 @@ public class CombatTests
 			{
 				int damage = UnityEngine.Mathf.RoundToInt(WorldBossManager.sharedManager().getAttackPower(1) * BossSkillManager.sharedManager().getDamageFactor(WorldBossManager.sharedManager().getSkillId(1)));
 				game.Await("Nameboard-me/npcNormalHudText/HUDText entry  \"" + damage + "\"", 30);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The WorldBoss table's second boss lobs its skill's bomb (BossSkill row 2, leaving its buff on
+	/// whom it hits) at me: its damage shows on my name board.
+	/// </summary>
+	[Fact]
+	public void TheBombBossLobsItsBombAtMe()
+	{
+		using (var server = JobTests.started())
+		{
+			server.bossType = 2;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Fighter", level = 5 }))
+			{
+				int damage = UnityEngine.Mathf.RoundToInt(WorldBossManager.sharedManager().getAttackPower(2) * BossSkillManager.sharedManager().getDamageFactor(WorldBossManager.sharedManager().getSkillId(2)));
+				game.Await("Nameboard-me/npcNormalHudText/HUDText entry  \"" + damage + "\"", 30);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The detective's skill (career 4's, from the skill button) is a buff on me that dodges every
+	/// hit: the boss's skill, which lands on me otherwise, misses.
+	/// </summary>
+	[Fact]
+	public void TheDetectivesSkillMakesTheBossMissMe()
+	{
+		using (var server = JobTests.started())
+		{
+			var me = new Server.Profile { userId = "u1", name = "Sleuth", level = 5, careerId = 4 };
+			server.reputations["u1"] = 150;
+			using (var game = JobTests.toMap(server, me))
+			{
+				game.Do("click " + main + "skillBtn");
+				game.Await("Nameboard-me/normalHudText/HUDText entry  \"miss\"", 15);
 			}
 		}
 	}
