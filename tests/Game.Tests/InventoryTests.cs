@@ -84,6 +84,7 @@ public class InventoryTests
 		{
 			server.room("u1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 3001001, x = 2, z = 3 });
 			server.reputations["u1"] = 100;
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 });
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Rider" }))
 			{
 				string statue = "UI Root/RoomScene/furnitureNode/3001001";

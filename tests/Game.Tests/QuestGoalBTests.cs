@@ -102,7 +102,7 @@ public class QuestGoalBTests
 					for (int i = 0; i < 3; i++)
 						beaten.Add(string.Format("e{0}-{1}", Server.blockAt(lo, la), i));
 			server.farmedEnemyPoints["g3"] = beaten;
-			using (var game = JobTests.toMap(server, new Server.Profile { userId = "g3", name = "Hunter", level = 5, money = 1000 }))
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "g3", name = "Hunter", level = 25, money = 1000 }))
 			{
 				accept(game, server, "g3", "Boss Hunter", "A world boss roams this region.", 9204);
 
