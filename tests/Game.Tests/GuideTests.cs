@@ -75,4 +75,41 @@ public class GuideTests
 			}
 		}
 	}
+	[Fact]
+	public void TheDecoratorsQuestLeadsANewHomeOwnerHomeThenThroughEditingToTheChairInStorageAndIsMarkedDone()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "g3", name = "Settler", money = 1000 };
+			profile.inventory[400101] = 1;
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "g3", type = 30100, level = 1 });
+			using (var game = JobTests.toMap(server, profile, guideFlag: ~(GuideFlag.putFurniture | GuideFlag.enterHome)))
+			{
+				game.Await("npcNode/Decorator", 40);
+				for (int tries = 1; ; tries++)
+				{
+					game.Do("click UI Root/MainScene/npcNode/Decorator");
+					try { game.Await("Could you put a wooden chair in yours?", 10); break; }
+					catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+				}
+				game.Do("click " + ui + "QuestDialogPanel/startNode/acceptBtn");
+
+				// The guide points at the home button; the first entry into the home is introduced.
+				game.Await(ui + "UIStrongGuidePanel/homeBtn");
+				game.Do("click " + ui + "UIStrongGuidePanel/homeBtn");
+				game.Await("This is your home. You can place furniture here.", 40);
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await("Tap the edit button to move things around.");
+				game.Do("click " + ui + "NpcDialog/mask");
+				Session.Until(() => (server.questState("g3").guideFlag & GuideFlag.enterHome) != 0);
+
+				// In editing, the storage button and then the chair the quest asks for are pointed at.
+				game.Do("click UI Root/RoomScene/editBtn");
+				game.Await(ui + "UIStrongGuidePanel/storageBtn");
+				game.Do("click " + ui + "UIStrongGuidePanel/storageBtn");
+				game.Await(ui + "UIStrongGuidePanel/Wooden Chair");
+				Session.Until(() => (server.questState("g3").guideFlag & GuideFlag.putFurniture) != 0);
+			}
+		}
+	}
 }

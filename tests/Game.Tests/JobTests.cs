@@ -35,11 +35,11 @@ public class JobTests
 	/// the first-time guide is asked for, every guide is marked done, so that none covers the map
 	/// or points away from what a test taps.
 	/// </summary>
-	internal static Session toMap(Server server, Server.Profile profile, bool firstGuide = false)
+	internal static Session toMap(Server server, Server.Profile profile, bool firstGuide = false, long guideFlag = ~0L)
 	{
 		server.users[profile.userId] = profile;
 		if (!firstGuide)
-			server.questState(profile.userId).guideFlag = ~0L;
+			server.questState(profile.userId).guideFlag = guideFlag;
 		string phone = "0900" + (server.accounts.Count + 1).ToString("D6");
 		server.accounts[phone] = new Server.Account { account = phone, userId = profile.userId, password = Utils.md5Encrypt("secret1") };
 		var game = new Session();
