@@ -1,3 +1,4 @@
+using System;
 using GameServer;
 using Xunit;
 
@@ -109,6 +110,59 @@ public class GuideTests
 				game.Do("click " + ui + "UIStrongGuidePanel/storageBtn");
 				game.Await(ui + "UIStrongGuidePanel/Wooden Chair");
 				Session.Until(() => (server.questState("g3").guideFlag & GuideFlag.putFurniture) != 0);
+			}
+		}
+	}
+	[Fact]
+	public void TheArchitectsQuestLeadsANewPlayerThroughTheAuctionToBuildingAVillaAndThenHome()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "g4", name = "Founder", money = 500 };
+			using (var game = JobTests.toMap(server, profile, guideFlag: ~GuideFlag.build))
+			{
+				game.Await("npcNode/Architect", 40);
+				for (int tries = 1; ; tries++)
+				{
+					game.Do("click UI Root/MainScene/npcNode/Architect");
+					try { game.Await("Every landowner needs a home. Finish building a villa!", 10); break; }
+					catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+				}
+				game.Do("click " + ui + "QuestDialogPanel/startNode/acceptBtn");
+				game.Await("Empty land can be won at the auction.");
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await("Win a plot to build your own villa.");
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await(ui + "UIStrongGuidePanel/auctionBtn");
+				game.Do("click " + ui + "UIStrongGuidePanel/auctionBtn");
+
+				// A field of the list, then the bid button; the auction ends a few seconds after the bid.
+				string field = System.Text.RegularExpressions.Regex.Match(game.Await(ui + "UIStrongGuidePanel/1-"), "UI Root/Camera/UIStrongGuidePanel/1-[0-9-]+").Value;
+				foreach (Server.Auction auction in server.auctions.Values)
+					auction.dueTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 6000;
+				game.Do("click " + field);
+				game.Await(ui + "UIStrongGuidePanel/bidBtn");
+				game.Do("click " + ui + "UIStrongGuidePanel/bidBtn");
+				game.Await("bid/success/finalPriceLabel  \"150\"", 30);
+
+				// From the won field to its bubble, the villa and the build button.
+				game.Do("click UI Root/MainScene/uiNormalNode/UIStrongGuidePanel/buildBtn");
+				game.Await("UI Root/MainScene/uiNormalNode/UIStrongGuidePanel/bubbleSp", 40);
+				game.Do("click UI Root/MainScene/uiNormalNode/UIStrongGuidePanel/bubbleSp");
+				game.Await(ui + "UIStrongGuidePanel/BuildingCreateCategory");
+				game.Do("click " + ui + "UIStrongGuidePanel/BuildingCreateCategory");
+				game.Await(ui + "UIStrongGuidePanel/buildBtn");
+				game.Do("click " + ui + "UIStrongGuidePanel/buildBtn");
+
+				// The villa takes the ten seconds its table gives; tapped when done, the guide points home.
+				Session.Until(() => server.buildings.Exists(b => b.owner == "g4"));
+				Server.Building villa = server.buildings.Find(b => b.owner == "g4");
+				Session.Until(() => villa.buildDueTime < DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 15);
+				game.Do("click " + System.Text.RegularExpressions.Regex.Match(game.Await("buildingNode/MapBuilding(Clone)"), "UI Root/MainScene/mapNode/MapBlock[0-9]-[0-9]+/buildingNode/MapBuilding\\(Clone\\)").Value);
+				game.Await("Your villa is finished! Go inside and have a look.", 30);
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await(ui + "UIStrongGuidePanel/homeBtn");
+				Session.Until(() => (server.questState("g4").guideFlag & GuideFlag.build) != 0);
 			}
 		}
 	}
