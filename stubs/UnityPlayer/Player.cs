@@ -221,14 +221,14 @@ namespace UnityPlayer
 		static readonly Dictionary<string, string[]> hiddenAtStart = new Dictionary<string, string[]> {
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
 			{ SceneName.room, new[] { "floorGridNode" } },
-			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode", "closeUiCamera" } },
+			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode", "closeUiCamera", "attackGuideBubble" } },
 			{ SceneName.buildingCustomize, new[] { "operationBoard" } },
 			{ SceneName.towerScene, new[] { "completeDialog" } },
 		};
 
 		/// <summary>The scene's objects that stand under another of its objects: each object's path, then its parent's.</summary>
 		static readonly Dictionary<string, string[]> placedAtStart = new Dictionary<string, string[]> {
-			{ SceneName.main, new[] { "myCharacter", "beaconNode", "skillBtn/descriptionLabel", "skillBtn/tipBoard" } },
+			{ SceneName.main, new[] { "myCharacter", "beaconNode", "skillBtn/descriptionLabel", "skillBtn/tipBoard", "attackGuideBubble", "attackBtn" } },
 		};
 
 		/// <summary>References that the scene points at one of its objects: the component's path, its field, then the object's path.</summary>

@@ -167,4 +167,27 @@ public class GuideTests
 			}
 		}
 	}
+	[Fact]
+	public void TheSentrysQuestToDefeatEnemiesPointsAFighterAtTheAttackButtonOnce()
+	{
+		using (var server = JobTests.started())
+		{
+			var profile = new Server.Profile { userId = "g5", name = "Fighter", level = 5 };
+			using (var game = JobTests.toMap(server, profile, guideFlag: ~GuideFlag.attack))
+			{
+				game.Await("npcNode/Sentry", 40);
+				for (int tries = 1; ; tries++)
+				{
+					game.Do("click UI Root/MainScene/npcNode/Sentry");
+					try { game.Await("Wild creatures roam the streets. Drive three of them off!", 10); break; }
+					catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+				}
+				game.Do("click " + ui + "QuestDialogPanel/startNode/acceptBtn");
+
+				// The bubble over the attack button is shown as the flag is kept, so it never shows again.
+				Session.Until(() => (server.questState("g5").guideFlag & GuideFlag.attack) != 0);
+				Assert.True(server.questState("g5").onGoing.ContainsKey(9106));
+			}
+		}
+	}
 }
