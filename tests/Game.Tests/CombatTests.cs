@@ -116,10 +116,8 @@ public class CombatTests
 			const int soldierStatue = 2001003;
 			server.room("k1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = soldierStatue, x = 2, z = 3 });
 			server.reputations["k1"] = 100;
-			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "k1", type = 30100, level = 1 });
-			using (var game = JobTests.toMap(server, new Server.Profile { userId = "k1", name = "Squire", level = 5 }))
+			using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "k1", name = "Squire", level = 5 }))
 			{
-				game.Do("click " + main + "homeBtn");
 				game.Await("UI Root/RoomScene/furnitureNode/" + soldierStatue);
 				game.Do("click UI Root/RoomScene/furnitureNode/" + soldierStatue);
 				game.Await("nameLabel  \"Soldier\"");

@@ -67,10 +67,8 @@ public class GuideTests
 			var profile = new Server.Profile { userId = "g2", name = "Maker", cube = 60 };
 			server.questState("g2").onGoing[2] = string.Empty;
 			server.room("g2", 30100).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 990130101, x = 1, z = 1 });
-			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "g2", type = 30100, level = 1 });
-			using (var game = JobTests.toMap(server, profile))
+			using (var game = JobTests.toMyHome(server, profile))
 			{
-				game.Do("click UI Root/MainScene/homeBtn");
 				game.Await("UI Root/RoomScene/questNode/container/itemPrefab/progressLabel  \"0/2\"");
 				game.Do("click UI Root/RoomScene/questNode/container/itemPrefab");
 				game.Await(ui + "WorkbenchPanel/detailItem/nameLabel  \"Toy Car\"");

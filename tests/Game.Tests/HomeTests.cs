@@ -10,16 +10,6 @@ public class HomeTests
 	const string ui = "UI Root/Camera/";
 	const int chair = 400101;
 
-	static Session toMyHome(Server server, Server.Profile profile)
-	{
-		// The home button stays only for a player with an estate: a villa of mine.
-		server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = profile.userId, type = 30100, level = 1 });
-		Session game = JobTests.toMap(server, profile);
-		game.Do("click UI Root/MainScene/homeBtn");
-		game.Await(room + "leaveBtn");
-		return game;
-	}
-
 	/// <summary>Shows the screens until they show the anchor without the text.</summary>
 	[Fact]
 	public void MyHomeShowsItsFurnitureAndTheLeaveButtonGoesBackToTheMap()
@@ -27,7 +17,7 @@ public class HomeTests
 		using (var server = JobTests.started())
 		{
 			server.room("h1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = chair, x = 2, z = 3 });
-			using (var game = toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
+			using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
 			{
 				string shown = game.Await(room + "furnitureNode/" + chair + "  [button]");
 				Assert.Contains(room + "editBtn", shown);
@@ -45,7 +35,7 @@ public class HomeTests
 		{
 			var profile = new Server.Profile { userId = "h1", name = "Homer" };
 			profile.inventory[chair] = 1;
-			using (var game = toMyHome(server, profile))
+			using (var game = JobTests.toMyHome(server, profile))
 			{
 				game.Do("click " + room + "editBtn");
 				game.Await(room + "storageBtn");
@@ -84,7 +74,7 @@ public class HomeTests
 		{
 			var placed = server.room("h1", 30100).decorations;
 			placed.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = chair, x = 2, z = 3 });
-			using (var game = toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
+			using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
 			{
 				game.Await(room + "furnitureNode/" + chair + "  [button]");
 				game.Do("click " + room + "editBtn");
@@ -111,7 +101,7 @@ public class HomeTests
 	public void APostOnMyMessageBoardIsThereOnTheNextVisitAndIDeleteIt()
 	{
 		using (var server = JobTests.started())
-		using (var game = toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
+		using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "h1", name = "Homer" }))
 		{
 			string board = ui + "MsgBoardPanel/";
 			game.Do("click " + room + "msgBoardBtn");
@@ -148,7 +138,7 @@ public class HomeTests
 		{
 			var profile = new Server.Profile { userId = "h1", name = "Homer" };
 			profile.inventory[100102] = 1;
-			using (var game = toMyHome(server, profile))
+			using (var game = JobTests.toMyHome(server, profile))
 			{
 				game.Do("click " + room + "editBtn");
 				game.Await(room + "storageBtn");

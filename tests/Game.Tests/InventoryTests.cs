@@ -84,12 +84,10 @@ public class InventoryTests
 		{
 			server.room("u1", 30100).decorations.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 3001001, x = 2, z = 3 });
 			server.reputations["u1"] = 100;
-			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 });
-			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Rider" }))
+			using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "u1", name = "Rider" }))
 			{
 				string statue = "UI Root/RoomScene/furnitureNode/3001001";
 				string panel = "UI Root/Camera/MountStatuePanel/";
-				game.Do("click " + main + "homeBtn");
 				game.Await(statue + "  [button]", 30);
 				game.Do("click " + statue);
 				game.Await(panel + "confirmBtn");

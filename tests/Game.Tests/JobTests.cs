@@ -53,6 +53,19 @@ public class JobTests
 		return game;
 	}
 
+	/// <summary>
+	/// A player reaches the map, as toMap does, and goes home through the home button, which stays
+	/// only for a player with an estate: a villa of theirs.
+	/// </summary>
+	internal static Session toMyHome(Server server, Server.Profile profile)
+	{
+		server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = profile.userId, type = 30100, level = 1 });
+		Session game = toMap(server, profile);
+		game.Do("click UI Root/MainScene/homeBtn");
+		game.Await("UI Root/RoomScene/leaveBtn");
+		return game;
+	}
+
 	static void toCreateCharacter(Session game, Server server)
 	{
 		toLoginPanel(game, server);

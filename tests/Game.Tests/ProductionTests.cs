@@ -10,16 +10,6 @@ public class ProductionTests
 	const int carBench = 990130101;
 	const int toyCar = 6;
 
-	static Session toMyHome(Server server, Server.Profile profile)
-	{
-		// The home button stays only for a player with an estate: a villa of mine.
-		server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = profile.userId, type = 30100, level = 1 });
-		Session game = JobTests.toMap(server, profile);
-		game.Do("click UI Root/MainScene/homeBtn");
-		game.Await(room + "leaveBtn");
-		return game;
-	}
-
 	static void place(Server server, string owner, int furnitureId)
 	{
 		server.room(owner, 30100).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = furnitureId, x = 1, z = 1 });
@@ -33,7 +23,7 @@ public class ProductionTests
 			var profile = new Server.Profile { userId = "w1", name = "Wendy", cube = 60, diamond = 10 };
 			place(server, "w1", carBench);
 			server.room("w1", 30100).level = 2;
-			using (var game = toMyHome(server, profile))
+			using (var game = JobTests.toMyHome(server, profile))
 			{
 				string panel = ui + "WorkbenchPanel/";
 				game.Await(room + "furnitureNode/" + carBench);
@@ -83,7 +73,7 @@ public class ProductionTests
 			bench.producingNumber = 1;
 			bench.prodTotalTime = 3600;
 			bench.prodDueTime = System.DateTimeOffset.UtcNow.AddHours(1).ToUnixTimeMilliseconds();
-			using (var game = toMyHome(server, new Server.Profile { userId = "w2", name = "Wendy", diamond = 0 }))
+			using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "w2", name = "Wendy", diamond = 0 }))
 			{
 				game.Await(room + "bubbleNode/WorkbenchBubble");
 				game.Do("click " + room + "furnitureNode/" + carBench);
@@ -102,7 +92,7 @@ public class ProductionTests
 		{
 			place(server, "c1", 990010101);
 			place(server, "c1", 990100101);
-			using (var game = toMyHome(server, new Server.Profile { userId = "c1", name = "Cathy", level = 5 }))
+			using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "c1", name = "Cathy", level = 5 }))
 			{
 				string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
 				game.Await(room + "furnitureNode/990010101");
@@ -125,7 +115,7 @@ public class ProductionTests
 	public void ANewPlayersFirstWorkbenchIsTheWoodCatSummonedAfterTheMoneyCat()
 	{
 		using (var server = JobTests.started())
-		using (var game = toMyHome(server, new Server.Profile { userId = "n1", name = "Newton" }))
+		using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "n1", name = "Newton" }))
 		{
 			string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
 			game.Await(catBtn);
@@ -153,7 +143,7 @@ public class ProductionTests
 			// Ten hours at the level 2 rate for reputation 100: 26 coins an hour.
 			server.moneyCatCollected["m1"] = System.DateTimeOffset.UtcNow.AddHours(-10).ToUnixTimeMilliseconds();
 			var profile = new Server.Profile { userId = "m1", name = "Midas", cube = 150 };
-			using (var game = toMyHome(server, profile))
+			using (var game = JobTests.toMyHome(server, profile))
 			{
 				game.Await(room + "bubbleNode/MoneyBubble");
 				game.Do("click " + room + "furnitureNode/990010102");
