@@ -184,10 +184,13 @@ namespace UnityPlayer
 				parts.Add("[button]");
 			if (parts.Count > 0)
 				text.AppendLine(path + "  " + string.Join(" ", parts));
+			// The second and later children of one name among their siblings are name#2, name#3, ...
+			var seen = new Dictionary<string, int>();
 			for (int i = 0; i < node.childCount; i++)
 			{
 				Transform child = node.GetChild(i);
-				describe(child, path + "/" + child.name, text);
+				seen[child.name] = seen.TryGetValue(child.name, out int same) ? same + 1 : 1;
+				describe(child, path + "/" + child.name + (seen[child.name] > 1 ? "#" + seen[child.name] : ""), text);
 			}
 		}
 
@@ -212,7 +215,14 @@ namespace UnityPlayer
 		{
 			string[] names = path.Split(new[] { '/' }, 2);
 			GameObject root = Host.Roots().FirstOrDefault(r => r.name == names[0] && r.activeSelf);
-			Transform node = root == null ? null : names.Length == 1 ? root.transform : root.transform.Find(names[1]);
+			Transform node = root == null ? null : root.transform;
+			foreach (string part in names.Length == 1 ? new string[0] : names[1].Split('/'))
+			{
+				// name#N is the Nth child of that name among its siblings, as show prints it.
+				int mark = part.LastIndexOf('#'), nth = 1;
+				string name = mark > 0 && int.TryParse(part.Substring(mark + 1), out nth) ? part.Substring(0, mark) : part;
+				node = node == null ? null : Enumerable.Range(0, node.childCount).Select(node.GetChild).Where(c => c.name == name).Skip(nth - 1).FirstOrDefault();
+			}
 			return node == null || !node.gameObject.activeInHierarchy ? null : node.gameObject;
 		}
 

@@ -160,7 +160,7 @@ public class EstateTests
 	{
 		using (var server = JobTests.started())
 		{
-			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1, plateId = 1 };
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 };
 			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
 			server.buildings.Add(villa);
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 2000, cube = 20, diamond = 500 }))
@@ -179,13 +179,13 @@ public class EstateTests
 				Assert.Equal("Sunny Villa", villa.name);
 
 				game.Do("click " + panel + "namePlate");
-				// The first plate, free, for the one it has.
-				game.Await("BuildingPlateChangePanel/container/item");
-				game.Do("click UI Root/Camera/BuildingPlateChangePanel/container/item");
+				// The second plate (100 diamonds), for the first that it has: the second row of one name, as show names it.
+				game.Await("BuildingPlateChangePanel/container/item#2");
+				game.Do("click UI Root/Camera/BuildingPlateChangePanel/container/item#2");
 				game.Await("UseMoneyConfirm/confirmBtn");
 				game.Do("click UI Root/Camera/UseMoneyConfirm/confirmBtn");
 				while (game.Await(panel + "upgradeBtn").Contains("BuildingPlateChangePanel")) { }
-				Assert.Equal(0, villa.plateId);
+				Assert.Equal(1, villa.plateId);
 
 				// Level 2 takes a minute to build: two diamonds finish it at once.
 				game.Do("click " + panel + "upgradeBtn");
@@ -195,7 +195,7 @@ public class EstateTests
 				Assert.Equal(10, server.users["u1"].cube);
 				tapUntil(game, building, panel + "quickBtn");
 				game.Do("click " + panel + "quickBtn");
-				game.Await("moneyNode/diamondLabel  \"498\"");
+				game.Await("moneyNode/diamondLabel  \"398\"");
 				game.Await(building + "/model/Box-10101");
 				Assert.Equal(2, villa.level);
 				Assert.False(villa.constructing);
