@@ -148,6 +148,12 @@ namespace GameServer
 			protoTypes["QueryBuildingCollectionInOneBlockRequest"] = typeof(QueryBuildingCollectionProtoRequest);
 			responseTypes["QueryBuildingCollectionInOneBlockResponse"] = typeof(QueryBuildingCollectionProtoResponse);
 
+			// The communal buildings of the region (1, the map's) stand where the client's Communal table puts them, of their type's size.
+			foreach (Dictionary<string, string> row in readTable("Estate/Communal_1"))
+				buildings.Add(new Building { regionIndex = 1, blockId = int.Parse(row["blockId"]), brickX = int.Parse(row["brickX"]), brickY = int.Parse(row["brickZ"]),
+					type = int.Parse(row["estateType"]), level = 1, name = row["name"],
+					size = int.Parse(readTable("Estate/RealEstateType").First(t => t["typeId"] == row["estateType"])["size"]) });
+
 			// The profile carries the user's auction.
 			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
 				response.auctionKey = auctionOf(request.userId);

@@ -209,9 +209,9 @@ namespace GameServer
 				response.mapUrl = string.Format("http://{0}:{1}/map/v1/minimap", host, mapPort);
 				return response;
 			});
-			// The region's hot estates for the minimap's pins: its buildings, the highest levels first.
+			// The region's hot estates for the minimap's pins: its players' buildings (not the communal ones), the highest levels first.
 			on<QueryTopBuildingCollectionProtoRequest, QueryTopBuildingCollectionProtoResponse>((request, response) => {
-				response.buildingList.AddRange(buildings.Where(b => b.regionIndex == request.regionIndex).OrderByDescending(b => b.level).Select(buildingProto));
+				response.buildingList.AddRange(buildings.Where(b => b.regionIndex == request.regionIndex && b.owner.Length > 0).OrderByDescending(b => b.level).Select(buildingProto));
 				return response;
 			});
 

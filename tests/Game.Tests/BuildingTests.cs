@@ -176,7 +176,7 @@ public class BuildingTests
 				game.Await(scene + "leaveBtn");
 				game.Do("click " + scene + "leaveBtn");
 				game.Await("buildingNode/MapBuilding(Clone)/model/Box-10102", 40);
-				Assert.Equal(10102, server.buildings.Single().boxes.Single().modelId);
+				Assert.Equal(10102, server.buildingAt(block, 2, 2).boxes.Single().modelId);
 				game.Await("diamondLabel  \"20\"");
 			}
 			using (var game = JobTests.toMap(server, profile))

@@ -213,9 +213,9 @@ public class MapTests
 				game.Await("MapPinDetail_Communal/basic/nameLabel  \"City Hospital\"");
 				game.Do("click UI Root/Camera/MapPinDetail_Communal/basic/transmitBtn");
 				Assert.True(SpinWait.SpinUntil(() => server.positions["u1"].dueTime > 0, 20000));
-				Assert.Equal(139.767, server.positions["u1"].lo, 3);
+				Assert.Equal(121.534, server.positions["u1"].lo, 3);
 				Assert.Equal(0, profile.inventory[Server.wingProp]);
-				Assert.DoesNotContain("MiniMapPanel", game.Await(blocks + "MapBlock4-" + Server.blockAt(139.767, 35.681) + "/", 40));
+				Assert.DoesNotContain("MiniMapPanel", game.Await(blocks + "MapBlock4-" + Server.blockAt(121.534, 25.064) + "/buildingNode/MapBuilding(Clone)", 40));
 			}
 		}
 	}
