@@ -52,8 +52,10 @@ namespace GameServer
 		{
 			string key = string.Format("{0}-{1}-10-10", regionIndex, blockId);
 			Auction auction;
+			// A block whose row and column are both odd puts up a big field (3x3, the guild hall's size).
 			if (!auctions.TryGetValue(key, out auction) && !buildings.Any(b => b.blockId == blockId && b.brickX == 10 && b.brickY == 10))
 				auctions[key] = auction = new Auction { key = key, regionIndex = regionIndex, blockId = blockId, brickX = 10, brickY = 10,
+					size = blockId / blocksPerRow % 2 == 1 && blockId % blocksPerRow % 2 == 1 ? 33 : 22,
 					startTime = nowMs() - 1000, dueTime = nowMs() + auctionLength };
 			return auction;
 		}

@@ -242,6 +242,36 @@ public class GuildTests
 	}
 
 	[Fact]
+	public void TheCaptainBuildsTheGuildHallOnTheBigFieldHeWon()
+	{
+		using (var server = JobTests.started())
+		{
+			seedGuild(server, "c1", "Knights", 0);
+			// The field of the block west of the player's is a big one (its row and column are odd), and the captain won it.
+			Server.Auction field = server.auctionIn(1, 414138149);
+			Assert.Equal(33, field.size);
+			field.bids["c1"] = field.curPrice = 150;
+			field.curUserId = "c1";
+			field.dueTime = 1000;
+			server.userAuction["c1"] = field.key;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "c1", name = "Captain", level = 12, money = 5000 }))
+			{
+				const string panel = "UI Root/MainScene/closeUiCamera/BuildingCreatePanel/";
+				const string block = "UI Root/MainScene/mapNode/MapBlock3-414138149/";
+				game.Await(block + "auctionFieldNode/AuctionField", 40);
+				game.Do("click " + block + "auctionFieldNode/AuctionField");
+				game.Await(panel + "categoryContainer/BuildingCreateCategory");
+				game.Do("click " + panel + "categoryContainer/BuildingCreateCategory");
+				game.Await(panel + "categoryLabel  \"Guild Hall\"");
+				game.Do("click " + panel + "buildBtn");
+				game.Await(block + "buildingNode/MapBuilding(Clone)");
+				Server.Building hall = server.buildingAt(414138149, 10, 10);
+				Assert.Equal(new[] { 3900100, 33 }, new[] { hall.type, hall.size });
+			}
+		}
+	}
+
+	[Fact]
 	public void TheCaptainFinishesTheGuildHallOnTheMapAndEntersIt()
 	{
 		using (var server = JobTests.started())
