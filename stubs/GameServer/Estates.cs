@@ -52,8 +52,10 @@ namespace GameServer
 		{
 			string key = string.Format("{0}-{1}-10-10", regionIndex, blockId);
 			Auction auction;
+			// A block whose row and column are both odd puts up a big field (3x3, the guild hall's size).
 			if (!auctions.TryGetValue(key, out auction) && !buildings.Any(b => b.blockId == blockId && b.brickX == 10 && b.brickY == 10))
 				auctions[key] = auction = new Auction { key = key, regionIndex = regionIndex, blockId = blockId, brickX = 10, brickY = 10,
+					size = blockId / blocksPerRow % 2 == 1 && blockId % blocksPerRow % 2 == 1 ? 33 : 22,
 					startTime = nowMs() - 1000, dueTime = nowMs() + auctionLength };
 			return auction;
 		}
@@ -147,6 +149,12 @@ namespace GameServer
 			responseTypes["QueryOneAuctionProtoResponse"] = typeof(QueryOneAuctionProtoResponse);
 			protoTypes["QueryBuildingCollectionInOneBlockRequest"] = typeof(QueryBuildingCollectionProtoRequest);
 			responseTypes["QueryBuildingCollectionInOneBlockResponse"] = typeof(QueryBuildingCollectionProtoResponse);
+
+			// The communal buildings of the region (1, the map's) stand where the client's Communal table puts them, of their type's size.
+			foreach (Dictionary<string, string> row in readTable("Estate/Communal_1"))
+				buildings.Add(new Building { regionIndex = 1, blockId = int.Parse(row["blockId"]), brickX = int.Parse(row["brickX"]), brickY = int.Parse(row["brickZ"]),
+					type = int.Parse(row["estateType"]), level = 1, name = row["name"],
+					size = int.Parse(readTable("Estate/RealEstateType").First(t => t["typeId"] == row["estateType"])["size"]) });
 
 			// The profile carries the user's auction.
 			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
