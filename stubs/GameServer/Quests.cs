@@ -39,7 +39,7 @@ namespace GameServer
 			return state;
 		}
 
-		/// <summary>Adds a prop to a profile: the money kinds of the Prop table go to the profile's counts, the rest to the inventory.</summary>
+		/// <summary>Adds a prop to a profile: the money kinds of the Prop table go to the profile's counts (experience levels up as in combat), the rest to the inventory.</summary>
 		static void give(Profile user, int propId, int count = 1)
 		{
 			switch (propId)
@@ -47,7 +47,7 @@ namespace GameServer
 				case 1: user.money += count; break;
 				case 2: user.cube += count; break;
 				case 3: user.diamond += count; break;
-				case 4: user.exp += count; break;
+				case 4: gainExp(user, count); break;
 				case 5: user.heart += count; break;
 				default:
 					int had;

@@ -138,11 +138,11 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void AQuestToFindSomebodyTakenAtTheMayorIsCompletedAtTheBaker()
+	public void AQuestToFindSomebodyTakenAtTheMayorIsCompletedAtTheBakerAndItsExperienceLevelsUp()
 	{
 		using (var server = JobTests.started())
 		{
-			var profile = new Server.Profile { userId = "q6", name = "Walker", money = 1000 };
+			var profile = new Server.Profile { userId = "q6", name = "Walker", money = 1000, exp = 60 };
 			using (var game = JobTests.toMap(server, profile))
 			{
 				game.Await("npcNode/Mayor");
@@ -154,6 +154,8 @@ public class QuestTests
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
 				Session.Until(() => server.questState("q6").completed.Contains(1));
 				game.Await("coinLabel  \"1100\"");
+				// 60 + 50 passes the 100 of level 1.
+				game.Await("avatar/levelLabel  \"2\"");
 			}
 		}
 	}
