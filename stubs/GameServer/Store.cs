@@ -21,6 +21,7 @@ namespace GameServer
 		public readonly List<Commodity> commodities = new List<Commodity> {
 			new Commodity { id = 1, price = 20, propId = 10002, propCount = 5 },
 			new Commodity { id = 2, price = 50, propId = 6, propCount = 1 },
+			new Commodity { id = 3, price = 10, propId = wingProp, propCount = 1 },
 		};
 
 		/// <summary>The diamond store's products (the client's Iap table ids) and the diamonds each gives.</summary>
