@@ -35,6 +35,23 @@ public class SocialTests
 		}
 	}
 
+	[Fact]
+	public void TheChatClosesAndWhileItIsOpenTheFriendButtonClosesItForTheFriendPanel()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Talker" }))
+		{
+			game.Do("click UI Root/MainScene/chatBtn");
+			game.Await(chat + "closeBtn");
+			game.Do("click " + chat + "closeBtn");
+			game.AwaitGone("ChatPanel", "UI Root/MainScene/chatBtn");
+			game.Do("click UI Root/MainScene/chatBtn");
+			game.Await(chat + "closeBtn");
+			game.Do("click UI Root/MainScene/friendBtn");
+			game.AwaitGone("ChatPanel", friends + "btnFindFriend");
+		}
+	}
+
 	const string friends = "UI Root/Camera/FriendPanel/";
 	const string mail = "UI Root/MainScene/harvestNode/container/HarvestItem";
 
