@@ -31,8 +31,8 @@ namespace UnityPlayer
 			Host.sceneOnlyTypes.UnionWith(new[] { typeof(LoginSceneController), typeof(RegSceneController), typeof(CreateCharacterSceneController),
 				typeof(MainSceneController), typeof(RoomSceneController), typeof(TowerSceneController), typeof(ComicsSceneController),
 				typeof(BuildingCustomizeController), typeof(MainSceneCamera), typeof(Pet) });
-			// A character's name board and pet are made by its own code, never by a scene or view.
-			Host.keptNullFields.UnionWith(new[] { typeof(global::Player).GetField("nameBoard"), typeof(global::Player).GetField("pet"), typeof(MainSceneSkillBtn).GetField("skillRange") });
+			// A character's name board and pet are made by its own code, never by a scene or view; so is a room quest row's workbench.
+			Host.keptNullFields.UnionWith(new[] { typeof(global::Player).GetField("nameBoard"), typeof(global::Player).GetField("pet"), typeof(MainSceneSkillBtn).GetField("skillRange"), typeof(RoomQuestItem).GetField("workbench") });
 			// The device's position, "latitude,longitude", as a setting; without it the device has no fix.
 			string location = Environment.GetEnvironmentVariable("UNITY_LOCATION");
 			if (!string.IsNullOrEmpty(location))
@@ -297,6 +297,7 @@ namespace UnityPlayer
 					child(root, "stageItemModelNode/model" + i);
 				}
 			} },
+			{ SceneName.room, root => child(root, "questNode/itemPrefab").SetActive(false) }, // the quest row template stays hidden as in the scene (madeAtStart makes it again after the hidden parts are hidden)
 			{ SceneName.buildingCustomize, root => {
 				// The building in the middle of the scene, the exterior shop's tab and goods lists, the edit board's buttons.
 				var controller = root.GetComponent<BuildingCustomizeController>();
