@@ -92,6 +92,7 @@ public class ProductionTests
 		{
 			place(server, "c1", 990010101);
 			place(server, "c1", 990100101);
+			place(server, "c1", carBench);
 			using (var game = JobTests.toMyHome(server, new Server.Profile { userId = "c1", name = "Cathy", level = 5 }))
 			{
 				string catBtn = ui + "RoomSceneUIPatch_Home/catBtn";
