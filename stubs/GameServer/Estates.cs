@@ -314,6 +314,8 @@ namespace GameServer
 					{
 						user.diamond -= price;
 						building.level++;
+						// Its room (a villa's home) is of the building's level.
+						room(user.userId, building.type).level = building.level;
 						building.constructing = false;
 						// A new villa is built of the free outside boxes (its door) on the ground.
 						if (building.type == 30100 && building.boxes.Count == 0)

@@ -204,6 +204,39 @@ public class EstateTests
 	}
 
 	[Fact]
+	public void AFinishedVillaUpgradeRaisesItsRoomSoTheMoneyCatIsUpgraded()
+	{
+		using (var server = JobTests.started())
+		{
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 };
+			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
+			server.buildings.Add(villa);
+			server.room("u1", 30100).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 990010101, x = 1, z = 1 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 1000, cube = 10, diamond = 10 }))
+			{
+				const string building = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				const string panel = "UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/";
+				game.Await(building + "/model/Box-10101");
+				game.Do("click " + building);
+				game.Await(panel + "upgradeBtn");
+				game.Do("click " + panel + "upgradeBtn");
+				game.Await(building + "/model/30003(Clone)");
+				tapUntil(game, building, panel + "quickBtn");
+				game.Do("click " + panel + "quickBtn");
+				game.Await(building + "/model/Box-10101");
+				Assert.Equal(2, server.room("u1", 30100).level);
+
+				game.Do("click UI Root/MainScene/homeBtn");
+				game.Await("UI Root/RoomScene/furnitureNode/990010101");
+				game.Do("click UI Root/RoomScene/furnitureNode/990010101");
+				game.Await("MoneyCatPanel/upgradeBtn/upgradePriceLabel  \"0\"");
+				game.Do("click UI Root/Camera/MoneyCatPanel/upgradeBtn");
+				game.Await("UI Root/RoomScene/furnitureNode/990010102");
+			}
+		}
+	}
+
+	[Fact]
 	public void MyEstatesListMyVillaAndBuyOneMoreSlot()
 	{
 		using (var server = JobTests.started())
