@@ -17,6 +17,10 @@ namespace GameServer
 		public readonly List<string> worldChat = new List<string>();
 		/// <summary>Who created their character with whose invite code (a user's code is their user id): invitee, then inviter.</summary>
 		public readonly Dictionary<string, string> invitedBy = new Dictionary<string, string>();
+		/// <summary>The invitees whose reward their inviter took.</summary>
+		public readonly HashSet<string> inviteRewarded = new HashSet<string>();
+		/// <summary>The level an invitee reaches for the reward, and the reward's diamonds: no client table gives them.</summary>
+		public const int inviteeLevel = 2, inviteRewardDiamonds = 20;
 		int lastMailId;
 
 		HashSet<string> friendsOf(string userId)
@@ -220,8 +224,7 @@ namespace GameServer
 			});
 
 			// Invites: a user's code is their user id; a new character created with it counts for them.
-			// Whether an invitee's level is enough, and the diamonds of the reward, no client table
-			// says: the level condition is left unmet, so no reward is offered.
+			// Its reward is taken once the invitee is of inviteeLevel and has bound a phone.
 			Handler create = handlers[typeof(CreateUserProfileRequest)];
 			handlers[typeof(CreateUserProfileRequest)] = (request, response) => {
 				var asked = (CreateUserProfileRequest)request;
@@ -240,7 +243,25 @@ namespace GameServer
 				response.invitationCode = request.userId;
 				foreach (string invitee in invitedBy.Where(i => i.Value == request.userId).Select(i => i.Key))
 					response.invitee.Add(new QueryUserInvitationProtoResponse.InviteeInfoProto { userId = invitee,
-						bindPhone = accounts.Values.Any(a => a.userId == invitee) });
+						enoughLevel = users[invitee].level >= inviteeLevel, bindPhone = accounts.Values.Any(a => a.userId == invitee),
+						rewarded = inviteRewarded.Contains(invitee) });
+				return response;
+			});
+			on<RewardInvitationProtoRequest, RewardInvitationProtoResponse>((request, response) => {
+				Profile user = users[request.userId];
+				// The invitee is one of the user's list (the invite panel offers no other).
+				if (users[request.invitee].level < inviteeLevel)
+					response.code = RewardInvitationProtoResponse.ResponseCode.NOT_ENOUGH_USER_LEVEL;
+				else if (!accounts.Values.Any(a => a.userId == request.invitee))
+					response.code = RewardInvitationProtoResponse.ResponseCode.NOT_BIND_PHONE_TO_UPGRADE;
+				else if (!inviteRewarded.Add(request.invitee))
+					response.code = RewardInvitationProtoResponse.ResponseCode.ALREADY_REWARD_ERROR;
+				else
+				{
+					user.diamond += inviteRewardDiamonds;
+					response.rewardDiamond = inviteRewardDiamonds;
+				}
+				response.userDiamond = user.diamond;
 				return response;
 			});
 

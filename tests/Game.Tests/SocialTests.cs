@@ -276,4 +276,28 @@ public class SocialTests
 			}
 		}
 	}
+
+	[Fact]
+	public void AnInviteesRewardIsTakenOnceTheyAreOfTheLevelAndHaveBoundAPhone()
+	{
+		using (var server = JobTests.started())
+		{
+			var alice = new Server.Profile { userId = "ua", name = "Alice", diamond = 10 };
+			server.users["un"] = new Server.Profile { userId = "un", name = "Newbie", level = Server.inviteeLevel };
+			server.invitedBy["un"] = "ua";
+			server.accounts["0900000099"] = new Server.Account { account = "0900000099", userId = "un" };
+			using (var game = JobTests.toMap(server, alice))
+			{
+				const string item = "UI Root/Camera/InvitePanel/container/item/";
+				game.Do("click UI Root/MainScene/avatarNode");
+				game.Await("SettingPanel/inviteBtn");
+				game.Do("click UI Root/Camera/SettingPanel/inviteBtn");
+				game.Await(item + "nickNameLabel  \"Newbie\"");
+				game.Do("click " + item + "rewardBtn");
+				game.Await("RewardResultPanel/okBtn");
+				game.Await("diamondLabel  \"" + (10 + Server.inviteRewardDiamonds) + "\"");
+				Assert.Contains("un", server.inviteRewarded);
+			}
+		}
+	}
 }
