@@ -39,6 +39,8 @@ namespace GameServer
 		const int guildRegisterNpc = 200;
 		/// <summary>The keepers standing in every guild hall: hall keeper, merchant, trader, rewarder, energy collector, informer.</summary>
 		static readonly int[] guildKeepers = { 990300001, 990310001, 990320001, 990330001, 990340001, 990350001 };
+		/// <summary>The statues of the world's first three players (RankStatue: world1st to world3rd), standing in every guild hall.</summary>
+		static readonly int[] worldRankStatues = { 8900001, 8900002, 8900003 };
 
 		static List<Dictionary<string, string>> guildTable;
 
@@ -352,13 +354,15 @@ namespace GameServer
 				return response;
 			});
 
-			// The guild hall's room: its keepers stand along the back wall.
+			// The guild hall's room: its keepers stand along the back wall, the world's rank statues before them.
 			around<QueryUserRoomProtoRequest, QueryUserRoomProtoResponse>((request, response) => {
 				if (request.buildingType != guildHallType)
 					return response;
 				var room = new UserRoomInteriorProto { level = 1, floor = 200101, wall = 100101 };
 				for (int i = 0; i < guildKeepers.Length; i++)
 					room.functionalItems.Add(new UserRoomInteriorProto.InteriorPartProto { id = guildKeepers[i], x = i + 1, z = 1 });
+				for (int i = 0; i < worldRankStatues.Length; i++)
+					room.functionalItems.Add(new UserRoomInteriorProto.InteriorPartProto { id = worldRankStatues[i], x = 2 * i + 1, z = 4 });
 				response.userRoomInterior = room;
 				return response;
 			});

@@ -272,7 +272,7 @@ public class GuildTests
 	}
 
 	[Fact]
-	public void TheCaptainFinishesTheGuildHallOnTheMapAndEntersIt()
+	public void TheCaptainFinishesTheGuildHallOnTheMapAndEntersItWhereTheWorldsFirstStandsOnHisStatue()
 	{
 		using (var server = JobTests.started())
 		{
@@ -293,6 +293,8 @@ public class GuildTests
 				}
 				Assert.Equal(1, guild.level);
 				Assert.Equal(new[] { 414138150, 10, 10 }, new[] { guild.blockId, guild.brickX, guild.brickZ });
+				// The only player of the world is its first.
+				game.Await("UI Root/RoomScene/furnitureNode/8900001/Captain", 30);
 			}
 		}
 	}
