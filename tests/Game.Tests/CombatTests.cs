@@ -145,7 +145,7 @@ public class CombatTests
 			{
 				game.Await("Nameboard-Slime");
 				game.Do("click " + main + "skillBtn");
-				game.Await("Nameboard-Slime/normalHudText/HUDText entry  \"");
+				Assert.Matches("Nameboard-Slime(#[0-9]+)?/normalHudText/HUDText entry", game.Await("/normalHudText/HUDText entry  \""));
 			}
 		}
 	}

@@ -70,7 +70,7 @@ public class EstateTests
 			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 5, brickY = 5, owner = "u1", name = "Two", type = 30100, level = 1 });
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 1000, diamond = 50 }))
 			{
-				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/BuildingPlate(Clone)/nameMesh  \"Two\"");
+				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)#2/BuildingPlate(Clone)/nameMesh  \"Two\"");
 				game.Do("click " + middleField(game));
 				game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
 				game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");

@@ -69,7 +69,7 @@ public class GuildTests
 				game.Do("click " + firstRow);
 				game.Await("GuildApplyItem/rejectBtn");
 				game.Do("click " + firstRow + "/rejectBtn");
-				for (int shows = 0; game.Await("GuildApplyItem/nickNameLabel").Contains("\"Refused\""); shows++)
+				for (int shows = 0; game.Await("GuildApplyItem/nickNameLabel").Contains("nickNameLabel  \"Refused\""); shows++)
 					Assert.True(shows < 50, "the rejected application stayed in the list");
 				Assert.Equal(new[] { "a1" }, guild.applicants);
 				game.Do("click " + firstRow);
@@ -129,7 +129,7 @@ public class GuildTests
 				Assert.Equal(0, guild.energy);
 
 				game.Do("click " + room + "furnitureNode/990350001");
-				shown = game.Await("GuildItem(Clone)/nameLabel  \"Rivals\"");
+				shown = game.Await("GuildItem(Clone)#2/nameLabel  \"Rivals\"");
 				Assert.Contains("GuildRankPanel/myGuildItem/nameLabel  \"Knights\"", shown);
 
 				// The merchant and the trader open the store's shops.
@@ -212,8 +212,7 @@ public class GuildTests
 
 			// Before its hall is built, the guild button asks the captain again to build it.
 			game.Do("click " + main + "guildBtn");
-			for (int shows = 0; game.Await(buildHall).Split(buildHall).Length < 3; shows++)
-				Assert.True(shows < 50, "the guild button opened no second build-hall panel");
+			game.Await("GuildBuildHallPanel#2/guildNameLabel  \"Knights\"");
 		}
 	}
 
