@@ -95,7 +95,7 @@ namespace GameServer
 				Room found = room(request.userId, request.buildingType);
 				var part = new UserRoomInteriorProto.InteriorPartProto { id = request.id, x = request.x, z = request.z, r = request.r };
 				(Furniture.getClassify(request.id) > (int)Furniture.kClassify.functional ? found.functionalItems : found.decorations).Add(part);
-				response.luxury = response.reputation = found.luxury();
+				response.luxury = response.reputation = reputations[request.userId] = found.luxury();
 				response.userProp.AddRange(user.props());
 				return response;
 			});
@@ -108,7 +108,7 @@ namespace GameServer
 					found.decorations.Remove(part);
 					give(user, request.id);
 				}
-				response.luxury = response.reputation = found.luxury();
+				response.luxury = response.reputation = reputations[request.userId] = found.luxury();
 				return response;
 			});
 			on<UpdateUserRoomProtoRequest, UpdateUserRoomProtoResponse>((request, response) => {
@@ -135,7 +135,7 @@ namespace GameServer
 					give(user, found.wall);
 					found.wall = request.id;
 				}
-				response.luxury = response.reputation = found.luxury();
+				response.luxury = response.reputation = reputations[request.userId] = found.luxury();
 				response.userProp.AddRange(user.props());
 				return response;
 			});
@@ -149,7 +149,7 @@ namespace GameServer
 					give(user, found.floor);
 					found.floor = request.id;
 				}
-				response.luxury = response.reputation = found.luxury();
+				response.luxury = response.reputation = reputations[request.userId] = found.luxury();
 				response.userProp.AddRange(user.props());
 				return response;
 			});

@@ -33,7 +33,7 @@ namespace GameServer
 		}
 
 		public readonly Dictionary<string, Profile> users = new Dictionary<string, Profile>();
-		/// <summary>Reputation set for a user (attack power and mounts depend on it); the profile answer carries it.</summary>
+		/// <summary>Reputation of a user (attack power and mounts depend on it), as a change of their room last reported it; the profile answer carries it.</summary>
 		public readonly Dictionary<string, int> reputations = new Dictionary<string, int>();
 		static readonly string[] namePieces = { "Swift", "Lucky", "Brave", "Quiet", "Sunny", "Fox", "Cat", "Owl", "Bear", "Wolf" };
 

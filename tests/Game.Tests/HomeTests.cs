@@ -47,6 +47,8 @@ public class HomeTests
 				game.Await(room + "reputationLabel  \"25\"");
 				Assert.Equal(chair, server.room("h1", 30100).decorations.Single().id);
 				Assert.Equal(0, profile.inventory[chair]);
+				// The next sign-in's profile carries the reputation that the room gave.
+				Assert.Equal(25, server.reputations["h1"]);
 
 				game.Do("click " + room + "leaveBtn");
 				game.Await("UI Root/MainScene/homeBtn");
