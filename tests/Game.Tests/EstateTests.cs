@@ -156,13 +156,14 @@ public class EstateTests
 	}
 
 	[Fact]
-	public void MyVillaIsRenamedGivenAPlateUpgradedAndQuicklyFinished()
+	public void MyVillaIsRenamedGivenAPlateUpgradedAndQuicklyFinishedWhichRaisesItsRoomForTheMoneyCat()
 	{
 		using (var server = JobTests.started())
 		{
 			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 };
 			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
 			server.buildings.Add(villa);
+			server.room("u1", 30100).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 990010101, x = 1, z = 1 });
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 2000, cube = 20, diamond = 500 }))
 			{
 				const string building = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
@@ -199,33 +200,8 @@ public class EstateTests
 				game.Await(building + "/model/Box-10101");
 				Assert.Equal(2, villa.level);
 				Assert.False(villa.constructing);
-			}
-		}
-	}
 
-	[Fact]
-	public void AFinishedVillaUpgradeRaisesItsRoomSoTheMoneyCatIsUpgraded()
-	{
-		using (var server = JobTests.started())
-		{
-			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 };
-			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
-			server.buildings.Add(villa);
-			server.room("u1", 30100).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = 990010101, x = 1, z = 1 });
-			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 1000, cube = 10, diamond = 10 }))
-			{
-				const string building = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
-				const string panel = "UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/";
-				game.Await(building + "/model/Box-10101");
-				game.Do("click " + building);
-				game.Await(panel + "upgradeBtn");
-				game.Do("click " + panel + "upgradeBtn");
-				game.Await(building + "/model/30003(Clone)");
-				tapUntil(game, building, panel + "quickBtn");
-				game.Do("click " + panel + "quickBtn");
-				game.Await(building + "/model/Box-10101");
-				Assert.Equal(2, server.room("u1", 30100).level);
-
+				// Its room is of level 2 now, which the money cat's upgrade asks for.
 				game.Do("click UI Root/MainScene/homeBtn");
 				game.Await("UI Root/RoomScene/furnitureNode/990010101");
 				game.Do("click UI Root/RoomScene/furnitureNode/990010101");
