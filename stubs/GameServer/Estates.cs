@@ -151,10 +151,11 @@ namespace GameServer
 			responseTypes["QueryBuildingCollectionInOneBlockResponse"] = typeof(QueryBuildingCollectionProtoResponse);
 
 			// The communal buildings of the region (1, the map's) stand where the client's Communal table puts them, of their type's size.
+			List<Dictionary<string, string>> estateTypes = readTable("Estate/RealEstateType");
 			foreach (Dictionary<string, string> row in readTable("Estate/Communal_1"))
 				buildings.Add(new Building { regionIndex = 1, blockId = int.Parse(row["blockId"]), brickX = int.Parse(row["brickX"]), brickY = int.Parse(row["brickZ"]),
 					type = int.Parse(row["estateType"]), level = 1, name = row["name"],
-					size = int.Parse(readTable("Estate/RealEstateType").First(t => t["typeId"] == row["estateType"])["size"]) });
+					size = int.Parse(estateTypes.First(t => t["typeId"] == row["estateType"])["size"]) });
 
 			// The profile carries the user's auction.
 			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {

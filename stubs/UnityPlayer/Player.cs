@@ -230,7 +230,7 @@ namespace UnityPlayer
 		/// <summary>The parts of a scene that start hidden and that its controller shows when their time comes.</summary>
 		static readonly Dictionary<string, string[]> hiddenAtStart = new Dictionary<string, string[]> {
 			{ SceneName.login, new[] { "loginPanel", "noticeBoard", "declareBoard", "progressNode" } },
-			{ SceneName.room, new[] { "floorGridNode" } },
+			{ SceneName.room, new[] { "floorGridNode", "questNode/itemPrefab" } },
 			{ SceneName.main, new[] { "transmitBtn/waitingMark", "reviveNode/quickReviveNode", "closeUiCamera", "attackGuideBubble" } },
 			{ SceneName.buildingCustomize, new[] { "operationBoard" } },
 			{ SceneName.towerScene, new[] { "completeDialog" } },
@@ -307,7 +307,6 @@ namespace UnityPlayer
 					child(root, "stageItemModelNode/model" + i);
 				}
 			} },
-			{ SceneName.room, root => child(root, "questNode/itemPrefab").SetActive(false) }, // the quest row template stays hidden as in the scene (madeAtStart makes it again after the hidden parts are hidden)
 			{ SceneName.buildingCustomize, root => {
 				// The building in the middle of the scene, the exterior shop's tab and goods lists, the edit board's buttons.
 				var controller = root.GetComponent<BuildingCustomizeController>();
@@ -379,14 +378,15 @@ namespace UnityPlayer
 			{
 				GameObject root = Host.Spawn(scene, controller);
 				root.transform.parent = uiRoot.transform;
-				string[] hidden;
-				if (hiddenAtStart.TryGetValue(scene, out hidden))
-					foreach (string name in hidden)
-						child(root, name).SetActive(false);
 				string[] made;
 				if (madeAtStart.TryGetValue(scene, out made))
 					for (int i = 0; i < made.Length; i += 2)
 						remake(root, made[i], made[i + 1].Split(',').Select(name => typeof(AppDelegate).Assembly.GetType(name)).ToArray());
+				// Hidden once made, so that a part that the scene both makes and hides (the room's quest row template) stays hidden.
+				string[] hidden;
+				if (hiddenAtStart.TryGetValue(scene, out hidden))
+					foreach (string name in hidden)
+						child(root, name).SetActive(false);
 				string[] placed, linked;
 				if (placedAtStart.TryGetValue(scene, out placed))
 					for (int i = 0; i < placed.Length; i += 2)
