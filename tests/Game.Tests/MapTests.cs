@@ -198,6 +198,8 @@ public class MapTests
 				owner = "u1", name = "Rose Villa", type = 30100, level = 1 });
 			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = Server.blockAt(121.8, 25.3), brickX = 5, brickY = 5,
 				owner = "u2", name = "Tulip Villa", type = 30100, level = 1 });
+			server.guilds["g1"] = new Server.Guild { id = "g1", name = "Knights", captain = "u1", level = 1, members = { "u1" } };
+			server.occupyOf(Server.blockAt(121.534, 25.064), 10, 10)["g1"] = 40;
 			using (var game = JobTests.toMap(server, profile))
 			{
 				mapShown(game);
@@ -210,7 +212,7 @@ public class MapTests
 				game.Do("click " + panel + "toggleNode/communalToggleNode/hospitalToggle");
 				game.Await(panel + "scroller/mapItem/City Hospital");
 				game.Do("click " + panel + "scroller/mapItem/City Hospital");
-				game.Await("MapPinDetail_Communal/basic/nameLabel  \"City Hospital\"");
+				Assert.Contains("MapPinDetail_Communal/basic/nameLabel  \"City Hospital\"", game.Await("MapPinDetail_Communal/occupy/ongoing/progressLabel  \"40/100\""));
 				game.Do("click UI Root/Camera/MapPinDetail_Communal/basic/transmitBtn");
 				Assert.True(SpinWait.SpinUntil(() => server.positions["u1"].dueTime > 0, 20000));
 				Assert.Equal(121.534, server.positions["u1"].lo, 3);
