@@ -187,6 +187,9 @@ public class EstateTests
 				game.Do("click UI Root/Camera/UseMoneyConfirm/confirmBtn");
 				while (game.Await(panel + "upgradeBtn").Contains("BuildingPlateChangePanel")) { }
 				Assert.Equal(1, villa.plateId);
+				// Reopened, the bought plate is in use and priced no more.
+				game.Do("click " + panel + "namePlate");
+				Assert.DoesNotContain("item#2/priceNode", game.Await("BuildingPlateChangePanel/container/item#2/inUseNode/inUseLabel  \"In use\""));
 
 				// Level 2 takes a minute to build: two diamonds finish it at once.
 				game.Do("click " + panel + "upgradeBtn");
