@@ -20,13 +20,14 @@ public class BuildingTests
 		return building;
 	}
 
-	/// <summary>Taps the building on the map (once the map shows it); then taps what that opens, found by the end of its path, once it shows what is named.</summary>
-	static void tapBuilding(Session game, string opens, string showing = null)
+	/// <summary>Taps the building on the map (once the map shows it); then taps what that opens, found by the end of its path, once it shows what is named; returns what it showed then.</summary>
+	static string tapBuilding(Session game, string opens, string showing = null)
 	{
 		string shown = game.Await("/buildingNode/MapBuilding(Clone)", 40);
 		game.Do("click " + Regex.Match(shown, "UI Root/MainScene/\\S+/buildingNode/MapBuilding\\(Clone\\)").Value);
 		shown = game.Await(showing ?? opens);
 		game.Do("click " + Regex.Match(shown, "UI Root/\\S+" + Regex.Escape(opens)).Value);
+		return shown;
 	}
 
 	/// <summary>A visitor enters another player's building from its detail panel, into the room scene.</summary>
@@ -48,7 +49,7 @@ public class BuildingTests
 			Server.Shop shop = server.shop(block, 2, 2);
 			using (var mine = JobTests.toMap(server, owner))
 			{
-				tapBuilding(mine, "BuildingUpgradePanel/enterBtn");
+				Assert.DoesNotContain("customizeBtn", tapBuilding(mine, "BuildingUpgradePanel/enterBtn"));
 				mine.Await(ui + "ShopKeeperBubble/bubbleSp");
 				mine.Do("click " + ui + "ShopKeeperBubble/bubbleSp");
 				// The first slot is empty: I stock two of what my workbench makes.
