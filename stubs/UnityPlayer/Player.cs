@@ -99,8 +99,12 @@ namespace UnityPlayer
 				case "press":
 					if ((target = find(argument)) != null)
 					{
+						// A character of the map with no collider and no tap of its own (an enemy, a boss) lets the tap
+						// through to the ground at its feet, which takes it at that spot.
+						if (target.GetComponent<global::Player>() != null && target.GetComponent<Collider>() == null && !clickable(target))
+							Host.SetMouse(screenSpot(target), true);
 						// A tap lands on a collider, which every button of a screen has (a blank stand-in has none).
-						if (target.GetComponent<Collider>() == null)
+						else if (target.GetComponent<Collider>() == null)
 							target.AddComponent<BoxCollider>();
 						if (!(words[0] == "click" ? UICamera.Click(target) : UICamera.Press(target)))
 							output.WriteLine(argument + " takes no taps now");
@@ -115,8 +119,7 @@ namespace UnityPlayer
 					if (parts.Length < 3 || (target = find(string.Join(" ", parts, 0, parts.Length - 2))) == null)
 						break;
 					Vector2 move = new Vector2(float.Parse(parts[parts.Length - 2], System.Globalization.CultureInfo.InvariantCulture), float.Parse(parts[parts.Length - 1], System.Globalization.CultureInfo.InvariantCulture));
-					Vector3 at = Camera.main == null ? Vector3.zero : Camera.main.WorldToViewportPoint(target.transform.position);
-					at = new Vector3(at.x * Screen.width, at.y * Screen.height, 0);
+					Vector3 at = screenSpot(target);
 					Host.SetMouse(at, true);
 					if (target.GetComponent<Collider>() == null)
 						target.AddComponent<BoxCollider>();
@@ -192,6 +195,13 @@ namespace UnityPlayer
 				seen[child.name] = seen.TryGetValue(child.name, out int same) ? same + 1 : 1;
 				describe(child, path + "/" + child.name + (seen[child.name] > 1 ? "#" + seen[child.name] : ""), text);
 			}
+		}
+
+		/// <summary>Where on the screen the object stands, in pixels.</summary>
+		static Vector3 screenSpot(GameObject go)
+		{
+			Vector3 at = Camera.main == null ? Vector3.zero : Camera.main.WorldToViewportPoint(go.transform.position);
+			return new Vector3(at.x * Screen.width, at.y * Screen.height, 0);
 		}
 
 		static bool clickable(GameObject go)

@@ -10,17 +10,34 @@ public class CombatTests
 {
 	const string main = "UI Root/MainScene/";
 
-	/// <summary>Holds and lets go of the attack button until the stand-in holds what is waited for.</summary>
-	static void attackUntil(Session game, Func<bool> done)
+	/// <summary>Walks to the enemy (a tap on it lands on the ground at its feet), then holds and lets go of the attack
+	/// button, until the stand-in holds what is waited for.</summary>
+	internal static void attackUntil(Session game, string enemy, Func<bool> done)
 	{
 		var clock = Stopwatch.StartNew();
 		while (!done())
 		{
 			Assert.True(clock.Elapsed.TotalSeconds < 40, "the attacks never got there\n" + game.Output);
+			game.Do("click " + main + enemy);
 			game.Do("press " + main + "attackBtn");
 			game.Do("release");
 			game.Await("attackBtn");
 		}
+	}
+
+	/// <summary>One enemy left on the map, at the point beside the README's location (the others of the nine blocks
+	/// around it farmed already), and the boss, whom attacks go to first, moved off.</summary>
+	internal static void oneEnemyBesideMe(Server server, string userId)
+	{
+		server.bossBrickX = 21; server.bossBrickZ = 3;
+		server.enemyPointBrick = new[] { 3, 21 };
+		var farmed = new System.Collections.Generic.HashSet<string>();
+		foreach (double lo in new[] { 121.495, 121.505, 121.515 })
+			foreach (double la in new[] { 25.025, 25.035, 25.045 })
+				foreach (string point in new[] { "0", "1", "2", "near" })
+					farmed.Add(string.Format("e{0}-{1}", Server.blockAt(lo, la), point));
+		farmed.Remove(string.Format("e{0}-near", Server.blockAt(121.5, 25.04)));
+		server.farmedEnemyPoints[userId] = farmed;
 	}
 
 	[Fact]
@@ -30,9 +47,10 @@ public class CombatTests
 		{
 			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5 };
 			server.reputations["u1"] = 10000;
+			oneEnemyBesideMe(server, "u1");
 			using (var game = JobTests.toMap(server, me))
 			{
-				attackUntil(game, () => { lock (server) return server.farmedEnemyPoints.ContainsKey("u1") && server.farmedEnemyPoints["u1"].Count > 0; });
+				attackUntil(game, "enemyNode/Slime", () => { lock (server) return server.farmedEnemyPoints["u1"].Count == 36; });
 				Assert.Equal(20, me.exp);
 				game.Await("cubeLabel  \"1\"");
 			}
@@ -101,7 +119,7 @@ public class CombatTests
 				// A long fight, set in the stand-in: the boss has little health left.
 				lock (server)
 					server.worldBosses.Values.Single().hp = 30;
-				attackUntil(game, () => { lock (server) return server.worldBosses.Count == 0; });
+				attackUntil(game, "worldBossNode/WorldBoss(Clone)", () => { lock (server) return server.worldBosses.Count == 0; });
 				lock (server)
 					Assert.Equal(1, server.mails.Single(m => m.type == (int)Mail.kType.bossAward && m.receiver == "u1").myBossRank);
 			}

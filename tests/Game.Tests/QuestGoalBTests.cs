@@ -110,16 +110,7 @@ public class QuestGoalBTests
 				// A long fight, set in the stand-in: the boss has little health left.
 				lock (server)
 					server.worldBosses.Values.Single().hp = 30;
-				for (var clock = Stopwatch.StartNew(); ; )
-				{
-					lock (server)
-						if (server.worldBosses.Count == 0)
-							break;
-					Assert.True(clock.Elapsed.TotalSeconds < 60, "the boss never fell\n" + game.Output);
-					game.Do("press UI Root/MainScene/attackBtn");
-					game.Do("release");
-					game.Await("attackBtn");
-				}
+				CombatTests.attackUntil(game, "worldBossNode/WorldBoss(Clone)", () => { lock (server) return server.worldBosses.Count == 0; });
 				Session.Until(() => server.questState("g3").onGoing[9204] == "{\"killedCount\":1}");
 
 				const string mail = "UI Root/MainScene/harvestNode/container/HarvestItem";

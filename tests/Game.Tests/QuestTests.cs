@@ -169,15 +169,10 @@ public class QuestTests
 			server.reputations["q7"] = 10000;
 			Server.QuestState state = server.questState("q7");
 			state.daily[101] = "{\"enemyType\":1,\"killedCount\":2}";
+			CombatTests.oneEnemyBesideMe(server, "q7");
 			using (var game = JobTests.toMap(server, profile))
 			{
-				for (var end = DateTime.Now.AddSeconds(40); !server.farmedEnemyPoints.TryGetValue("q7", out var farmed) || farmed.Count == 0; )
-				{
-					Assert.True(DateTime.Now < end, "no kill\n" + game.Output);
-					game.Do("press UI Root/MainScene/attackBtn");
-					game.Do("release");
-					game.Await("attackBtn");
-				}
+				CombatTests.attackUntil(game, "enemyNode/Slime", () => { lock (server) return server.farmedEnemyPoints["q7"].Count == 36; });
 				game.Await("Slime 3/3");
 				game.Do("click UI Root/MainScene/questBtn");
 				game.Await(list + "dailyTab");
