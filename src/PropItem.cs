@@ -231,7 +231,7 @@ public class PropItem : MonoBehaviour {
 	public void refreshDemandProgress() {
 		if (progressLabel != null)
 		{
-			int myNumber = UserData.sharedData().inventory.getPropInfo(prop.propId).number;
+			long myNumber = prop.propId == 1 ? UserData.getCoin() : prop.propId == 2 ? UserData.getCube() : prop.propId == 3 ? UserData.getDiamond() : UserData.sharedData().inventory.getPropInfo(prop.propId).number;
 			// The value is NGUI colour markup: white when owned ≥ needed, red when short, e.g.
 			// owning 2 of 5 shows a red 2, then "/5".
 			string numberColor = "FFFFFFFF";

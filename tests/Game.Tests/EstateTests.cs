@@ -213,6 +213,27 @@ public class EstateTests
 	}
 
 	[Fact]
+	public void TheVillasUpgradePanelCountsMyCoinsAndCubesFromMyBalances()
+	{
+		using (var server = JobTests.started())
+		{
+			// Level 2 asks 1000 coins and 10 cubes, level 3 5000 and 50.
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 });
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 2 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 50000, cube = 20 }))
+			{
+				const string materials = "BuildingUpgradePanel/materialNode/";
+				const string building = "UI Root/MainScene/mapNode/MapBlock{0}/buildingNode/MapBuilding(Clone)";
+				game.Await(string.Format(building, "5-414138151"));
+				tapUntil(game, string.Format(building, "4-414138150"), materials + "material1/progressLabel  \"[FFFFFFFF]50000[-]/1000\"");
+				Assert.Contains(materials + "material2/progressLabel  \"[FFFFFFFF]20[-]/10\"", game.Await(materials));
+				// Its panel opens over the first one, as show names it: BuildingUpgradePanel#2.
+				tapUntil(game, string.Format(building, "5-414138151"), "material2/progressLabel  \"[FF0000FF]20[-]/50\"");
+			}
+		}
+	}
+
+	[Fact]
 	public void MyEstatesListMyVillaAndBuyOneMoreSlot()
 	{
 		using (var server = JobTests.started())
