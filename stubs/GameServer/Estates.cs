@@ -330,6 +330,13 @@ namespace GameServer
 						if (building.type == 30100 && building.boxes.Count == 0)
 							building.boxes.AddRange(readTable("Exterial/VillaExteria").Where(row => row["roomPrice"] == "0").Select(row =>
 								new BuildingBrickProtoResponse { modelId = int.Parse(row["modelId"]), classify = int.Parse(row["roomType"]) }));
+						// A new villa's room holds the money cat from the start (the Room/Cat table's, at level 1), unless one of the user's rooms has it.
+						if (building.type == 30100 && building.level == 1 && moneyCat(user.userId) == null)
+						{
+							room(user.userId, building.type).functionalItems.Add(new UserRoomInteriorProto.InteriorPartProto { x = 1, z = 1,
+								id = table("Room/Cat").Select(c => c.valueForKey<int>("uniqueId", 0) * 100 + 1).First(id => Furniture.getClassify(id) == (int)Furniture.kClassify.moneyCat) });
+							moneyCatCollected[user.userId] = now();
+						}
 						building.buildDueTime = 0;
 					}
 				}

@@ -134,6 +134,38 @@ public class ProductionTests
 	}
 
 	[Fact]
+	public void ANewVillasRoomHoldsTheMoneyCatWhoseRateTheLuxuryGuidePointsAtWhenTheNextCatIsSummoned()
+	{
+		using (var server = JobTests.started())
+		{
+			// My first villa, whose build time is over: tapped on the map, it is finished.
+			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "n2", type = 30100, constructing = true, buildDueTime = 1000 });
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "n2", name = "Newton" }, guideFlag: ~GuideFlag.luxuryChange))
+			{
+				const string building = "UI Root/MainScene/mapNode/MapBlock4-414138150/buildingNode/MapBuilding(Clone)";
+				game.Await(building);
+				game.Do("click " + building);
+				game.Await(building + "/model/Box-10101");
+				game.Do("click UI Root/MainScene/homeBtn");
+				// The rate of a new player's reputation, 0.
+				game.Await(ui + "RoomSceneUIPatch_Home/coinRateLabel  \"0\"");
+				Assert.Contains(room + "furnitureNode/990010101", game.Await(room + "leaveBtn"));
+
+				// The next cat raises the room's luxury (its floor and wall, 20) to my reputation; the guide points at the rate.
+				game.Do("click " + ui + "RoomSceneUIPatch_Home/catBtn");
+				game.Await(ui + "CatUnlockPanel/nameLabel  \"Wood Cat\"");
+				game.Do("click " + ui + "CatUnlockPanel/confirmBtn");
+				game.Await(ui + "NpcDialog/mask");
+				game.Do("click " + ui + "NpcDialog/mask");
+				game.Await(ui + "UIStrongGuidePanel/coinRateNode");
+				game.Do("click " + ui + "UIStrongGuidePanel/coinRateNode");
+				game.Await(ui + "MoneyCatPanel/rateLabel  \"9\"");
+				Assert.DoesNotContain("Exception", game.Output);
+			}
+		}
+	}
+
+	[Fact]
 	public void TheMoneyCatsCoinsGoToMyCoinsAndTheCatIsUpgraded()
 	{
 		using (var server = JobTests.started())
