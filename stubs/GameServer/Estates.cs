@@ -304,6 +304,7 @@ namespace GameServer
 				}
 				response.userCubeAfterBuild = user.cube;
 				response.userProp.AddRange(user.props());
+				response.reputation = reputationOf(user.userId);
 				return response;
 			});
 			on<FinishBuildProtoRequest, FinishBuildProtoResponse>((request, response) => {

@@ -128,6 +128,7 @@ public class EstateTests
 		using (var server = JobTests.started())
 		{
 			Server.Auction field = won(server, "u1");
+			server.reputations["u1"] = 12;
 			// A villa of mine in the next block whose build time is over.
 			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", name = "Old",
 				type = 30100, constructing = true, buildDueTime = 1000 });
@@ -139,7 +140,9 @@ public class EstateTests
 				game.Do("click " + panel + "categoryContainer/BuildingCreateCategory");
 				game.Await(panel + "categoryLabel  \"Villa\"");
 				game.Do("click " + panel + "buildBtn");
-				game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/BuildingPlate(Clone)/nameMesh  \"Winner\"");
+				string shown = game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/BuildingPlate(Clone)/nameMesh  \"Winner\"");
+				// The build's answer keeps my reputation.
+				Assert.Contains("avatarNode/avatar/reputationLabel  \"12\"", shown);
 				Server.Building villa = server.buildingAt(414138150, 10, 10);
 				Assert.True(villa.constructing);
 				Assert.Equal(30100, villa.type);
