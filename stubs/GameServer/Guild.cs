@@ -98,7 +98,7 @@ namespace GameServer
 			return new GuildInfoProto {
 				id = guild.id, name = guild.name, captain = guild.captain, level = guild.level, notice = guild.notice,
 				regionIndex = guild.regionIndex, blockId = guild.blockId, brickX = guild.brickX, brickZ = guild.brickZ,
-				memeberCnt = guild.members.Count, rank = ranked.IndexOf(guild) + 1, luxury = 0
+				memeberCnt = guild.members.Count, rank = ranked.IndexOf(guild) + 1, luxury = guild.members.Sum(reputationOf)
 			};
 		}
 

@@ -102,6 +102,9 @@ public class GuildTests
 			server.users["x1"] = new Server.Profile { userId = "x1", name = "Rival", level = 12 };
 			seedGuild(server, "x1", "Rivals");
 			guild.energy = 100;
+			server.reputations["c1"] = 20;
+			server.reputations["m1"] = 5;
+			server.reputations["x1"] = 7;
 			var captain = new Server.Profile { userId = "c1", name = "Captain", level = 12, money = 1000 };
 			using (var game = JobTests.toMap(server, captain))
 			{
@@ -131,6 +134,9 @@ public class GuildTests
 				game.Do("click " + room + "furnitureNode/990350001");
 				shown = game.Await("GuildItem(Clone)#2/nameLabel  \"Rivals\"");
 				Assert.Contains("GuildRankPanel/myGuildItem/nameLabel  \"Knights\"", shown);
+				// A guild's reputation is its members'.
+				Assert.Contains("GuildItem(Clone)#2/reputationLabel  \"7\"", shown);
+				Assert.Contains("GuildRankPanel/myGuildItem/reputationLabel  \"25\"", shown);
 
 				// The merchant and the trader open the store's shops.
 				game.Do("click " + room + "furnitureNode/990310001");
