@@ -43,8 +43,8 @@ namespace GameServer
 		}
 
 		public readonly Dictionary<string, GoState> goStates = new Dictionary<string, GoState>();
-		/// <summary>The users whose profile says isSuper: the superuser arrows move them.</summary>
-		public readonly HashSet<string> superUsers = new HashSet<string>();
+		/// <summary>The users whose profile says isSuper: the superuser arrows move them. GAME_SERVER_SUPER_USERS names their user ids, a comma between two.</summary>
+		public readonly HashSet<string> superUsers = new HashSet<string>((Environment.GetEnvironmentVariable("GAME_SERVER_SUPER_USERS") ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
 		/// <summary>The side of the minimap's square, in degrees.</summary>
 		const double miniMapSize = 0.5;
 		/// <summary>Each user's collected resource points, by point id.</summary>

@@ -171,9 +171,10 @@ public class MapTests
 	[Fact]
 	public void TheSuperuserArrowsMoveASuperuserAndAreNotThereForOthers()
 	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_SUPER_USERS", "u0, u1");
 		using (var server = JobTests.started())
 		{
-			server.superUsers.Add("u1");
+			Environment.SetEnvironmentVariable("GAME_SERVER_SUPER_USERS", null);
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Admin" }))
 			{
 				game.Await("cheatNode/laLabel  \"La:25.0400\"");
