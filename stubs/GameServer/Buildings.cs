@@ -44,9 +44,11 @@ namespace GameServer
 
 		/// <summary>The power each guild has sent to occupy a communal building, by the building's place ("block-x-z"), then guild id.</summary>
 		public readonly Dictionary<string, Dictionary<string, int>> occupyPower = new Dictionary<string, Dictionary<string, int>>();
-		/// <summary>The power a guild needs to occupy a communal building, and how long a round of occupying lasts.</summary>
+		/// <summary>The power a guild needs to occupy a communal building, and how long a stage of a round lasts: GAME_SERVER_OCCUPY_STAGE_SECONDS, else two hours (the client shows a stage by its whole hours, as 20:00-22:00).</summary>
 		public int occupyThreshold = 100;
-		public long occupyLength = 60 * 60 * 1000;
+		public long occupyLength = long.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_OCCUPY_STAGE_SECONDS") ?? "7200") * 1000;
+		/// <summary>When each communal building's one round began (at its first look), by the building's place ("block-x-z").</summary>
+		public readonly Dictionary<string, long> occupyStart = new Dictionary<string, long>();
 
 		public Dictionary<string, int> occupyOf(int blockId, int brickX, int brickZ)
 		{
@@ -55,6 +57,15 @@ namespace GameServer
 			if (!occupyPower.TryGetValue(key, out found))
 				occupyPower[key] = found = new Dictionary<string, int>();
 			return found;
+		}
+
+		/// <summary>The stage of a communal building's round by the clock: 1 to 3 while guilds send followers, 4 judging (as long as a stage), 5 ended.</summary>
+		int occupyStage(int blockId, int brickX, int brickZ, out long start)
+		{
+			string key = string.Format("{0}-{1}-{2}", blockId, brickX, brickZ);
+			if (!occupyStart.TryGetValue(key, out start))
+				occupyStart[key] = start = nowMs();
+			return (int)Math.Min(5, (nowMs() - start) / occupyLength + 1);
 		}
 
 		/// <summary>A prop's column of the client's prop table (Price, power).</summary>
@@ -216,7 +227,7 @@ namespace GameServer
 				return response;
 			});
 
-			// Communal buildings: a round of occupying is always on; the guild with the most power leads it.
+			// Communal buildings: one round each, from its first look: three stages, judging, then ended; the guild with the most power leads it and is the occupier at the end.
 			on<FetchCommunalOccupyInfoProtoRequest, FetchCommunalOccupyInfoProtoResponse>((request, response) => {
 				Dictionary<string, int> power = occupyOf(request.blockId, request.brickX, request.brickZ);
 				var top = power.OrderByDescending(p => p.Value).FirstOrDefault();
@@ -224,16 +235,17 @@ namespace GameServer
 				guilds.TryGetValue(top.Key ?? string.Empty, out topGuild);
 				int mine;
 				power.TryGetValue(request.guild ?? string.Empty, out mine);
-				long start = nowMs() - 60 * 1000;
-				response.occupying = true;
-				response.canOccupy = true;
-				response.occupiedDueTime = start + occupyLength;
+				long start;
+				int stage = occupyStage(request.blockId, request.brickX, request.brickZ, out start);
+				response.occupying = stage < 5;
+				response.canOccupy = stage < 4;
+				response.occupiedDueTime = start + Math.Min(stage, 4) * occupyLength;
 				response.threshold = occupyThreshold;
 				response.topGuildId = topGuild == null ? string.Empty : topGuild.id;
 				response.topGuildName = topGuild == null ? string.Empty : topGuild.name;
 				response.topGuildPower = top.Value;
 				response.myGuildPower = mine;
-				response.occupyStage = 1;
+				response.occupyStage = Math.Min(stage, 4);
 				for (int i = 0; i < 3; i++)
 					response.occupyStartEndTime.Add(new FetchCommunalOccupyInfoProtoResponse.OccupyTimeProto {
 						occupyStartTime = start + i * occupyLength, occupyEndTime = start + (i + 1) * occupyLength });
@@ -243,8 +255,11 @@ namespace GameServer
 			on<OccupyCommunalityProtoRequest, OccupyCommunalityProtoResponse>((request, response) => {
 				Profile user = users[request.userId];
 				Guild guild = guildOf(user.userId);
+				long start;
 				if (guild == null || guild.id != request.guild)
 					response.code = OccupyCommunalityProtoResponse.ResponseCode.EMPTY_USER_GUILD_OR_GUILD_MISMATCH;
+				else if (occupyStage(request.blockId, request.brickX, request.brickZ, out start) > 3)
+					response.code = OccupyCommunalityProtoResponse.ResponseCode.NONE;
 				else if (request.parters.Any(p => !user.inventory.ContainsKey(p.propId) || user.inventory[p.propId] < p.propCount || p.propCount <= 0))
 					response.code = OccupyCommunalityProtoResponse.ResponseCode.PARTER_RESOURCE_IS_NOT_ENOUGH;
 				else

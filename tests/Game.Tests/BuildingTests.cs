@@ -20,13 +20,14 @@ public class BuildingTests
 		return building;
 	}
 
-	/// <summary>Taps the building on the map (once the map shows it); then taps what that opens, found by the end of its path, once it shows what is named.</summary>
+	/// <summary>Taps the building on the map (once the map shows it); then taps what that opens (if named), found by the end of its path, once it shows what is named.</summary>
 	static void tapBuilding(Session game, string opens, string showing = null)
 	{
 		string shown = game.Await("/buildingNode/MapBuilding(Clone)", 40);
 		game.Do("click " + Regex.Match(shown, "UI Root/MainScene/\\S+/buildingNode/MapBuilding\\(Clone\\)").Value);
 		shown = game.Await(showing ?? opens);
-		game.Do("click " + Regex.Match(shown, "UI Root/\\S+" + Regex.Escape(opens)).Value);
+		if (opens != null)
+			game.Do("click " + Regex.Match(shown, "UI Root/\\S+" + Regex.Escape(opens)).Value);
 	}
 
 	/// <summary>A visitor enters another player's building from its detail panel, into the room scene.</summary>
@@ -153,6 +154,35 @@ public class BuildingTests
 				tapBuilding(game, detail + "enterBtn", detail + "ongoing/progressLabel  \"10/100\"");
 				game.Await(room + "ownerNameLabel  \"City Hospital\"", 40);
 			}
+		}
+	}
+
+	[Fact]
+	public void AnOccupyRoundGoesByTheClockThroughItsStagesAndJudgingToItsEndWhichTheLeadingGuildWins()
+	{
+		using (var server = JobTests.started())
+		{
+			seed(server, "city", 3800200).name = "City Hospital";
+			foreach (string[] g in new[] { new[] { "g1", "Knights", "o1" }, new[] { "g2", "Rivals", "o2" } })
+			{
+				server.guilds[g[0]] = new Server.Guild { id = g[0], name = g[1], captain = g[2], level = 1 };
+				server.guilds[g[0]].members.Add(g[2]);
+			}
+			server.occupyOf(block, 2, 2)["g1"] = 10;
+			server.occupyOf(block, 2, 2)["g2"] = 5;
+			// Stages of five seconds; the round begins at the building's first look.
+			server.occupyLength = 5000;
+			const string detail = "BuildingDetail_CommunalOccupy/";
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "o1", name = "Knight" }))
+			{
+				// The panel fetches again as each stage ends: the second stage is over, then the round.
+				tapBuilding(game, null, detail + "ongoing/stage2Label  \"Ended\"");
+				string shown = game.Await(detail + "end/guildNameLabel  \"Knights\"", 40);
+				Assert.Contains(detail + "end/finalPowerLabel  \"10\"", shown);
+				Assert.DoesNotContain(detail + "end/closeBtn", shown);
+			}
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "o2", name = "Rival" }))
+				tapBuilding(game, detail + "end/closeBtn", detail + "end/guildNameLabel  \"Knights\"");
 		}
 	}
 
