@@ -59,13 +59,13 @@ namespace GameServer
 			return found;
 		}
 
-		/// <summary>The stage of a communal building's round by the clock: 1 to 3 while guilds send followers, 4 judging (as long as a stage), 5 ended.</summary>
+		/// <summary>The stage of a communal building's round by the clock: 1 to 3 while guilds send followers, 4 judging (as long as a stage), 5 ended. A stage is over half a second before its end: the client counts the time left in rounded seconds and asks again at 0, and an answer of the old stage that reaches it after the end starts no new count.</summary>
 		int occupyStage(int blockId, int brickX, int brickZ, out long start)
 		{
 			string key = string.Format("{0}-{1}-{2}", blockId, brickX, brickZ);
 			if (!occupyStart.TryGetValue(key, out start))
 				occupyStart[key] = start = nowMs();
-			return (int)Math.Min(5, (nowMs() - start) / occupyLength + 1);
+			return (int)Math.Min(5, (nowMs() - start + 500) / occupyLength + 1);
 		}
 
 		/// <summary>A prop's column of the client's prop table (Price, power).</summary>
