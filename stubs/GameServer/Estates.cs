@@ -342,6 +342,7 @@ namespace GameServer
 					}
 				}
 				response.userDiamond = user.diamond;
+				response.reputation = reputationOf(user.userId);
 				return response;
 			});
 			on<RenameBuildingProtoRequest, RenameBuildingProtoResponse>((request, response) => {

@@ -150,7 +150,8 @@ public class EstateTests
 				Assert.False(server.auctions.ContainsKey(field.key));
 
 				game.Do("click UI Root/MainScene/mapNode/MapBlock5-414138151/buildingNode/MapBuilding(Clone)");
-				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/model/Box-10101");
+				// The finish's answer keeps it too.
+				Assert.Contains("avatarNode/avatar/reputationLabel  \"12\"", game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)/model/Box-10101"));
 				Server.Building old = server.buildingAt(414138151, 10, 10);
 				Assert.False(old.constructing);
 				Assert.Equal(1, old.level);
