@@ -180,10 +180,11 @@ public class BuildingTests
 				tapBuilding(game, null, detail + "ongoing/stage2Label  \"Ended\"");
 				string shown = game.Await(detail + "end/guildNameLabel  \"Knights\"", 40);
 				Assert.Contains(detail + "end/finalPowerLabel  \"10\"", shown);
+				Assert.Contains(detail + "end/winNode/winLabel  \"Won\"", shown);
 				Assert.DoesNotContain(detail + "end/closeBtn", shown);
 			}
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "o2", name = "Rival" }))
-				tapBuilding(game, detail + "end/closeBtn", detail + "end/guildNameLabel  \"Knights\"");
+				Assert.Contains(detail + "end/loseNode/loseLabel  \"Lost\"", tapBuilding(game, detail + "end/closeBtn", detail + "end/guildNameLabel  \"Knights\""));
 		}
 	}
 
