@@ -88,6 +88,27 @@ public class SocialTests
 		}
 	}
 
+	[Fact]
+	public void TwoFriendsRowsHoldNoListOfTheirOwnAndTheListClosesAndOpensAgain()
+	{
+		using (var server = JobTests.started())
+		{
+			server.users["ub"] = new Server.Profile { userId = "ub", name = "Bob" };
+			server.users["uc"] = new Server.Profile { userId = "uc", name = "Carol" };
+			server.friends["ua"] = new System.Collections.Generic.HashSet<string> { "ub", "uc" };
+			using (var alice = JobTests.toMap(server, new Server.Profile { userId = "ua", name = "Alice" }))
+			{
+				alice.Do("click UI Root/MainScene/friendBtn");
+				string shown = alice.Await(friends + "grid/FriendItem#2/playerName");
+				Assert.Single(shown.Split('\n'), line => line.Contains("friendCount"));
+				alice.Do("click " + friends + "closeBtn");
+				alice.AwaitGone("FriendPanel", "UI Root/MainScene/friendBtn");
+				alice.Do("click UI Root/MainScene/friendBtn");
+				alice.Await(friends + "grid/FriendItem#2/playerName");
+			}
+		}
+	}
+
 	static Server.Profile[] friendsAliceAndBob(Server server)
 	{
 		server.friends["ua"] = new System.Collections.Generic.HashSet<string> { "ub" };
