@@ -200,10 +200,11 @@ public class BuildingModel : MonoBehaviour {
 	public float getModelHeight() {
 		// For box buildings the height is the top box's current y plus one, since each box fills
 		// one unit: a top box at y = 2 gives 3. This needs at least one box child. Prefab models
-		// use the first BoxCollider's height, or 0 with none.
+		// use the first BoxCollider's height, or 0 with none. Hidden boxes count too: the map's copy
+		// is reloaded while the customize scene hides the map.
 		float h = 0;
 		if (madeOfBox) {
-			List<BuildingBox> bbs = getAllBox().ToList();
+			List<BuildingBox> bbs = GetComponentsInChildren<BuildingBox>(true).ToList();
 			bbs.Sort(delegate (BuildingBox a, BuildingBox b) {
 				return b.currentPlace.y.CompareTo(a.currentPlace.y);
 			});

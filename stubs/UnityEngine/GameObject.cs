@@ -85,19 +85,19 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : default(T);
 		}
 
-		// On active objects only, this one first.
-		public T[] GetComponentsInChildren<T>()
+		// On active objects only (unless includeInactive), this one first.
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			List<T> list = new List<T>();
-			Collect(this, list);
+			Collect(this, list, includeInactive);
 			return list.ToArray();
 		}
 
-		static void Collect<T>(GameObject go, List<T> list)
+		static void Collect<T>(GameObject go, List<T> list, bool includeInactive)
 		{
-			if (!go.activeInHierarchy) return;
+			if (!includeInactive && !go.activeInHierarchy) return;
 			list.AddRange(go.GetComponents<T>());
-			foreach (Transform child in go.m_Transform.m_Children.ToArray()) Collect(child.m_GameObject, list);
+			foreach (Transform child in go.m_Transform.m_Children.ToArray()) Collect(child.m_GameObject, list, includeInactive);
 		}
 
 		public T GetComponentInParent<T>()

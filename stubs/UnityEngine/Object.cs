@@ -69,7 +69,7 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
 
-		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 
 		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 

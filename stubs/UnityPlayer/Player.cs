@@ -33,6 +33,11 @@ namespace UnityPlayer
 				typeof(BuildingCustomizeController), typeof(MainSceneCamera), typeof(Pet) });
 			// A character's name board and pet are made by its own code, never by a scene or view; so is a room quest row's workbench.
 			Host.keptNullFields.UnionWith(new[] { typeof(global::Player).GetField("nameBoard"), typeof(global::Player).GetField("pet"), typeof(MainSceneSkillBtn).GetField("skillRange"), typeof(RoomQuestItem).GetField("workbench") });
+			// So are a model's skeleton (found on its skin) and mount (summoned), the map's cloud (made in Start), the customize scene's
+			// two buildings (set in its Start) and its edit board's box (the one picked).
+			Host.keptNullFields.UnionWith(new[] { typeof(Model).GetField("_skeleton", BindingFlags.Instance | BindingFlags.NonPublic), typeof(PlayerModel).GetField("mountModel"),
+				typeof(MainSceneController).GetField("cloudMask"), typeof(BuildingCustomizeController).GetField("building"),
+				typeof(BuildingCustomizeController).GetField("buildingInMainScene"), typeof(BuildingBoxOperationBoard).GetField("box") });
 			// The device's position, "latitude,longitude", as a setting; without it the device has no fix.
 			string location = Environment.GetEnvironmentVariable("UNITY_LOCATION");
 			if (!string.IsNullOrEmpty(location))
@@ -313,7 +318,6 @@ namespace UnityPlayer
 				controller.buildingPrefab = Resources.Load("Prefab/MapBuilding") as GameObject;
 				controller.shop.classifyPrefab = Resources.Load("Prefab/UI/ExterialShopClassify") as GameObject;
 				controller.shop.goodsPrefab = Resources.Load("Prefab/UI/ExterialShopGoods") as GameObject;
-				controller.operationBoard.box = null; // the board holds no box until one is picked (the scene leaves it empty)
 				controller.shop.classifyScrollView.container.AddComponent<UIGrid>();
 				controller.shop.goodsScrollView.container.AddComponent<UIGrid>();
 				foreach (string button in new[] { "confirmBtn", "rotateBtn", "deleteBtn", "cancelBtn" })

@@ -270,7 +270,7 @@ public class EstateTests
 	{
 		using (var server = JobTests.started())
 		{
-			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1 };
+			var villa = new Server.Building { regionIndex = 1, blockId = 414138150, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 1, name = "Rose" };
 			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10101, classify = 1 });
 			villa.boxes.Add(new ZalteNo.BuildingBrickProtoResponse { modelId = 10301, classify = 3, x = 1 });
 			server.buildings.Add(villa);
@@ -282,7 +282,8 @@ public class EstateTests
 				game.Await(building + "/model/Box-10101");
 				tapUntil(game, building, "BuildingUpgradePanel/customizeBtn");
 				game.Do("click UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/customizeBtn");
-				game.Await(scene + "shop/classifyScrollView/container/Window");
+				// The scene holds the villa being customized and its shop, no other building.
+				Assert.DoesNotContain(scene + "building", game.Await(scene + "shop/classifyScrollView/container/Window"));
 				game.Do("click " + scene + "shop/classifyScrollView/container/Window");
 				game.Await(scene + "shop/goodsScrollView/container/Round Window");
 				game.Do("click " + scene + "shop/goodsScrollView/container/Round Window");
@@ -312,6 +313,8 @@ public class EstateTests
 				game.Do("click UI Root/Camera/OSD/btn1");
 				Session.Until(() => villa.boxes.Count == 2);
 				Assert.DoesNotContain(villa.boxes, b => b.modelId == 10201);
+				// The map's copy of the named villa, hidden behind the scene, reloaded its plate each time without an exception.
+				Assert.DoesNotContain("Exception", game.Output);
 			}
 		}
 	}
