@@ -629,6 +629,13 @@ public class Npc : Player {
                 CoroutineHelper.current.StopCoroutine(_checkQuestStatusTask);
                 removeQuestBubble();
 
+                // An accepted quest that also ends here, replaced when this one was bound, is
+                // bound again.
+                Quest otherQuest = UserData.sharedData().onGoingQuests.Find(q => q.npcId == npcId);
+                if(otherQuest != null){
+                    bindQuest(otherQuest);
+                }
+
                 //如果设置了下一个任务
                 //设置下一个任务
                 if(nextQuestId > 0 && !UserData.sharedData().hasCompleteEnoughQuest()){

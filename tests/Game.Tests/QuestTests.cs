@@ -138,23 +138,30 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void AQuestToFindSomebodyTakenAtTheMayorIsCompletedAtTheBakerAndItsExperienceLevelsUp()
+	public void QuestsToFindTheBakerTakenAtTheMayorAndThePostmanAreBothCompletedAtHerAndTheExperienceLevelsUp()
 	{
 		using (var server = JobTests.started())
 		{
-			var profile = new Server.Profile { userId = "q6", name = "Walker", money = 1000, exp = 60 };
+			var profile = new Server.Profile { userId = "q6", name = "Walker", money = 1000 };
 			using (var game = JobTests.toMap(server, profile))
 			{
 				game.Await("npcNode/Mayor");
 				talk(game, "Mayor", "Hello Walker! My friend the baker is new in town.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/startNode/acceptBtn");
 				Session.Until(() => server.questState("q6").onGoing.ContainsKey(1));
+				talk(game, "Postman", "I have a letter for the baker");
+				game.Do("click UI Root/Camera/QuestDialogPanel/startNode/acceptBtn");
+				Session.Until(() => server.questState("q6").onGoing.ContainsKey(9301));
 
+				// The baker holds one quest: the letter, then the Mayor's greeting once the letter is done.
+				talk(game, "Baker", "A letter for me? How kind of you!");
+				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
+				Session.Until(() => server.questState("q6").completed.Contains(9301));
 				talk(game, "Baker", "Oh hello! Thank you for coming to see me.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
 				Session.Until(() => server.questState("q6").completed.Contains(1));
-				game.Await("coinLabel  \"1100\"");
-				// 60 + 50 passes the 100 of level 1.
+				game.Await("coinLabel  \"1200\"");
+				// 50 + 50 reaches the 100 of level 1.
 				game.Await("avatar/levelLabel  \"2\"");
 			}
 		}
