@@ -147,8 +147,8 @@ public class CombatTests
 	}
 
 	/// <summary>
-	/// My career's skill (career 1's, from the skill button) hits the enemy beside me (its point
-	/// set in the stand-in, the boss moved off): the damage shows on the enemy's name board.
+	/// My career's skill (career 1's, from the skill button) hits the enemy that I walked to (the one
+	/// left beside me, the boss moved off): the damage shows on the enemy's name board.
 	/// </summary>
 	[Fact]
 	public void MyCareerSkillHitsAnEnemy()
@@ -157,13 +157,21 @@ public class CombatTests
 		{
 			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5, careerId = 1 };
 			server.reputations["u1"] = 16;
-			server.bossBrickX = 21; server.bossBrickZ = 3;
-			server.enemyPointBrick = new[] { 3, 21 };
+			oneEnemyBesideMe(server, "u1");
 			using (var game = JobTests.toMap(server, me))
 			{
 				game.Await("Nameboard-Slime");
-				game.Do("click " + main + "skillBtn");
-				Assert.Matches("Nameboard-Slime(#[0-9]+)?/normalHudText/HUDText entry", game.Await("/normalHudText/HUDText entry  \""));
+				// A cast stops my walk, so the tap on the slime comes after it: a cast that found the slime out of
+				// range is cast again, from the slime's feet, once its cooldown (10 seconds) is over.
+				string shown;
+				for (int tries = 1; ; tries++)
+				{
+					game.Do("click " + main + "skillBtn");
+					game.Do("click " + main + "enemyNode/Slime");
+					try { shown = game.Await("/normalHudText/HUDText entry  \"", 12); break; }
+					catch (Xunit.Sdk.XunitException) when (tries < 3) { }
+				}
+				Assert.Contains("Nameboard-Slime/normalHudText/HUDText entry", shown);
 			}
 		}
 	}
