@@ -324,9 +324,6 @@ namespace UnityEngine
 
 		internal static void RunFrame(float deltaTime)
 		{
-			foreach (KeyValuePair<float, Object> d in s_DelayedDestroy.ToArray())
-				if (Time.time >= d.Key) { s_DelayedDestroy.Remove(d); Destroy(d.Value, 0f); }
-
 			foreach (MonoBehaviour mb in Running())
 				if (!mb.m_Started && !mb.m_Destroyed && mb.enabled && mb.gameObject.activeInHierarchy) { mb.m_Started = true; Call(mb, "Start"); }
 
@@ -345,6 +342,9 @@ namespace UnityEngine
 			RunInvokes();
 			CallEach("LateUpdate");
 
+			// A destroy with a delay is done at the end of the frame in which its time is up, after that frame's updates, as in Unity.
+			foreach (KeyValuePair<float, Object> d in s_DelayedDestroy.ToArray())
+				if (Time.time >= d.Key) { s_DelayedDestroy.Remove(d); Destroy(d.Value, 0f); }
 			while (s_DestroyQueue.Count > 0)
 			{
 				Object o = s_DestroyQueue[0];
