@@ -174,10 +174,13 @@ public class EstateTests
 				const string panel = "UI Root/MainScene/closeUiCamera/BuildingUpgradePanel/";
 				game.Await(building + "/model/Box-10101");
 				game.Do("click " + building);
-				game.Await(panel + "categoryLabel  \"Villa\"");
+				// A finished villa's panel shows neither the building's quick finish nor the rename field until the plate is tapped.
+				string shown = game.Await(panel + "categoryLabel  \"Villa\"");
+				Assert.DoesNotContain(panel + "constructingNode", shown);
+				Assert.DoesNotContain(panel + "renamePanel", shown);
 				game.Do("click " + panel + "namePlate");
-				game.Do("type " + panel + "renameField Sunny Villa");
-				game.Do("click " + panel + "renameConfirmBtn");
+				game.Do("type " + panel + "renamePanel/renameField Sunny Villa");
+				game.Do("click " + panel + "renamePanel/renameConfirmBtn");
 				game.Await("UI Root/Camera/OSD");
 				game.Do("click UI Root/Camera/OSD/btn1");
 				game.Await(building + "/BuildingPlate(Clone)/nameMesh  \"Sunny Villa\"");
@@ -189,20 +192,20 @@ public class EstateTests
 				game.Do("click UI Root/Camera/BuildingPlateChangePanel/container/item#2");
 				game.Await("UseMoneyConfirm/confirmBtn");
 				game.Do("click UI Root/Camera/UseMoneyConfirm/confirmBtn");
-				while (game.Await(panel + "upgradeBtn").Contains("BuildingPlateChangePanel")) { }
+				while (game.Await(panel + "upgradeNode/upgradeBtn").Contains("BuildingPlateChangePanel")) { }
 				Assert.Equal(1, villa.plateId);
 				// Reopened, the bought plate is in use and priced no more.
 				game.Do("click " + panel + "namePlate");
 				Assert.DoesNotContain("item#2/priceNode", game.Await("BuildingPlateChangePanel/container/item#2/inUseNode/inUseLabel  \"In use\""));
 
 				// Level 2 takes a minute to build: two diamonds finish it at once.
-				game.Do("click " + panel + "upgradeBtn");
+				game.Do("click " + panel + "upgradeNode/upgradeBtn");
 				game.Await(building + "/model/30003(Clone)");
 				Assert.True(villa.constructing);
 				Assert.Equal(1000, server.users["u1"].money);
 				Assert.Equal(10, server.users["u1"].cube);
-				tapUntil(game, building, panel + "quickBtn");
-				game.Do("click " + panel + "quickBtn");
+				tapUntil(game, building, panel + "constructingNode/quickBtn");
+				game.Do("click " + panel + "constructingNode/quickBtn");
 				game.Await("moneyNode/diamondLabel  \"398\"");
 				game.Await(building + "/model/Box-10101");
 				Assert.Equal(2, villa.level);
@@ -229,7 +232,7 @@ public class EstateTests
 			server.buildings.Add(new Server.Building { regionIndex = 1, blockId = 414138151, brickX = 10, brickY = 10, owner = "u1", type = 30100, level = 2 });
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Owner", money = 50000, cube = 20 }))
 			{
-				const string materials = "BuildingUpgradePanel/materialNode/";
+				const string materials = "BuildingUpgradePanel/upgradeNode/materialNode/";
 				const string building = "UI Root/MainScene/mapNode/MapBlock{0}/buildingNode/MapBuilding(Clone)";
 				game.Await(string.Format(building, "5-414138151"));
 				tapUntil(game, string.Format(building, "4-414138150"), materials + "material1/progressLabel  \"[FFFFFFFF]50000[-]/1000\"");
