@@ -104,9 +104,9 @@ namespace UnityPlayer
 				case "press":
 					if ((target = find(argument)) != null)
 					{
-						// A character of the map with no collider and no tap of its own (an enemy, a boss) lets the tap
-						// through to the ground at its feet, which takes it at that spot.
-						if (target.GetComponent<global::Player>() != null && target.GetComponent<Collider>() == null && !clickable(target))
+						// A character of the map with no collider and no tap of its own (an enemy, a boss), or my beacon, lets
+						// the tap through to the ground at its feet, which takes it at that spot.
+						if ((target.GetComponent<global::Player>() != null || target.GetComponent<Beacon>() != null) && target.GetComponent<Collider>() == null && !clickable(target))
 							Host.SetMouse(screenSpot(target), true);
 						// A tap lands on a collider, which every button of a screen has (a blank stand-in has none).
 						else if (target.GetComponent<Collider>() == null)
@@ -296,6 +296,8 @@ namespace UnityPlayer
 			{ SceneName.main, root => {
 				// The map's camera works for the scene's controller, which the camera came before.
 				root.GetComponent<MainSceneController>().gameCamera.sceneController = root.GetComponent<MainSceneController>();
+				// My character's beacon, which marks the beacon node while it walks away and plays away when it walks back.
+				root.GetComponent<MainSceneController>().myCharacter.beaconPrefab = Resources.Load("Prefab/Beacon") as GameObject;
 				// The avatar node shows my portrait and health.
 				Host.Spawn("avatar", typeof(AvatarNode)).transform.SetParent(child(root, "avatarNode").transform, false);
 				child(root, "attackBtn").AddComponent<UIButton>();

@@ -72,6 +72,23 @@ public class MapTests
 	}
 
 	[Fact]
+	public void WalkingBackOntoMyBeaconPlaysItAwayAndAnNpcTappedThenStillTalks()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Homer" }))
+		{
+			// Away to a resource point, which places my beacon where I stood; then a tap on the beacon walks me back onto it.
+			game.Do("click " + blocks + blockName(mapShown(game), 7) + "/resourcePointNode/ResourcePoint(Clone)");
+			game.Await("CollectTip/cntLabel  \"1\"");
+			game.Do("click " + main + "beaconNode/Beacon(Clone)");
+			game.Do("click " + main + "npcNode/Mayor");
+			game.Await("QuestDialogPanel/startNode/acceptBtn");
+			Assert.DoesNotContain("nothing active", game.Output);
+			Assert.DoesNotContain("Exception", game.Output);
+		}
+	}
+
+	[Fact]
 	public void WithoutButterfliesTheTransmitButtonWarnsAndSendsNothing()
 	{
 		using (var server = JobTests.started())

@@ -69,7 +69,7 @@ public class SocialTests
 			alice.Await("This player does not exist.");
 			alice.Do("type " + friends + "uiInput Bob");
 			alice.Do("click " + friends + "btnFindFriend");
-			alice.Await("You have already sent a friend request to this player.");
+			alice.Await("Your friend request has been sent to this player.");
 
 			bob.Await(mail, 40);
 			bob.Do("click " + mail);
@@ -222,7 +222,7 @@ public class SocialTests
 				bob.Await("moneyNode/coinLabel  \"842\"");
 				Assert.Equal("158", server.mails.Single().content);
 				bob.Do("click " + card + "friendBtn");
-				bob.Await("You have already sent a friend request to this player.");
+				bob.Await("Your friend request has been sent to this player.");
 				Assert.Equal((int)Mail.kType.friendRequest, server.mails.Last().type);
 				bob.Do("click " + card + "giftBtn");
 				bob.Await("SendGiftPanel/btnSendGift");
