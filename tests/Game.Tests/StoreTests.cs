@@ -169,4 +169,24 @@ public class StoreTests
 			}
 		}
 	}
+
+	/// <summary>The store, the backpack and the quest list have a close button that hides them; each opens again, as a second copy.</summary>
+	[Fact]
+	public void TheStoreTheBackpackAndTheQuestListCloseByTheirCloseButtonAndOpenAgain()
+	{
+		using (var server = JobTests.started())
+		using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Closer" }))
+		{
+			foreach (var (button, panel) in new[] { ("moneyNode/coinNode", "IapStorePanel"), ("backPackBtn", "BackPackPanel"), ("questBtn", "QuestListPanel") })
+			{
+				game.Do("click UI Root/MainScene/" + button);
+				game.Await("UI Root/Camera/" + panel + "/closeBtn");
+				game.Do("click UI Root/Camera/" + panel + "/closeBtn");
+				game.AwaitGone("UI Root/Camera/" + panel + "/", "moneyNode/coinLabel");
+				game.Do("click UI Root/MainScene/" + button);
+				game.Await("UI Root/Camera/" + panel + "#2/closeBtn");
+				game.Do("click UI Root/Camera/" + panel + "#2/closeBtn");
+			}
+		}
+	}
 }
