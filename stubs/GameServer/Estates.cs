@@ -85,9 +85,12 @@ namespace GameServer
 			return proto;
 		}
 
-		/// <summary>A row of the client's building-level table of an estate type (Estate/BuildingLevelData_TYPE.csv).</summary>
+		/// <summary>A row of the client's building-level table of an estate type (Estate/BuildingLevelData_TYPE.csv); none for a type
+		/// that is no estate type (0: the build panel had none to pick), which has no table.</summary>
 		static Dictionary<string, string> buildingLevel(int type, int level)
 		{
+			if (!readTable("Estate/RealEstateType").Any(row => row["typeId"] == type.ToString()))
+				return null;
 			return readTable("Estate/BuildingLevelData_" + type).FirstOrDefault(row => row["level"] == level.ToString());
 		}
 

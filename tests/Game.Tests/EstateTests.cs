@@ -109,10 +109,10 @@ public class EstateTests
 		}
 	}
 
-	/// <summary>A field of the player's block whose auction I won.</summary>
-	static Server.Auction won(Server server, string userId)
+	/// <summary>A field of the player's block (or of the block named) whose auction I won.</summary>
+	static Server.Auction won(Server server, string userId, int blockId = 414138150)
 	{
-		Server.Auction won = server.auctionIn(1, 414138150);
+		Server.Auction won = server.auctionIn(1, blockId);
 		won.bids[userId] = 150;
 		won.curPrice = 150;
 		won.curUserId = userId;
@@ -155,6 +155,27 @@ public class EstateTests
 				Server.Building old = server.buildingAt(414138151, 10, 10);
 				Assert.False(old.constructing);
 				Assert.Equal(1, old.level);
+			}
+		}
+	}
+
+	/// <summary>On my won big field (the guild hall's size, in the next block) I, who lead no guild, have nothing to build: the build is refused.</summary>
+	[Fact]
+	public void ABuildOnAFieldWithNothingICanBuildIsRefused()
+	{
+		using (var server = JobTests.started())
+		{
+			Server.Auction field = won(server, "u1", 414138151);
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Winner", money = 1000 }))
+			{
+				const string panel = "UI Root/MainScene/closeUiCamera/BuildingCreatePanel/";
+				game.Await("MapBlock5-414138151/auctionFieldNode/AuctionField");
+				game.Do("click UI Root/MainScene/mapNode/MapBlock5-414138151/auctionFieldNode/AuctionField");
+				Assert.DoesNotContain("categoryContainer/BuildingCreateCategory", game.Await(panel + "buildBtn"));
+				game.Do("click " + panel + "buildBtn");
+				game.Await("You cannot build any more buildings.");
+				Assert.Null(server.buildingAt(414138151, 10, 10));
+				Assert.True(server.auctions.ContainsKey(field.key));
 			}
 		}
 	}
