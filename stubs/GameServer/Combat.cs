@@ -25,8 +25,9 @@ namespace GameServer
 		int lastBossId;
 		/// <summary>The colour of each user's career (the career itself is the profile's careerId).</summary>
 		public readonly Dictionary<string, int> careerColors = new Dictionary<string, int>();
-		/// <summary>Where in the middle block a boss stands: near its corner by the README's location (25.04,121.5), in reach of one standing there.</summary>
-		public int bossBrickX = 3, bossBrickZ = 21;
+		/// <summary>Where in the middle block a boss stands: a short walk from its corner by the README's location (25.04,121.5), out of
+		/// reach of one standing there (its skill's range in the BossSkill table, with a bomb's spread) and within their move range.</summary>
+		public int bossBrickX = 10, bossBrickZ = 15;
 		/// <summary>Which of the WorldBoss table's bosses (its bossType) stands in each region.</summary>
 		public int bossType = 1;
 		/// <summary>One more enemy point in each block, at this brick (x, z), where set: e.g. in reach of one standing at the README's location.</summary>

@@ -25,6 +25,14 @@ public class CombatTests
 		}
 	}
 
+	/// <summary>Taps the boss of my region once its name board shows, which walks me to its feet (it stands a short walk from
+	/// the README's location, out of its reach).</summary>
+	static void toBoss(Session game, string name)
+	{
+		game.Await("Nameboard-" + name + "/");
+		game.Do("click " + main + "worldBossNode/WorldBoss(Clone)");
+	}
+
 	/// <summary>One enemy left on the map, at the point beside the README's location (the others of the nine blocks
 	/// around it farmed already), and the boss, whom attacks go to first, moved off.</summary>
 	internal static void oneEnemyBesideMe(Server server, string userId)
@@ -177,19 +185,26 @@ public class CombatTests
 	}
 
 	/// <summary>
-	/// The boss of my region, five steps from me, casts its skill (the WorldBoss table's skill, a
-	/// bullet that leaves its debuff on whom it hits): its damage shows on my name board.
+	/// The boss of my region casts its skill (the WorldBoss table's skill, a bullet that leaves its debuff on whom it hits)
+	/// every few seconds, out of reach of a new player standing at the README's location: two of its casts pass with no
+	/// damage on my name board. Tapped, it walks me to its feet, where its damage shows on my name board until I am down.
 	/// </summary>
 	[Fact]
-	public void TheBossOfMyRegionCastsItsSkillOnMe()
+	public void TheBossOfMyRegionKnocksDownOnlyWhoWalksToIt()
 	{
 		using (var server = JobTests.started())
 		{
-			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5 };
-			using (var game = JobTests.toMap(server, me))
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Newcomer" }))
 			{
-				int damage = UnityEngine.Mathf.RoundToInt(WorldBossManager.sharedManager().getAttackPower(1) * BossSkillManager.sharedManager().getDamageFactor(WorldBossManager.sharedManager().getSkillId(1)));
+				int skill = WorldBossManager.sharedManager().getSkillId(1);
+				int damage = UnityEngine.Mathf.RoundToInt(WorldBossManager.sharedManager().getAttackPower(1) * BossSkillManager.sharedManager().getDamageFactor(skill));
+				float cast = WorldBossManager.sharedManager().getAttackIntervalMax(1) + BossSkillManager.sharedManager().getWarningTime(skill) + BossSkillManager.sharedManager().getChargeTime(skill);
+				game.Await("Nameboard-Werewolf/");
+				for (var stand = Stopwatch.StartNew(); stand.Elapsed.TotalSeconds < 2 * cast; )
+					Assert.DoesNotContain("Nameboard-me/npcNormalHudText/HUDText entry", game.Await("moneyNode/coinLabel"));
+				toBoss(game, "Werewolf");
 				game.Await("Nameboard-me/npcNormalHudText/HUDText entry  \"" + damage + "\"", 30);
+				game.Await("You are down!", 40);
 			}
 		}
 	}
@@ -206,6 +221,7 @@ public class CombatTests
 			server.bossType = 2;
 			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Fighter", level = 5 }))
 			{
+				toBoss(game, "Bomber Ogre");
 				int damage = UnityEngine.Mathf.RoundToInt(WorldBossManager.sharedManager().getAttackPower(2) * BossSkillManager.sharedManager().getDamageFactor(WorldBossManager.sharedManager().getSkillId(2)));
 				game.Await("Nameboard-me/npcNormalHudText/HUDText entry  \"" + damage + "\"", 30);
 			}
@@ -225,6 +241,9 @@ public class CombatTests
 			server.reputations["u1"] = 150;
 			using (var game = JobTests.toMap(server, me))
 			{
+				// At the boss's feet (its first hit shows), the skill's buff makes the next miss.
+				toBoss(game, "Werewolf");
+				game.Await("Nameboard-me/npcNormalHudText/HUDText entry", 30);
 				game.Do("click " + main + "skillBtn");
 				game.Await("Nameboard-me/normalHudText/HUDText entry  \"miss\"", 15);
 			}
