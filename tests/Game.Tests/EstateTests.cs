@@ -322,7 +322,7 @@ public class EstateTests
 				game.Do("click " + Regex.Match(shown, scene + "\\S+BuildingBoxPlaceholder\\S*").Value);
 				game.Await(scene + "operationBoard/confirmBtn");
 				game.Do("click " + scene + "operationBoard/confirmBtn");
-				Session.Until(() => villa.boxes.Count == 3);
+				game.Until(() => villa.boxes.Count == 3);
 				Assert.Equal(50, server.users["u1"].diamond);
 				var window = villa.boxes.Single(b => b.modelId == 10201);
 
@@ -332,7 +332,7 @@ public class EstateTests
 				game.Await(scene + "operationBoard/deleteBtn");
 				game.Do("click " + model + "Box-10301");
 				game.Do("click " + scene + "operationBoard/confirmBtn");
-				Session.Until(() => villa.boxes.Any(b => b.modelId == 10201 && b.x == 1 && b.y == 0));
+				game.Until(() => villa.boxes.Any(b => b.modelId == 10201 && b.x == 1 && b.y == 0));
 				Assert.Contains(villa.boxes, b => b.modelId == 10301 && b.x == window.x && b.y == window.y && b.z == window.z);
 
 				// Deleted, once I confirm.
@@ -342,7 +342,7 @@ public class EstateTests
 				game.Do("click " + scene + "operationBoard/deleteBtn");
 				game.Await("UI Root/Camera/OSD/btn1");
 				game.Do("click UI Root/Camera/OSD/btn1");
-				Session.Until(() => villa.boxes.Count == 2);
+				game.Until(() => villa.boxes.Count == 2);
 				Assert.DoesNotContain(villa.boxes, b => b.modelId == 10201);
 				// The map's copy of the named villa, hidden behind the scene, reloaded its plate each time without an exception.
 				Assert.DoesNotContain("Exception", game.Output);

@@ -37,13 +37,13 @@ public class GuideTests
 
 				// On the minimap the quest's button is pointed at; its pin's detail flies me to the baker.
 				game.Await(ui + "UIStrongGuidePanel/questBtn");
-				Session.Until(() => (server.questState("g1").guideFlag & GuideFlag.findSb) != 0);
+				game.Until(() => (server.questState("g1").guideFlag & GuideFlag.findSb) != 0);
 				Assert.Contains(ui + "MiniMapPanel/scroller/mapItem/A Letter for the Baker", game.Await(ui + "UIStrongGuidePanel/questBtn"));
 				game.Do("click " + ui + "UIStrongGuidePanel/questBtn");
 				string shown = game.Await("MapPinDetail_Quest/questNameLabel  \"A Letter for the Baker\"");
 				Assert.Contains("goalLabel  \"Find the baker at the bakery.\"", shown);
 				game.Do("click " + ui + "MapPinDetail_Quest/transmitBtn");
-				Session.Until(() => server.positions["g1"].dueTime > 0);
+				game.Until(() => server.positions["g1"].dueTime > 0);
 				Assert.Equal(25.042, server.positions["g1"].la, 6);
 			}
 
@@ -101,14 +101,14 @@ public class GuideTests
 				game.Do("click " + ui + "NpcDialog/mask");
 				game.Await("Tap the edit button to move things around.");
 				game.Do("click " + ui + "NpcDialog/mask");
-				Session.Until(() => (server.questState("g3").guideFlag & GuideFlag.enterHome) != 0);
+				game.Until(() => (server.questState("g3").guideFlag & GuideFlag.enterHome) != 0);
 
 				// In editing, the storage button and then the chair the quest asks for are pointed at.
 				game.Do("click UI Root/RoomScene/editBtn");
 				game.Await(ui + "UIStrongGuidePanel/storageBtn");
 				game.Do("click " + ui + "UIStrongGuidePanel/storageBtn");
 				game.Await(ui + "UIStrongGuidePanel/Wooden Chair");
-				Session.Until(() => (server.questState("g3").guideFlag & GuideFlag.putFurniture) != 0);
+				game.Until(() => (server.questState("g3").guideFlag & GuideFlag.putFurniture) != 0);
 			}
 		}
 	}
@@ -154,14 +154,14 @@ public class GuideTests
 				game.Do("click " + ui + "UIStrongGuidePanel/buildBtn");
 
 				// The villa takes the ten seconds its table gives; tapped when done, the guide points home.
-				Session.Until(() => server.buildings.Exists(b => b.owner == "g4"));
+				game.Until(() => server.buildings.Exists(b => b.owner == "g4"));
 				Server.Building villa = server.buildings.Find(b => b.owner == "g4");
-				Session.Until(() => villa.buildDueTime < DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 15);
+				game.Until(() => villa.buildDueTime < DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 15);
 				game.Do("click " + System.Text.RegularExpressions.Regex.Match(game.Await("buildingNode/MapBuilding(Clone)"), "UI Root/MainScene/mapNode/MapBlock[0-9]-[0-9]+/buildingNode/MapBuilding\\(Clone\\)").Value);
 				game.Await("Your villa is finished! Go inside and have a look.", 30);
 				game.Do("click " + ui + "NpcDialog/mask");
 				game.Await(ui + "UIStrongGuidePanel/homeBtn");
-				Session.Until(() => (server.questState("g4").guideFlag & GuideFlag.build) != 0);
+				game.Until(() => (server.questState("g4").guideFlag & GuideFlag.build) != 0);
 			}
 		}
 	}
@@ -183,7 +183,7 @@ public class GuideTests
 				game.Do("click " + ui + "QuestDialogPanel/startNode/acceptBtn");
 
 				// The bubble over the attack button is shown as the flag is kept, so it never shows again.
-				Session.Until(() => (server.questState("g5").guideFlag & GuideFlag.attack) != 0);
+				game.Until(() => (server.questState("g5").guideFlag & GuideFlag.attack) != 0);
 				Assert.True(server.questState("g5").onGoing.ContainsKey(9106));
 			}
 		}

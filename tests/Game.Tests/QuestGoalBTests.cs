@@ -28,7 +28,7 @@ public class QuestGoalBTests
 	{
 		talk(game, npc, text);
 		game.Do("click " + dialog + "startNode/acceptBtn");
-		Session.Until(() => server.questState(userId).onGoing.ContainsKey(questId));
+		game.Until(() => server.questState(userId).onGoing.ContainsKey(questId));
 	}
 
 	/// <summary>Completes a quest at its NPC once its goal is reached. The NPC rechecks its quest once a second
@@ -39,7 +39,7 @@ public class QuestGoalBTests
 		game.Do("wait 1.5");
 		talk(game, npc, text);
 		game.Do("click " + dialog + "completeNode/completeBtn");
-		Session.Until(() => server.questState(userId).completed.Contains(questId));
+		game.Until(() => server.questState(userId).completed.Contains(questId));
 	}
 
 	[Fact]
@@ -111,7 +111,7 @@ public class QuestGoalBTests
 				lock (server)
 					server.worldBosses.Values.Single().hp = 30;
 				CombatTests.attackUntil(game, "worldBossNode/WorldBoss(Clone)", () => { lock (server) return server.worldBosses.Count == 0; });
-				Session.Until(() => server.questState("g3").onGoing[9204] == "{\"killedCount\":1}");
+				game.Until(() => server.questState("g3").onGoing[9204] == "{\"killedCount\":1}");
 
 				const string mail = "UI Root/MainScene/harvestNode/container/HarvestItem";
 				game.Await(mail, 40);

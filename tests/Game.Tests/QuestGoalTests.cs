@@ -26,14 +26,14 @@ public class QuestGoalTests
 	{
 		talk(game, npc, text);
 		game.Do("click " + dialog + "startNode/acceptBtn");
-		Session.Until(() => server.questState(userId).onGoing.ContainsKey(questId));
+		game.Until(() => server.questState(userId).onGoing.ContainsKey(questId));
 	}
 
 	static void complete(Server server, Session game, string userId, string npc, string text, int questId)
 	{
 		talk(game, npc, text);
 		game.Do("click " + dialog + "completeNode/completeBtn");
-		Session.Until(() => server.questState(userId).completed.Contains(questId));
+		game.Until(() => server.questState(userId).completed.Contains(questId));
 	}
 
 	[Fact]
@@ -104,7 +104,7 @@ public class QuestGoalTests
 				game.Do("click " + ui + "PlayerCard/sponsorBtn");
 				game.Await("Sponsor another player. 1/1");
 				Assert.Equal("{\"sponsoredCount\":1}", server.questState("g2").onGoing[9104]);
-				Session.Until(() => profile.money < 1000);
+				game.Until(() => profile.money < 1000);
 				long sponsored = profile.money;
 
 				game.Do("click " + ui + "PlayerCard/homeBtn");
@@ -113,7 +113,7 @@ public class QuestGoalTests
 				game.Await(ui + "FurnitureInteractionStartConfirm/startBtn");
 				game.Do("click " + ui + "FurnitureInteractionStartConfirm/startBtn");
 				// The HUD made on the map stays with the hidden map while in the room: the count is seen at the stand-in.
-				Session.Until(() => server.questState("g2").onGoing[9103] == "{\"workCnt\":1}");
+				game.Until(() => server.questState("g2").onGoing[9103] == "{\"workCnt\":1}");
 
 				game.Do("click " + room + "leaveBtn");
 				game.Await("npcNode/Patron", 40);
@@ -139,11 +139,11 @@ public class QuestGoalTests
 				game.Do("click UI Root/MainScene/transmitBtn");
 				game.Await("TransmitConfirm/btn2");
 				game.Do("click UI Root/Camera/TransmitConfirm/btn2");
-				Session.Until(() => server.positions["g3"].dueTime > 0);
+				game.Until(() => server.positions["g3"].dueTime > 0);
 				Server.Position at = server.positions["g3"];
 				game.Await("mapNode/MapBlock4-" + Server.blockAt(at.lo, at.la) + "/", 40);
 				mapBuilt(game);
-				Session.Until(() => server.questState("g3").onGoing[9105].StartsWith("{\"curDistance\":"));
+				game.Until(() => server.questState("g3").onGoing[9105].StartsWith("{\"curDistance\":"));
 
 				complete(server, game, "g3", "Wanderer", "You have seen the world beyond the town!", 9105);
 				game.Await("coinLabel  \"1170\"");

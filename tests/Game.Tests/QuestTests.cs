@@ -46,7 +46,7 @@ public class QuestTests
 				game.Do("click " + list + "questContainer/QuestListItem/giveUpBtn");
 				game.Await("QuestGiveUpConfirm/btn2");
 				game.Do("click UI Root/Camera/QuestGiveUpConfirm/btn2");
-				Session.Until(() => server.questState("q1").onGoing.Count == 0);
+				game.Until(() => server.questState("q1").onGoing.Count == 0);
 				game.AwaitGone("Toys for the Children", list + "questTab");
 			}
 		}
@@ -62,7 +62,7 @@ public class QuestTests
 			game.Await("npcNode/Baker");
 			talk(game, "Baker", "Could you bring me two toy cars?");
 			game.Do("click " + dialog + "startNode/acceptBtn");
-			Session.Until(() => server.questState("q2").onGoing.ContainsKey(2));
+			game.Until(() => server.questState("q2").onGoing.ContainsKey(2));
 
 			string shown = talk(game, "Baker", "Do you have the toy cars yet?");
 			Assert.DoesNotContain("completeBtn", shown);
@@ -83,7 +83,7 @@ public class QuestTests
 				game.Await("npcNode/Baker");
 				talk(game, "Baker", "The children will be so happy.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				Session.Until(() => server.questState("q3").completed.Contains(2));
+				game.Until(() => server.questState("q3").completed.Contains(2));
 				Assert.False(profile.inventory.ContainsKey(6));
 				game.Await("coinLabel  \"1300\"");
 			}
@@ -109,11 +109,11 @@ public class QuestTests
 				game.Do("click " + panel + "grid/HandInItem");
 				game.Await("handInCountLabel  \"1/2\"");
 				game.Do("click " + panel + "grid/HandInItem");
-				Session.Until(() => !profile.inventory.ContainsKey(6));
+				game.Until(() => !profile.inventory.ContainsKey(6));
 				game.Await("coinLabel  \"1300\"");
 
 				game.Do("click " + panel + "rewardBtn");
-				Session.Until(() => state.handInRewarded);
+				game.Until(() => state.handInRewarded);
 				game.Await("diamondLabel  \"15\"");
 				Assert.DoesNotContain(panel + "rewardBtn", game.Await("RewardResultPanel/okBtn"));
 			}
@@ -129,7 +129,7 @@ public class QuestTests
 			const string dialog = "UI Root/Camera/NpcDialog/";
 			string shown = game.Await("Welcome Newcomer! I am the Fairy Queen of this town.", 40);
 			Assert.Contains(dialog + "speakerLabel  \"Fairy Queen\"", shown);
-			Session.Until(() => (server.questState("q5").guideFlag & GuideFlag.firstEnterGame) != 0);
+			game.Until(() => (server.questState("q5").guideFlag & GuideFlag.firstEnterGame) != 0);
 			game.Do("click " + dialog + "mask");
 			game.Await("The map around you is the real world.");
 			game.Do("click " + dialog + "mask");
@@ -148,18 +148,18 @@ public class QuestTests
 				game.Await("npcNode/Mayor");
 				talk(game, "Mayor", "Hello Walker! My friend the baker is new in town.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/startNode/acceptBtn");
-				Session.Until(() => server.questState("q6").onGoing.ContainsKey(1));
+				game.Until(() => server.questState("q6").onGoing.ContainsKey(1));
 				talk(game, "Postman", "I have a letter for the baker");
 				game.Do("click UI Root/Camera/QuestDialogPanel/startNode/acceptBtn");
-				Session.Until(() => server.questState("q6").onGoing.ContainsKey(9301));
+				game.Until(() => server.questState("q6").onGoing.ContainsKey(9301));
 
 				// The baker holds one quest: the letter, then the Mayor's greeting once the letter is done.
 				talk(game, "Baker", "A letter for me? How kind of you!");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				Session.Until(() => server.questState("q6").completed.Contains(9301));
+				game.Until(() => server.questState("q6").completed.Contains(9301));
 				talk(game, "Baker", "Oh hello! Thank you for coming to see me.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				Session.Until(() => server.questState("q6").completed.Contains(1));
+				game.Until(() => server.questState("q6").completed.Contains(1));
 				game.Await("coinLabel  \"1200\"");
 				// 50 + 50 reaches the 100 of level 1.
 				game.Await("avatar/levelLabel  \"2\"");
@@ -187,7 +187,7 @@ public class QuestTests
 				string shown = game.Await("Pest Control");
 				Assert.True(shown.Contains("progressLabel  \"3/3\""), shown);
 				game.Do("click " + list + "dailyNode/dailyContainer/DailyListItem/rewardBtn");
-				Session.Until(() => state.completed.Contains(101));
+				game.Until(() => state.completed.Contains(101));
 				game.Await("coinLabel  \"1200\"");
 			}
 		}
@@ -211,7 +211,7 @@ public class QuestTests
 
 				talk(game, "Woodcutter", "Fine wood! That will keep the fire going.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				Session.Until(() => server.questState("q8").completed.Contains(3));
+				game.Until(() => server.questState("q8").completed.Contains(3));
 				game.Await("coinLabel  \"1150\"");
 			}
 		}
@@ -233,7 +233,7 @@ public class QuestTests
 				game.Do("click " + list + "questContainer/QuestListItem/transmitBtn");
 				game.Await("TransmitConfirm/btn2");
 				game.Do("click UI Root/Camera/TransmitConfirm/btn2");
-				Session.Until(() => server.positions["q9"].dueTime > 0);
+				game.Until(() => server.positions["q9"].dueTime > 0);
 				Assert.Equal(121.525, server.positions["q9"].lo, 6);
 				Assert.Equal(25.055, server.positions["q9"].la, 6);
 
@@ -241,7 +241,7 @@ public class QuestTests
 				mapBuilt(game);
 				talk(game, "Explorer", "You made it to the harbour and back!");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
-				Session.Until(() => server.questState("q9").completed.Contains(4));
+				game.Until(() => server.questState("q9").completed.Contains(4));
 				game.Await("coinLabel  \"1250\"");
 			}
 		}

@@ -73,12 +73,13 @@ public sealed class Session : IDisposable
 	}
 
 	/// <summary>Waits for the server stand-in's state to show what a request changed.</summary>
-	public static void Until(Func<bool> done, int seconds = 20)
+	public void Until(Func<bool> done, int seconds = 20)
 	{
 		DateTime end = DateTime.Now.AddSeconds(seconds);
 		while (!done())
 		{
-			Xunit.Assert.True(DateTime.Now < end, "the server's state never changed");
+			if (DateTime.Now >= end)
+				throw new Xunit.Sdk.XunitException("the server's state never changed\n" + Output);
 			Thread.Sleep(100);
 		}
 	}

@@ -140,7 +140,7 @@ public class SocialTests
 				bob.Do("click " + mail);
 				bob.Await("Alice sent you a gift.");
 				bob.Do("click UI Root/Camera/MailDetail_Gift/recvBtn");
-				Session.Until(() => both[1].inventory.ContainsKey(100101));
+				bob.Until(() => both[1].inventory.ContainsKey(100101));
 				Assert.Empty(server.mails);
 			}
 		}
@@ -161,7 +161,7 @@ public class SocialTests
 				alice.Await("FriendSendMailNode/receiveName  \"Bob\"");
 				alice.Do("type UI Root/Camera/FriendSendMailNode/uiInput see you at noon");
 				alice.Do("click UI Root/Camera/FriendSendMailNode/btnSend");
-				Session.Until(() => server.mails.Count == 1);
+				alice.Until(() => server.mails.Count == 1);
 
 				bob.Await(mail, 40);
 				bob.Do("click " + mail);
@@ -171,7 +171,7 @@ public class SocialTests
 				bob.Await("ReplyFriendMailNode/btnReply");
 				bob.Do("type UI Root/Camera/ReplyFriendMailNode/uiInput fine");
 				bob.Do("click UI Root/Camera/ReplyFriendMailNode/btnReply");
-				Session.Until(() => server.mails.Count == 1 && server.mails[0].receiver == "ua");
+				bob.Until(() => server.mails.Count == 1 && server.mails[0].receiver == "ua");
 				Assert.Equal("fine", server.mails[0].content);
 				Assert.Equal((int)Mail.kType.chat, server.mails[0].type);
 			}
@@ -302,7 +302,7 @@ public class SocialTests
 				newcomer.Do("click UI Root/Camera/Warning/btn1");
 				newcomer.Do("type " + create + "inviteCodeField ua");
 				newcomer.Do("click " + create + "okBtn");
-				Session.Until(() => server.invitedBy.Count == 1);
+				newcomer.Until(() => server.invitedBy.Count == 1);
 			}
 			using (var game = JobTests.toMap(server, alice))
 			{
