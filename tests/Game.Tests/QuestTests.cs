@@ -10,9 +10,13 @@ public class QuestTests
 
 	/// <summary>Waits for the server stand-in's state to hold what a tap sent.</summary>
 
-	/// <summary>Taps an NPC on the map until its dialog shows text (taps while the map is still being built go unheard).</summary>
+	/// <summary>Taps an NPC on the map until its dialog shows text (taps while the map is still being built go unheard). The NPC
+	/// rechecks its quest once a second (Npc.checkQuestStatusTask) and a tap before that opens the dialog of the status it was
+	/// bound with (the ongoing one of a goal reached), which stays; the mark that shows the recheck is art that the screen does
+	/// not list, so this lets the recheck run first.</summary>
 	static string talk(Session game, string npc, string text)
 	{
+		game.Do("wait 1.5");
 		for (int tries = 1; ; tries++)
 		{
 			game.Do("click UI Root/MainScene/npcNode/" + npc);
