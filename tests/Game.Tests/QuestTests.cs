@@ -8,8 +8,6 @@ public class QuestTests
 {
 	const string list = "UI Root/Camera/QuestListPanel/";
 
-	/// <summary>Waits for the server stand-in's state to hold what a tap sent.</summary>
-
 	/// <summary>Taps an NPC on the map until its dialog shows text (taps while the map is still being built go unheard). The NPC
 	/// rechecks its quest once a second (Npc.checkQuestStatusTask) and a tap before that opens the dialog of the status it was
 	/// bound with (the ongoing one of a goal reached), which stays; the mark that shows the recheck is art that the screen does
@@ -184,7 +182,8 @@ public class QuestTests
 			using (var game = JobTests.toMap(server, profile))
 			{
 				CombatTests.attackUntil(game, "enemyNode/Slime", () => { lock (server) return server.farmedEnemyPoints["q7"].Count == 36; });
-				game.Await("Slime 3/3");
+				// The kill's cube (a later attack's "out of range" may already have replaced its "Slime 3/3" on the screen).
+				game.Await("cubeLabel  \"1\"");
 				game.Do("click UI Root/MainScene/questBtn");
 				game.Await(list + "dailyTab");
 				game.Do("click " + list + "dailyTab");
