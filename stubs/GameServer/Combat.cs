@@ -30,7 +30,7 @@ namespace GameServer
 		public int bossBrickX = 10, bossBrickZ = 15;
 		/// <summary>Which of the WorldBoss table's bosses (its bossType) stands in each region.</summary>
 		public int bossType = 1;
-		/// <summary>One more enemy point in each block, at this brick (x, z), where set: e.g. in reach of one standing at the README's location.</summary>
+		/// <summary>More enemy points in each block, at these bricks (x, z, then the next x, z), where set: e.g. in reach of one standing at the README's location.</summary>
 		public int[] enemyPointBrick;
 		static Hashtable row(string name, string key, int value)
 		{
@@ -90,8 +90,8 @@ namespace GameServer
 			route("map/v1/enemypoint", request => {
 				int blockId = int.Parse(request.query["blockId"]);
 				List<object> points = enemyPoints(blockId);
-				if (enemyPointBrick != null)
-					points.Add(new { id = string.Format("e{0}-near", blockId), x = enemyPointBrick[0], z = enemyPointBrick[1],
+				for (int i = 0; enemyPointBrick != null && i + 1 < enemyPointBrick.Length; i += 2)
+					points.Add(new { id = string.Format("e{0}-near{1}", blockId, i == 0 ? "" : (i / 2).ToString()), x = enemyPointBrick[i], z = enemyPointBrick[i + 1],
 						type = table("EnemyData").First().valueForKey<int>("enemyType", 0) });
 				return new { enemyPointData = points };
 			});

@@ -16,7 +16,7 @@ namespace GameServer
 			/// <summary>Accepted quests: quest id, then the query extra that fetchQuestQueryExtra returns.</summary>
 			public readonly Dictionary<int, string> onGoing = new Dictionary<int, string>();
 			public readonly HashSet<int> completed = new HashSet<int>();
-			/// <summary>Today's daily quests: quest id, then their query extra (the progress they were fetched with).</summary>
+			/// <summary>Today's daily quests, each player's from the start: quest id, then their query extra (the progress they were fetched with).</summary>
 			public readonly Dictionary<int, string> daily = new Dictionary<int, string>();
 			public long guideFlag;
 			/// <summary>The hand-in slots: slot, then the prop asked for, how many were handed in and how many are asked.</summary>
@@ -35,7 +35,12 @@ namespace GameServer
 		{
 			QuestState state;
 			if (!quests.TryGetValue(userId ?? string.Empty, out state))
+			{
 				quests[userId ?? string.Empty] = state = new QuestState();
+				// The day's daily quests (the table's 101 to 199) come accepted, with no progress yet.
+				foreach (int questId in questIds().Where(id => id > 100 && id < 200))
+					state.daily[questId] = string.Empty;
+			}
 			return state;
 		}
 

@@ -33,18 +33,19 @@ public class CombatTests
 		game.Do("click " + main + "worldBossNode/WorldBoss(Clone)");
 	}
 
-	/// <summary>One enemy left on the map, at the point beside the README's location (the others of the nine blocks
-	/// around it farmed already), and the boss, whom attacks go to first, moved off.</summary>
-	internal static void oneEnemyBesideMe(Server server, string userId)
+	/// <summary>Enemies left on the map (one unless asked for more), at the points beside the README's location (the others of
+	/// the nine blocks around it farmed already), and the boss, whom attacks go to first, moved off.</summary>
+	internal static void enemiesBesideMe(Server server, string userId, int count = 1)
 	{
 		server.bossBrickX = 21; server.bossBrickZ = 3;
-		server.enemyPointBrick = new[] { 3, 21 };
+		server.enemyPointBrick = new[] { 3, 21, 4, 21, 3, 20 }.Take(2 * count).ToArray();
 		var farmed = new System.Collections.Generic.HashSet<string>();
 		foreach (double lo in new[] { 121.495, 121.505, 121.515 })
 			foreach (double la in new[] { 25.025, 25.035, 25.045 })
-				foreach (string point in new[] { "0", "1", "2", "near" })
+				foreach (string point in new[] { "0", "1", "2", "near", "near1", "near2" })
 					farmed.Add(string.Format("e{0}-{1}", Server.blockAt(lo, la), point));
-		farmed.Remove(string.Format("e{0}-near", Server.blockAt(121.5, 25.04)));
+		for (int i = 0; i < count; i++)
+			farmed.Remove(string.Format("e{0}-near{1}", Server.blockAt(121.5, 25.04), i == 0 ? "" : i.ToString()));
 		server.farmedEnemyPoints[userId] = farmed;
 	}
 
@@ -55,10 +56,10 @@ public class CombatTests
 		{
 			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5 };
 			server.reputations["u1"] = 10000;
-			oneEnemyBesideMe(server, "u1");
+			enemiesBesideMe(server, "u1");
 			using (var game = JobTests.toMap(server, me))
 			{
-				attackUntil(game, "enemyNode/Slime", () => { lock (server) return server.farmedEnemyPoints["u1"].Count == 36; });
+				attackUntil(game, "enemyNode/Slime", () => { lock (server) return server.farmedEnemyPoints["u1"].Count == 54; });
 				Assert.Equal(20, me.exp);
 				game.Await("cubeLabel  \"1\"");
 			}
@@ -165,7 +166,7 @@ public class CombatTests
 		{
 			var me = new Server.Profile { userId = "u1", name = "Fighter", level = 5, careerId = 1 };
 			server.reputations["u1"] = 16;
-			oneEnemyBesideMe(server, "u1");
+			enemiesBesideMe(server, "u1");
 			using (var game = JobTests.toMap(server, me))
 			{
 				game.Await("Nameboard-Slime");

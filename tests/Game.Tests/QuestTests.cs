@@ -45,7 +45,7 @@ public class QuestTests
 				Assert.Contains("Bring the baker 2 toy cars.", shown);
 				Assert.Contains("Toy Car [FF2A00FF][0/2][-]", shown);
 
-				game.Do("click " + list + "questContainer/QuestListItem/giveUpBtn");
+				game.Do("click " + list + "questNode/questContainer/QuestListItem/giveUpBtn");
 				game.Await("QuestGiveUpConfirm/btn2");
 				game.Do("click UI Root/Camera/QuestGiveUpConfirm/btn2");
 				game.Until(() => server.questState("q1").onGoing.Count == 0);
@@ -170,28 +170,34 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void ADailyQuestToDefeatEnemiesIsRewardedFromTheDailyListOnceTheLastKillCounts()
+	public void EachPlayerHasTheDailyQuestToDefeatEnemiesInTheDailyTabRewardedOnceTheThirdKillCounts()
 	{
 		using (var server = JobTests.started())
 		{
 			var profile = new Server.Profile { userId = "q7", name = "Hunter", level = 5, money = 1000 };
 			server.reputations["q7"] = 10000;
-			Server.QuestState state = server.questState("q7");
-			state.daily[101] = "{\"enemyType\":1,\"killedCount\":2}";
-			CombatTests.oneEnemyBesideMe(server, "q7");
+			CombatTests.enemiesBesideMe(server, "q7", 3);
 			using (var game = JobTests.toMap(server, profile))
 			{
-				CombatTests.attackUntil(game, "enemyNode/Slime", () => { lock (server) return server.farmedEnemyPoints["q7"].Count == 36; });
-				// The kill's cube (a later attack's "out of range" may already have replaced its "Slime 3/3" on the screen).
-				game.Await("cubeLabel  \"1\"");
 				game.Do("click UI Root/MainScene/questBtn");
-				game.Await(list + "dailyTab");
+				game.Await(list + "questNode/questEmptyHintLabel");
 				game.Do("click " + list + "dailyTab");
 				string shown = game.Await("Pest Control");
+				Assert.True(shown.Contains("progressLabel  \"0/3\"") && !shown.Contains("questEmptyHintLabel"), shown);
+				game.Do("click " + list + "closeBtn");
+				for (int kills = 1; kills <= 3; kills++)
+					CombatTests.attackUntil(game, "enemyNode/Slime", () => { lock (server) return server.farmedEnemyPoints["q7"].Count >= 51 + kills; });
+				// The third kill's cube (a later attack's "out of range" may already have replaced its "Slime 3/3" on the screen).
+				game.Await("cubeLabel  \"3\"");
+				game.Do("click UI Root/MainScene/questBtn");
+				game.Await("QuestListPanel#2/dailyTab");
+				game.Do("click UI Root/Camera/QuestListPanel#2/dailyTab");
+				shown = game.Await("Pest Control");
 				Assert.True(shown.Contains("progressLabel  \"3/3\""), shown);
-				game.Do("click " + list + "dailyNode/dailyContainer/DailyListItem/rewardBtn");
-				game.Until(() => state.completed.Contains(101));
+				game.Do("click UI Root/Camera/QuestListPanel#2/dailyNode/dailyContainer/DailyListItem/rewardBtn");
+				game.Until(() => server.questState("q7").completed.Contains(101));
 				game.Await("coinLabel  \"1200\"");
+				game.AwaitGone("rewardBtn", "coinLabel");
 			}
 		}
 	}
@@ -233,7 +239,7 @@ public class QuestTests
 				mapBuilt(game);
 				game.Do("click UI Root/MainScene/questBtn");
 				game.Await("Sightseeing");
-				game.Do("click " + list + "questContainer/QuestListItem/transmitBtn");
+				game.Do("click " + list + "questNode/questContainer/QuestListItem/transmitBtn");
 				game.Await("TransmitConfirm/btn2");
 				game.Do("click UI Root/Camera/TransmitConfirm/btn2");
 				game.Until(() => server.positions["q9"].dueTime > 0);
