@@ -117,6 +117,10 @@ public class GuildTests
 				game.Await("noticeLabel  \"Meet at noon\"");
 				Assert.Equal("Meet at noon", guild.notice);
 				Assert.Contains(server.mails, m => m.receiver == "m1" && m.content == "guildNotice[separator]Knights[separator]Meet at noon");
+				game.Do("click " + ui + "GuildKeeperPanel/infoBtn");
+				game.Await("TipsPanel/contentLabel  \"The hall keeper looks after your guild: its members, applications and notice.\"");
+				game.Do("click " + ui + "TipsPanel/closeBtn");
+				game.AwaitGone("TipsPanel", "GuildKeeperPanel/noticeEditBtn");
 
 				// The daily reward once, then its table; the energy once full, then its progress.
 				game.Do("click " + room + "furnitureNode/990330001");
