@@ -27,6 +27,9 @@ namespace UnityPlayer
 
 		public void Start()
 		{
+			// As Unity does, an exception that a thread of the game leaves unhandled (a socket's callback, a timer's) is logged,
+			// and the game goes on.
+			System.Runtime.ExceptionServices.ExceptionHandling.SetUnhandledExceptionHandler(e => { UnityEngine.Debug.LogException(e); return true; });
 			Host.sceneLoader = setupScene;
 			Host.sceneOnlyTypes.UnionWith(new[] { typeof(LoginSceneController), typeof(RegSceneController), typeof(CreateCharacterSceneController),
 				typeof(MainSceneController), typeof(RoomSceneController), typeof(TowerSceneController), typeof(ComicsSceneController),

@@ -49,8 +49,18 @@ public sealed class Session : IDisposable
 
 	public void Do(string line)
 	{
-		process.StandardInput.WriteLine(line);
-		process.StandardInput.Flush();
+		try
+		{
+			process.StandardInput.WriteLine(line);
+			process.StandardInput.Flush();
+		}
+		catch (IOException e)
+		{
+			// The player has ended: what it printed last tells why.
+			if (process.WaitForExit(10000))
+				process.WaitForExit();
+			throw new Xunit.Sdk.XunitException("the player has ended (" + e.Message + ")\n" + Output);
+		}
 	}
 
 	/// <summary>Shows the screens until they show text; returns what they show then.</summary>
@@ -96,7 +106,7 @@ public sealed class Session : IDisposable
 	{
 		try
 		{
-			Do("quit");
+			process.StandardInput.WriteLine("quit");
 			process.StandardInput.Close();
 		}
 		catch (IOException) { }
