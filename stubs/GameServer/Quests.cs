@@ -37,8 +37,8 @@ namespace GameServer
 			if (!quests.TryGetValue(userId ?? string.Empty, out state))
 			{
 				quests[userId ?? string.Empty] = state = new QuestState();
-				// The day's daily quests (the table's 101 to 199) come accepted, with no progress yet.
-				foreach (int questId in questIds().Where(id => id > 100 && id < 200))
+				// The day's daily quests come accepted, with no progress yet.
+				foreach (int questId in questIds().Where(isDaily))
 					state.daily[questId] = string.Empty;
 			}
 			return state;
@@ -91,7 +91,7 @@ namespace GameServer
 			// Every quest of the table that is neither accepted nor completed, daily ones aside.
 			on<FetchAcceptableQuestsProtoRequest, FetchAcceptableQuestsProtoResponse>((request, response) => {
 				QuestState state = questState(request.userId);
-				response.questId.AddRange(questIds().Where(id => !(id > 100 && id < 200) && !state.onGoing.ContainsKey(id) && !state.completed.Contains(id)));
+				response.questId.AddRange(questIds().Where(id => !isDaily(id) && !state.onGoing.ContainsKey(id) && !state.completed.Contains(id)));
 				return response;
 			});
 			on<AcceptQuestProtoRequest, AcceptQuestProtoResponse>((request, response) => {
@@ -245,6 +245,12 @@ namespace GameServer
 					extra[counter] = (extra.Keys.Contains(counter) ? (int)extra[counter] : 0) + by;
 					quests[questId] = extra.ToJson();
 				}
+		}
+
+		/// <summary>Whether a quest of the Quest table is a daily one: its ids 101 to 199.</summary>
+		static bool isDaily(int questId)
+		{
+			return questId > 100 && questId < 200;
 		}
 
 		/// <summary>The quest ids of the client's Quest table, in its order.</summary>
