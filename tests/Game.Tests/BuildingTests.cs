@@ -9,7 +9,7 @@ public class BuildingTests
 {
 	const string room = "UI Root/RoomScene/";
 	const string ui = "UI Root/Camera/";
-	/// <summary>The block that the player stands in (near its corner), and a workbench whose product (prop 6) a shop sells.</summary>
+	/// <summary>The block that the player stands in (near its corner), and the workbench of a new shop's room, whose product (prop 6) the shop sells.</summary>
 	const int block = 414174150, workbench = 990130001, product = 6, follower = 4000001;
 
 	/// <summary>A building of the type at brick (2, 2) of the player's block, in the building store.</summary>
@@ -43,14 +43,33 @@ public class BuildingTests
 	{
 		using (var server = JobTests.started())
 		{
-			seed(server, "s1", 30200);
-			server.room("s1", 30200).functionalItems.Add(new ZalteNo.UserRoomInteriorProto.InteriorPartProto { id = workbench, x = 2, z = 2 });
-			var owner = new Server.Profile { userId = "s1", name = "Keeper", money = 1000, diamond = 10 };
-			owner.inventory[product] = 3;
+			// My shop's build time is over: my tap finishes it, and its room holds the bench from then.
+			Server.Building built = seed(server, "s1", 30200);
+			built.level = 0;
+			built.constructing = true;
+			built.buildDueTime = 1000;
+			var owner = new Server.Profile { userId = "s1", name = "Keeper", money = 1000, cube = 10, diamond = 14 };
 			Server.Shop shop = server.shop(block, 2, 2);
 			using (var mine = JobTests.toMap(server, owner))
 			{
+				tapBuilding(mine, null, "/buildingNode/MapBuilding(Clone)");
+				for (int i = 0; i < 40 && server.buildingAt(block, 2, 2).constructing; i++)
+					System.Threading.Thread.Sleep(250);
 				Assert.DoesNotContain("customizeBtn", tapBuilding(mine, "BuildingUpgradePanel/enterBtn"));
+				// I make two of what my workbench makes, each finished at once for two diamonds.
+				for (int made = 1; made <= 2; made++)
+				{
+					mine.Await(room + "furnitureNode/" + workbench, 40);
+					mine.Do("click " + room + "furnitureNode/" + workbench);
+					mine.Await(ui + "WorkbenchPanel/produceBtn");
+					mine.Do("click " + ui + "WorkbenchPanel/produceBtn");
+					mine.Await("WorkbenchBubble");
+					mine.Do("click " + room + "furnitureNode/" + workbench);
+					mine.Await(ui + "UseMoneyConfirm/confirmBtn");
+					mine.Do("click " + ui + "UseMoneyConfirm/confirmBtn");
+					mine.Await("diamondLabel  \"" + (14 - 2 * made) + "\"");
+				}
+				Assert.Equal(2, owner.inventory[product]);
 				mine.Await(ui + "ShopKeeperBubble/bubbleSp");
 				mine.Do("click " + ui + "ShopKeeperBubble/bubbleSp");
 				// The first slot is empty: I stock two of what my workbench makes.
@@ -65,7 +84,7 @@ public class BuildingTests
 				mine.Do("click " + stock + "okBtn");
 				mine.Await(panel + "line0/item/cntLabel  \"2\"");
 				Assert.Equal(2, shop.slots[0].slotProp.propCount);
-				Assert.Equal(1, owner.inventory[product]);
+				Assert.False(owner.inventory.ContainsKey(product));
 				// The third slot is locked: unlocking it takes its price in diamonds.
 				mine.Do("click " + panel + "line1/item");
 				mine.Do("click " + ui + "OSD/btn1");

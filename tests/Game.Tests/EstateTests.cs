@@ -37,7 +37,7 @@ public class EstateTests
 		{
 			game.Do("click " + middleField(game));
 			game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
-			game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");
+			game.Do("click UI Root/Camera/AuctionFieldCard/bidNode/bidBtn");
 			game.Await("moneyNode/coinLabel  \"850\"");
 			Server.Auction auction = server.auctions.Values.Single(a => a.bids.Count > 0);
 			Assert.Equal("u1", auction.curUserId);
@@ -54,7 +54,7 @@ public class EstateTests
 		{
 			game.Do("click " + middleField(game));
 			game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
-			game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");
+			game.Do("click UI Root/Camera/AuctionFieldCard/bidNode/bidBtn");
 			game.Await("You do not have enough coins.");
 			Assert.All(server.auctions.Values, a => Assert.Empty(a.bids));
 			Assert.Equal(120, server.users["u1"].money);
@@ -73,7 +73,7 @@ public class EstateTests
 				game.Await("MapBlock5-414138151/buildingNode/MapBuilding(Clone)#2/BuildingPlate(Clone)/nameMesh  \"Two\"");
 				game.Do("click " + middleField(game));
 				game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
-				game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");
+				game.Do("click UI Root/Camera/AuctionFieldCard/bidNode/bidBtn");
 				game.Await("EstateCertificatePanel/unlockPriceLabel  \"10\"");
 				game.Do("click UI Root/Camera/EstateCertificatePanel/buyBtn");
 				game.Await("moneyNode/diamondLabel  \"40\"");

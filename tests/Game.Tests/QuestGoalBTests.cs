@@ -56,7 +56,7 @@ public class QuestGoalBTests
 				shown = game.Await("MapBlock4-");
 			game.Do("click " + Regex.Match(shown, field).Value);
 			game.Await("AuctionFieldCard/curPriceLabel  \"100\"");
-			game.Do("click UI Root/Camera/AuctionFieldCard/bidBtn");
+			game.Do("click UI Root/Camera/AuctionFieldCard/bidNode/bidBtn");
 			game.Await("Bid on a field in an auction. 1/1");
 			Assert.Equal("{\"bidCnt\":1}", server.questState("g1").onGoing[9201]);
 
