@@ -343,9 +343,12 @@ namespace GameServer
 						}
 						// A new shop's room holds the production workbench whose produce its shopkeeper sells: level 1 of the
 						// Room/Workbench/WorkbenchUpgrade table's bench, whose produce list the data holds.
-						int bench = table("Room/Workbench/WorkbenchUpgrade").First().valueForKey<int>("classify", 0);
-						if (building.type == 30200 && building.level == 1 && !room(user.userId, building.type).functionalItems.Any(f => Furniture.getClassify(f.id) == bench))
-							room(user.userId, building.type).functionalItems.Add(new UserRoomInteriorProto.InteriorPartProto { x = 2, z = 2, id = bench * 10000 + 1 });
+						if (building.type == 30200 && building.level == 1)
+						{
+							int bench = table("Room/Workbench/WorkbenchUpgrade").First().valueForKey<int>("classify", 0) * 10000 + 1;
+							if (functionalItem(user.userId, building.type, bench) == null)
+								room(user.userId, building.type).functionalItems.Add(new UserRoomInteriorProto.InteriorPartProto { x = 2, z = 2, id = bench });
+						}
 						building.buildDueTime = 0;
 					}
 				}
