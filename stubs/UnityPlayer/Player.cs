@@ -184,7 +184,7 @@ namespace UnityPlayer
 			TextMesh mesh = node.GetComponent<TextMesh>();
 			if (input != null)
 				parts.Add("[input] \"" + input.value + "\"");
-			else if (label != null && !string.IsNullOrEmpty(label.text))
+			else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 				parts.Add("\"" + label.text + "\"");
 			else if (mesh != null && !string.IsNullOrEmpty(mesh.text))
 				parts.Add("\"" + mesh.text + "\"");
