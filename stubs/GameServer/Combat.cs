@@ -159,6 +159,20 @@ namespace GameServer
 					response.worldBoss.Add(boss);
 				return response;
 			});
+			// The minimap's pins: the region's boss where it stands, in the district (CBDName) of the region's nearest communal building.
+			around<QueryMiniMapProtoRequest, QueryMiniMapProtoResponse>((request, response) => {
+				WorldBossInfoProto boss;
+				if (!worldBosses.TryGetValue(request.regionIndex, out boss))
+					return response;
+				double lo = boss.blockId % blocksPerRow * blockSize - 180 + (boss.brickX + 0.5) * blockSize / MapBlock.xWidth;
+				double la = boss.blockId / blocksPerRow * blockSize - 90 + (boss.brickZ + 0.5) * blockSize / MapBlock.zWidth;
+				CommunalManager communal = CommunalManager.sharedManager();
+				int nearest = communal.getCommunalList(boss.regionIndex)
+					.OrderBy(id => { LBSCoordinate at = communal.getLola(id, boss.regionIndex); return metres(lo, la, at.lo, at.la); }).FirstOrDefault();
+				response.miniMapPin.Add(new QueryMiniMapProtoResponse.MiniMapPinProto { pinType = (int)MapPin.kPinType.boss, lo = lo, la = la,
+					cbdName = communal.getCBDName(nearest, boss.regionIndex), bossType = boss.bossType });
+				return response;
+			});
 			on<RefreshWorldBossInfoProtoRequest, RefreshWorldBossInfoProtoResponse>((request, response) => {
 				response.worldBoss = worldBosses.Values.FirstOrDefault(b => b.bossId == request.bossId)
 					?? new WorldBossInfoProto { bossId = request.bossId };

@@ -295,7 +295,7 @@ namespace GameServer
 					{
 						won = auctions[request.auctionKey];
 						buildings.Add(building = new Building { regionIndex = won.regionIndex, blockId = won.blockId, brickX = won.brickX, brickY = won.brickY,
-							owner = user.userId, name = user.name, size = won.size });
+							owner = user.userId, size = won.size });
 						auctions.Remove(won.key);
 						userAuction.Remove(user.userId);
 					}

@@ -57,7 +57,7 @@ namespace GameServer
 				default:
 					int had;
 					user.inventory.TryGetValue(propId, out had);
-					if (had + count > 0) user.inventory[propId] = had + count; else user.inventory.Remove(propId);
+					user.inventory[propId] = Math.Max(0, had + count);
 					break;
 			}
 		}
@@ -189,7 +189,7 @@ namespace GameServer
 					response.code = HandInGoodProtoResponse.ResponseCode.HANDIN_RESID_MISMATCH;
 				else if (slot[1] >= slot[2])
 					response.code = HandInGoodProtoResponse.ResponseCode.EXCEED_HANDIN_COUNT_MAX;
-				else if (!user.inventory.ContainsKey(request.resId))
+				else if (user.inventory.GetValueOrDefault(request.resId) <= 0)
 					response.code = HandInGoodProtoResponse.ResponseCode.NOT_ENOUGH_PROP;
 				else
 				{

@@ -152,10 +152,7 @@ namespace GameServer
 					{
 						int count;
 						sender.inventory.TryGetValue(prop.propId, out count);
-						if (count - prop.propCount > 0)
-							sender.inventory[prop.propId] = count - prop.propCount;
-						else
-							sender.inventory.Remove(prop.propId);
+						sender.inventory[prop.propId] = Math.Max(0, count - prop.propCount);
 					}
 					sender.diamond -= 100;
 				}

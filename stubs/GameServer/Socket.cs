@@ -22,7 +22,7 @@ namespace GameServer
 			public int level = 1;
 			public int exp;
 			public int careerId = 1;
-			/// <summary>The inventory: prop id, then how many.</summary>
+			/// <summary>The inventory: prop id, then how many (0 for a prop used up, which the client's update must see listed).</summary>
 			public readonly Dictionary<int, int> inventory = new Dictionary<int, int>();
 
 			/// <summary>The inventory as the responses' userProp lists carry it.</summary>

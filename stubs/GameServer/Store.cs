@@ -68,10 +68,7 @@ namespace GameServer
 		{
 			int had;
 			user.inventory.TryGetValue(propId, out had);
-			if (had + count > 0)
-				user.inventory[propId] = had + count;
-			else
-				user.inventory.Remove(propId);
+			user.inventory[propId] = Math.Max(0, had + count);
 		}
 
 		partial void addStore()

@@ -49,6 +49,7 @@ public class BuildingTests
 			built.constructing = true;
 			built.buildDueTime = 1000;
 			var owner = new Server.Profile { userId = "s1", name = "Keeper", money = 1000, cube = 10, diamond = 14 };
+			owner.inventory[301] = 1;
 			Server.Shop shop = server.shop(block, 2, 2);
 			using (var mine = JobTests.toMap(server, owner))
 			{
@@ -84,7 +85,7 @@ public class BuildingTests
 				mine.Do("click " + stock + "okBtn");
 				mine.Await(panel + "line0/item/cntLabel  \"2\"");
 				Assert.Equal(2, shop.slots[0].slotProp.propCount);
-				Assert.False(owner.inventory.ContainsKey(product));
+				Assert.Equal(0, owner.inventory[product]);
 				// The third slot is locked: unlocking it takes its price in diamonds.
 				mine.Do("click " + panel + "line1/item");
 				mine.Do("click " + ui + "OSD/btn1");
@@ -108,6 +109,10 @@ public class BuildingTests
 
 				mine.Do("click " + room + "leaveBtn");
 				mine.Await("UI Root/MainScene/homeBtn");
+				// Both stocked, my backpack holds none of them, only my wood.
+				mine.Do("click UI Root/MainScene/backPackBtn");
+				Assert.DoesNotContain("line0/Toy Car", mine.Await("BackPackPanel/revealer/line0/Wood/cntLabel  \"1\""));
+				mine.Do("click " + ui + "BackPackPanel/closeBtn");
 				tapBuilding(mine, "BuildingUpgradePanel/enterBtn");
 				mine.Await(ui + "MoneyBubble/bubbleSp");
 				mine.Do("click " + ui + "MoneyBubble/bubbleSp");
@@ -169,7 +174,7 @@ public class BuildingTests
 				for (int i = 0; i < 40 && game.Await("moneyNode/coinLabel").Contains("OccupyPanel"); i++)
 					System.Threading.Thread.Sleep(250);
 				Assert.Equal(10, server.occupyOf(block, 2, 2)["g1"]);
-				Assert.False(profile.inventory.ContainsKey(follower));
+				Assert.Equal(0, profile.inventory[follower]);
 
 				tapBuilding(game, detail + "enterBtn", detail + "ongoing/progressLabel  \"10/100\"");
 				game.Await(room + "ownerNameLabel  \"City Hospital\"", 40);

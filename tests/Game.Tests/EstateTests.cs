@@ -140,7 +140,9 @@ public class EstateTests
 				game.Do("click " + panel + "categoryContainer/BuildingCreateCategory");
 				game.Await(panel + "categoryLabel  \"Villa\"");
 				game.Do("click " + panel + "buildBtn");
-				string shown = game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/BuildingPlate(Clone)/nameMesh  \"Winner\"");
+				string shown = game.Await("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/model/30003(Clone)");
+				// A new building carries no name: it gets no plate until it is named.
+				Assert.DoesNotContain("MapBlock4-414138150/buildingNode/MapBuilding(Clone)/BuildingPlate", shown);
 				// The build's answer keeps my reputation.
 				Assert.Contains("avatarNode/avatar/reputationLabel  \"12\"", shown);
 				Server.Building villa = server.buildingAt(414138150, 10, 10);

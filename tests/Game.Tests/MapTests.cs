@@ -206,7 +206,7 @@ public class MapTests
 	}
 
 	[Fact]
-	public void TheMinimapShowsMyEstateItsToggleShowsTheHospitalAndItsPinTeleportsMeThere()
+	public void TheMinimapShowsMyEstateItsTogglesShowTheHospitalAndTheBossAndTheHospitalsPinTeleportsMeThere()
 	{
 		using (var server = JobTests.started())
 		{
@@ -221,6 +221,7 @@ public class MapTests
 			using (var game = JobTests.toMap(server, profile))
 			{
 				mapShown(game);
+				game.Until(() => { lock (server) return server.worldBosses.Count > 0; });
 				game.Do("click " + main + "mapBtn");
 				const string panel = "UI Root/Camera/MiniMapPanel/";
 				// My estate and another's, the hot one, stand on the minimap (out of the blocks around me); the hospital shows only by its toggle.
@@ -229,6 +230,11 @@ public class MapTests
 				Assert.DoesNotContain("mapItem/City Hospital", shown);
 				game.Do("click " + panel + "toggleNode/communalToggleNode/hospitalToggle");
 				game.Await(panel + "scroller/mapItem/City Hospital");
+				// So does the boss of my region, in the district of the communal building nearest to it.
+				game.Do("click " + panel + "toggleNode/bossToggleNode/bossToggle");
+				game.Await(panel + "scroller/mapItem/Werewolf");
+				game.Do("click " + panel + "scroller/mapItem/Werewolf");
+				game.Await("MapPinDetail_Boss/CBDLabel  \"Central District\"");
 				game.Do("click " + panel + "scroller/mapItem/City Hospital");
 				Assert.Contains("MapPinDetail_Communal/basic/nameLabel  \"City Hospital\"", game.Await("MapPinDetail_Communal/occupy/ongoing/progressLabel  \"40/100\""));
 				game.Do("click UI Root/Camera/MapPinDetail_Communal/basic/transmitBtn");

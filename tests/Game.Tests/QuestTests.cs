@@ -86,7 +86,7 @@ public class QuestTests
 				talk(game, "Baker", "The children will be so happy.");
 				game.Do("click UI Root/Camera/QuestDialogPanel/completeNode/completeBtn");
 				game.Until(() => server.questState("q3").completed.Contains(2));
-				Assert.False(profile.inventory.ContainsKey(6));
+				Assert.Equal(0, profile.inventory[6]);
 				game.Await("coinLabel  \"1300\"");
 			}
 		}
@@ -111,7 +111,7 @@ public class QuestTests
 				game.Do("click " + panel + "grid/HandInItem");
 				game.Await("handInCountLabel  \"1/2\"");
 				game.Do("click " + panel + "grid/HandInItem");
-				game.Until(() => !profile.inventory.ContainsKey(6));
+				game.Until(() => profile.inventory[6] == 0);
 				game.Await("coinLabel  \"1300\"");
 
 				game.Do("click " + panel + "rewardBtn");

@@ -118,7 +118,7 @@ public class StoreTests
 			game.Await(shop + "propPrice  \"75\"");
 			game.Do("click " + shop + "btnSell");
 			game.Await("coinLabel  \"175\"");
-			Assert.False(profile.inventory.ContainsKey(6));
+			Assert.Equal(0, profile.inventory[6]);
 		}
 	}
 

@@ -45,7 +45,7 @@ public class TowerTests
 				Assert.Contains("Wood", shown);
 				game.AwaitGone("RewardResultPanel", tower + "stage2");
 				Assert.Equal(1100L, profile.money);
-				Assert.False(profile.inventory.ContainsKey(301));
+				Assert.Equal(0, profile.inventory[301]);
 
 				complete(game, "stage2");
 				game.AwaitGone("RewardResultPanel", tower + "stage2");
