@@ -164,12 +164,11 @@ namespace GameServer
 				WorldBossInfoProto boss;
 				if (!worldBosses.TryGetValue(request.regionIndex, out boss))
 					return response;
-				double lo = boss.blockId % blocksPerRow * blockSize - 180 + (boss.brickX + 0.5) * blockSize / MapBlock.xWidth;
-				double la = boss.blockId / blocksPerRow * blockSize - 90 + (boss.brickZ + 0.5) * blockSize / MapBlock.zWidth;
+				LBSCoordinate pin = brickLola(boss.blockId, boss.brickX, boss.brickZ);
 				CommunalManager communal = CommunalManager.sharedManager();
 				int nearest = communal.getCommunalList(boss.regionIndex)
-					.OrderBy(id => { LBSCoordinate at = communal.getLola(id, boss.regionIndex); return metres(lo, la, at.lo, at.la); }).FirstOrDefault();
-				response.miniMapPin.Add(new QueryMiniMapProtoResponse.MiniMapPinProto { pinType = (int)MapPin.kPinType.boss, lo = lo, la = la,
+					.OrderBy(id => { LBSCoordinate at = communal.getLola(id, boss.regionIndex); return metres(pin.lo, pin.la, at.lo, at.la); }).FirstOrDefault();
+				response.miniMapPin.Add(new QueryMiniMapProtoResponse.MiniMapPinProto { pinType = (int)MapPin.kPinType.boss, lo = pin.lo, la = pin.la,
 					cbdName = communal.getCBDName(nearest, boss.regionIndex), bossType = boss.bossType });
 				return response;
 			});

@@ -237,8 +237,9 @@ namespace GameServer
 				return response;
 			});
 			on<UniquePosToLolaProtoRequest, UniquePosToLolaProtoResponse>((request, response) => {
-				response.lo = request.blockId % blocksPerRow * blockSize - 180 + (request.brickX + 0.5) * blockSize / 25;
-				response.la = request.blockId / blocksPerRow * blockSize - 90 + (request.brickZ + 0.5) * blockSize / 25;
+				LBSCoordinate brick = brickLola(request.blockId, request.brickX, request.brickZ);
+				response.lo = brick.lo;
+				response.la = brick.la;
 				return response;
 			});
 

@@ -101,8 +101,8 @@ namespace GameServer
 						break;
 					case FlyProtoRequest.FlyOption.TARGET_UNIQUE_POS:
 						// A building's brick (a minimap estate pin, the estate list), as UniquePosToLola gives it.
-						at.lo = request.blockId % blocksPerRow * blockSize - 180 + (request.brickX + 0.5) * blockSize / MapBlock.xWidth;
-						at.la = request.blockId / blocksPerRow * blockSize - 90 + (request.brickY + 0.5) * blockSize / MapBlock.zWidth;
+						LBSCoordinate brick = brickLola(request.blockId, request.brickX, request.brickY);
+						at.lo = brick.lo; at.la = brick.la;
 						break;
 					case FlyProtoRequest.FlyOption.TARGET_USER_POSITION:
 						Position target = position(request.targetUserId);
@@ -262,6 +262,13 @@ namespace GameServer
 			}
 			response.diamond = user.diamond;
 			return response;
+		}
+
+		/// <summary>The middle of a brick of a block, as UniquePosToLola answers it.</summary>
+		public static LBSCoordinate brickLola(int blockId, int brickX, int brickZ)
+		{
+			return new LBSCoordinate(blockId % blocksPerRow * blockSize - 180 + (brickX + 0.5) * blockSize / MapBlock.xWidth,
+				blockId / blocksPerRow * blockSize - 90 + (brickZ + 0.5) * blockSize / MapBlock.zWidth);
 		}
 
 		/// <summary>The id of the block at a position, as map/v1/position numbers them.</summary>

@@ -149,11 +149,7 @@ namespace GameServer
 				{
 					// A gift leaves the sender's inventory, and costs the 100 diamonds that SendGiftPanel names.
 					foreach (PropInfoProto prop in mail.attachments)
-					{
-						int count;
-						sender.inventory.TryGetValue(prop.propId, out count);
-						sender.inventory[prop.propId] = Math.Max(0, count - prop.propCount);
-					}
+						addProps(sender, prop.propId, -prop.propCount);
 					sender.diamond -= 100;
 				}
 				mail.mailId = ++lastMailId;
