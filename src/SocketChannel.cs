@@ -175,13 +175,15 @@ public class SocketChannel
             var requests = SocketManager.sharedManager().requests;
             // Requests on this channel get their retry count cleared and any that waited for a
             // reconnect are sent again, before the success callback runs.
-            foreach(var request in requests){
-                if(request.channel.channelId == this.channelId){
-                    request.retryCnt = 0;
-                    if(request.waitResend){
-                        Debug.LogFormat("SocketChannel=> resend msg {0}, requestId = {1}", request.msgType, request.requestId);
-                        request.waitResend = false;
-                        request.send();
+            lock (requests) {
+                foreach(var request in requests){
+                    if(request.channel.channelId == this.channelId){
+                        request.retryCnt = 0;
+                        if(request.waitResend){
+                            Debug.LogFormat("SocketChannel=> resend msg {0}, requestId = {1}", request.msgType, request.requestId);
+                            request.waitResend = false;
+                            request.send();
+                        }
                     }
                 }
             }

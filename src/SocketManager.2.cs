@@ -81,44 +81,48 @@ public sealed partial class SocketManager {
 	}
 
 	private void runSuccessAction(string requestId,Hashtable userInfo){
-		SocketRequest current = null;
-		for(int i = 0; i < requests.Count; i++){
-			var request = requests[i];
-			if(request.requestId == requestId){
-				current = request;
-				break;
+		lock (requests) {
+			SocketRequest current = null;
+			for(int i = 0; i < requests.Count; i++){
+				var request = requests[i];
+				if(request.requestId == requestId){
+					current = request;
+					break;
+				}
 			}
-		}
-		if(current != null){
-			if(current.successAction != null){
-				Loom.QueueOnMainThread(() => {
-					current.successAction(userInfo);
-				});
+			if(current != null){
+				if(current.successAction != null){
+					Loom.QueueOnMainThread(() => {
+						current.successAction(userInfo);
+					});
+				}
+				current.stopTimer();
+				requests.Remove(current);
 			}
-			current.stopTimer();
-			requests.Remove(current);
 		}
 	}
 
 	private void runFailureAction(string requestId,Hashtable userInfo){
-		SocketRequest current = null;
-		for(int i = 0; i < requests.Count; i++){
-			var request = requests[i];
-			if(request.requestId == requestId){
-				current = request;
-				break;
-			}
-		}
-		if(current != null){
-			Loom.QueueOnMainThread(() => {
-				if(current.failureAction != null){
-					current.failureAction (userInfo);
-				}else{
-					showFailureOsd(userInfo);
+		lock (requests) {
+			SocketRequest current = null;
+			for(int i = 0; i < requests.Count; i++){
+				var request = requests[i];
+				if(request.requestId == requestId){
+					current = request;
+					break;
 				}
-			});
-			current.stopTimer();
-			requests.Remove(current);
+			}
+			if(current != null){
+				Loom.QueueOnMainThread(() => {
+					if(current.failureAction != null){
+						current.failureAction (userInfo);
+					}else{
+						showFailureOsd(userInfo);
+					}
+				});
+				current.stopTimer();
+				requests.Remove(current);
+			}
 		}
 	}
 
@@ -158,11 +162,13 @@ public sealed partial class SocketManager {
 
 	/** 清楚所有请求定时器*/
 	private void clearAllRequests(){
-		for(int i = 0; i < requests.Count; i++){
-			var request = requests[i];
-			request.stopTimer();
+		lock (requests) {
+			for(int i = 0; i < requests.Count; i++){
+				var request = requests[i];
+				request.stopTimer();
+			}
+			requests.Clear();
 		}
-		requests.Clear();
 	}
 
 	public void broadcastMyAction(PlayerActionBroadcast broadcast , Action<Hashtable> success = null,Action<Hashtable> failure = null){

@@ -91,8 +91,9 @@ public sealed partial class SocketManager
 			request.successAction = success;
 			request.failureAction = failure;
 			// The request is listed before it is sent: the reply comes back on the socket's thread
-			// and finds its request in this list, however soon it arrives.
-			this.requests.Add(request);
+			// and finds its request in this list, however soon it arrives. Every use of the list
+			// locks it, as the main thread and the socket's thread both change it.
+			lock (this.requests) this.requests.Add(request);
 			request.send();
 		}
 	}
@@ -109,7 +110,7 @@ public sealed partial class SocketManager
 			request.msgType = msgType;
 			request.successAction = success;
 			request.failureAction = failure;
-			this.requests.Add(request);
+			lock (this.requests) this.requests.Add(request);
 			request.send();
 		}
 	}
