@@ -80,49 +80,42 @@ public sealed partial class SocketManager {
 		}
 	}
 
-	private void runSuccessAction(string requestId,Hashtable userInfo){
+	/** The request of a reply, taken out of the list (its timer stopped) under the list's lock; null if none waits. */
+	private SocketRequest takeRequest(string requestId){
 		lock (requests) {
-			SocketRequest current = null;
 			for(int i = 0; i < requests.Count; i++){
 				var request = requests[i];
 				if(request.requestId == requestId){
-					current = request;
-					break;
+					request.stopTimer();
+					requests.RemoveAt(i);
+					return request;
 				}
 			}
-			if(current != null){
-				if(current.successAction != null){
-					Loom.QueueOnMainThread(() => {
-						current.successAction(userInfo);
-					});
-				}
-				current.stopTimer();
-				requests.Remove(current);
+			return null;
+		}
+	}
+
+	private void runSuccessAction(string requestId,Hashtable userInfo){
+		SocketRequest current = takeRequest(requestId);
+		if(current != null){
+			if(current.successAction != null){
+				Loom.QueueOnMainThread(() => {
+					current.successAction(userInfo);
+				});
 			}
 		}
 	}
 
 	private void runFailureAction(string requestId,Hashtable userInfo){
-		lock (requests) {
-			SocketRequest current = null;
-			for(int i = 0; i < requests.Count; i++){
-				var request = requests[i];
-				if(request.requestId == requestId){
-					current = request;
-					break;
+		SocketRequest current = takeRequest(requestId);
+		if(current != null){
+			Loom.QueueOnMainThread(() => {
+				if(current.failureAction != null){
+					current.failureAction (userInfo);
+				}else{
+					showFailureOsd(userInfo);
 				}
-			}
-			if(current != null){
-				Loom.QueueOnMainThread(() => {
-					if(current.failureAction != null){
-						current.failureAction (userInfo);
-					}else{
-						showFailureOsd(userInfo);
-					}
-				});
-				current.stopTimer();
-				requests.Remove(current);
-			}
+			});
 		}
 	}
 

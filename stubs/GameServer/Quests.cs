@@ -54,11 +54,7 @@ namespace GameServer
 				case 3: user.diamond += count; break;
 				case 4: gainExp(user, count); break;
 				case 5: user.heart += count; break;
-				default:
-					int had;
-					user.inventory.TryGetValue(propId, out had);
-					user.inventory[propId] = Math.Max(0, had + count);
-					break;
+				default: addProps(user, propId, count); break;
 			}
 		}
 
