@@ -47,10 +47,10 @@ public class ArrowCtrl : MonoBehaviour
         uiHeight = UIRoot.list[0].activeHeight;
         uiWidth = uiHeight * UICamera.mainCamera.aspect;
 
-        // This simplifies to uiHeight = 924 - 128 = 796 and uiWidth = 1628 - 128 = 1500, whatever
-        // the screen size. The lines above have no effect on the result.
-        uiHeight -= 128 + (uiHeight - 924);
-        uiWidth -= 128 + (uiWidth - 1628);
+        // Keep a margin of 128 inside the computed UI size on each axis, so the arrows follow
+        // the actual screen size.
+        uiHeight -= 128;
+        uiWidth -= 128;
 
 
         qua_right = trs_right_arrow_head.rotation;
