@@ -168,7 +168,11 @@ public class AuctionField :
                 }
                 LoadingPanel.remove();
             },
-            null);
+            (Hashtable failureInfo) =>
+            {
+                LoadingPanel.remove();
+                SocketManager.showFailureOsd(failureInfo);
+            });
     }
 
     public void enterInspectMode()
