@@ -135,13 +135,17 @@ public class AuctionPanel : MonoBehaviour {
       MapBlock block = MainSceneController.sharedController().mapBuilder.blocks[4];
       int blockId = block.blockId;
 
-      SocketManager.sharedManager().fetchEstateAuctions((int)sellingType, blockId, regionId, (successInfo) =>
+      kType requestType = sellingType;
+      SocketManager.sharedManager().fetchEstateAuctions((int)requestType, blockId, regionId, (successInfo) =>
       {
-        // The list is shown for sellingType as it is when the reply arrives. If the tab changed
-        // while the request was in flight, the list lands in the new tab's cache.
+        // The list is cached for the tab that made the request, and shown only if that tab is
+        // still selected when the reply arrives.
         List<AuctionInfo> list = successInfo.valueForKey<List<AuctionInfo>>("auctionList", null);
-        showList(list);
-        switch(sellingType)
+        if (requestType == sellingType)
+        {
+          showList(list);
+        }
+        switch(requestType)
         {
           case kType.hot:
             _hotList = list;
