@@ -72,7 +72,10 @@ public class AvatarNode : MonoBehaviour {
       {
         // The callback writes to current, not to this instance, so it does nothing useful once the
         // node is destroyed.
-        current.avatar.mainTexture = response.texture;
+        if (current != null)
+        {
+          current.avatar.mainTexture = response.texture;
+        }
       }, () =>
       {
       }, true);
