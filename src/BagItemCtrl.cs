@@ -36,12 +36,8 @@ public class BagItemCtrl : MonoBehaviour
         }
         else
         {
-            // A count of 0 shows the black mask, but nothing here hides it again, so a reused cell
-            // keeps it.
-            if(itemInfo.number == 0)
-            {
-                obj_black.SetActive(true);
-            }
+            // A count of 0 shows the black mask; any other count hides it.
+            obj_black.SetActive(itemInfo.number == 0);
             // A count of exactly 99 gets the third background.
             if (itemInfo.number == 99)
             {
@@ -52,6 +48,7 @@ public class BagItemCtrl : MonoBehaviour
                 sp_back.spriteName = "ui_bag_itembg02";
             }
 
+            lb_count.gameObject.SetActive(true);
             lb_count.text = itemInfo.number.ToString();
             sp_icon.spriteName = PropManager.sharedManager().getPropIconName(itemInfo.propId);
             sp_icon.MakePixelPerfect();
