@@ -97,6 +97,7 @@ public class BuildingCustomizeController : MonoBehaviour {
 		else {
 			if (boxPlaceholderList.Count > 0) {
 				clearBoxPlaceholder();
+				building.model.enableAllBoxTouch();
 			}
 		}
 	}
