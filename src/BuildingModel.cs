@@ -16,6 +16,8 @@ public class BuildingModel : MonoBehaviour {
 
 	public GameObject boxPrefab;
 
+	private Vector3 pivotShift = Vector3.zero;
+
 	// Use this for initialization
 	void Start () {
 		
@@ -42,14 +44,17 @@ public class BuildingModel : MonoBehaviour {
 			createTotalModel();
 		}
 		// Shifts the model back by half its footprint so it centres on its pivot: 1 unit each way
-		// for a 3x3 building, 0.5 for other sizes. The shift is relative, so each refresh with
-		// centerPivot set moves it again.
+		// for a 3x3 building, 0.5 for other sizes. The previous shift is undone first, so repeated
+		// refreshes do not move it again.
+		transform.Translate(-pivotShift);
+		pivotShift = Vector3.zero;
 		if (centerPivot) {
 			if (building.buildingInfo.size == BuildingInfo.kSize.size3x3) {
-				transform.Translate(new Vector3(-1, 0, -1));
+				pivotShift = new Vector3(-1, 0, -1);
 			} else {
-				transform.Translate(new Vector3(-0.5f, 0, -0.5f));
+				pivotShift = new Vector3(-0.5f, 0, -0.5f);
 			}
+			transform.Translate(pivotShift);
 		}
 	}
 
