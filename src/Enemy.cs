@@ -95,15 +95,13 @@ public class Enemy : Player {
     }
 
     /// <summary>
-    /// Runs when the being-attacked AI finishes. It checks range first, which either enters battle
-    /// or calls ResetEnemyAI, and then disables the movement, attack and alarm components for this
-    /// type. So after a reset, these components end up off again, except Danger_3, which is
-    /// enabled.
+    /// Runs when the being-attacked AI finishes. It disables the movement, attack and alarm
+    /// components for this type, except Danger_3, which is enabled, and then checks range, which
+    /// either enters battle or calls ResetEnemyAI. So after a reset, these components end up on
+    /// again.
     /// </summary>
     private void OnBeAttackAIOver()
     {
-        this.checkCanEnterBattle();
-
         int moveBehavior = EnemyDataManager.sharedManager().getMoveBehavior(enemyType);         // 怪物移動模式
         switch (moveBehavior)       // 根據怪物的移動模式選擇需要的AI
         {
@@ -200,6 +198,8 @@ public class Enemy : Player {
                 this.gameObject.GetComponent<EnemyAI_Danger_2>().enabled = false;
             break;
         }
+
+        this.checkCanEnterBattle();
     }
 
     /// <summary>
@@ -1195,7 +1195,7 @@ public class Enemy : Player {
         float dis = Vector3.Distance(this.transform.position, this.chaseTarget.transform.position);
         // The leave-battle check runs every frame, while entering battle is only checked after the
         // being-attacked AI finishes, so leaving is much faster than entering.
-        if (dis > this.attackDistanceMax) {
+        if (dis > this.EscapeDistanceMax) {
             this.leaveBattleMode();
         }
     }
