@@ -87,8 +87,9 @@ public class EnemyAI_Danger_3 : MonoBehaviour
 				}
 		} else if (!isescape) {
 				
-			// Runs every frame until startMove sets isescape, so several delayed calls can queue.
-			Invoke ("startMove", 1.5f);
+			// Runs every frame until startMove sets isescape; only one delayed call is queued at a time.
+			if (!IsInvoking ("startMove"))
+				Invoke ("startMove", 1.5f);
 							
 				}
 

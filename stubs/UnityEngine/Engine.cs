@@ -286,6 +286,11 @@ namespace UnityEngine
 			s_Invokes.Add(new Invocation { owner = owner, name = name, due = Time.time + time });
 		}
 
+		internal static bool IsInvoking(MonoBehaviour owner, string name)
+		{
+			return s_Invokes.Exists(i => i.owner == (object)owner && i.name == name);
+		}
+
 		internal static void CancelInvoke(MonoBehaviour owner, string name)
 		{
 			s_Invokes.RemoveAll(i => i.owner == (object)owner && (name == null || i.name == name));

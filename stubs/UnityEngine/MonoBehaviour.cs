@@ -14,6 +14,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
 
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
+
 		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
 
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
