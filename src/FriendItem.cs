@@ -158,10 +158,11 @@ public class FriendItem : MonoBehaviour {
 	}
 
     /// <summary>
-    /// The texture is cleared from the icon before the Destroy call on the next line.
+    /// The texture is cleared from the icon before the Destroy call.
     /// </summary>
     void OnDestroy() {
+        Texture iconTexture = playerIcon.mainTexture;
         playerIcon.mainTexture = null;
-        Object.Destroy(playerIcon.mainTexture);
+        Object.Destroy(iconTexture);
     }
 }
