@@ -231,7 +231,7 @@ public class HttpManager : MonoBehaviour
     /// <param name="success"></param>
     public void fetchVerifyCode(string account, int phoneType, Action<JsonData> success)
     {
-        string urlStr = absoulteUrl ("/user/v1/verify/code");
+        string urlStr = absoulteUrl ("user/v1/verify/code");
 
         string userId = UserData.getId ();
         // Here iPhone maps to 1 and every other platform to 2. commitLogin and
