@@ -111,6 +111,12 @@ public class IapStorePanel : MonoBehaviour
 
             commodityLoadDone = true;
 
+            if (null == this ||
+                (currentPriceType != kMoneyType.diamond && currentPriceType != kMoneyType.heart))
+            {
+                return;
+            }
+
 			initCommodityList ();
 		}, delegate(Hashtable failureInfo) {
 			LoadingPanel.remove ();
