@@ -116,9 +116,9 @@ public class LoginSceneController : MonoBehaviour
                     Debug.Log("LaunchSceneController=> app local version match success");
                 }
 
-                // This is an ordinal string comparison, not a numeric one: "1.10" sorts before
-                // "1.9", so a server version of "1.10" is not seen as newer than a local "1.9".
-                if (serverVer.CompareTo(currentVer) > 0)
+                // Dot-separated parts are compared as numbers, so a server version of "1.10" is
+                // seen as newer than a local "1.9".
+                if (compareVersions(serverVer, currentVer) > 0)
                 {
                     string title = Localization.Get("versionChangeTitle");
                     string content = Localization.Get("versionChangeContent");
@@ -254,6 +254,25 @@ public class LoginSceneController : MonoBehaviour
                 //是否完整进入应用
                 AppDelegate.current.appLoadingDone = true;
             });
+    }
+
+    private static int compareVersions(string a, string b)
+    {
+        string[] pa = a.Split('.');
+        string[] pb = b.Split('.');
+        int n = Mathf.Max(pa.Length, pb.Length);
+        for (int i = 0; i < n; i++)
+        {
+            string sa = i < pa.Length ? pa[i] : "0";
+            string sb = i < pb.Length ? pb[i] : "0";
+            int na, nb;
+            int c = (int.TryParse(sa, out na) && int.TryParse(sb, out nb)) ? na.CompareTo(nb) : string.CompareOrdinal(sa, sb);
+            if (c != 0)
+            {
+                return c;
+            }
+        }
+        return 0;
     }
 
     private void startLogin()
