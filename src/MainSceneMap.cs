@@ -219,9 +219,8 @@ public class MainSceneMap : MonoBehaviour {
 					++loadedCount;
 				}
 			}
-			// This waits for exactly 9 loaded blocks, so a list with fewer than 9 ids, or a
-			// missing block prefab, keeps this loop running for good.
-			if (9 == loadedCount)
+			// This waits until every created block has finished loading.
+			if (this.blocks.Count == loadedCount)
 			{
 				dataLoadDone = true;
 			}
