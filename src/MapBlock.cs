@@ -229,7 +229,7 @@ public class MapBlock : MonoBehaviour
 		// schedules its own follow-up, so this keeps repeating until a load succeeds.
 		Loom.QueueOnMainThread(() =>
 			{
-				if (!buildingLoadDone)
+				if (null != this && !buildingLoadDone)
 				{
 					fetchBuildingList();
 				}
@@ -293,6 +293,11 @@ public class MapBlock : MonoBehaviour
 		SocketManager.sharedManager().fetchEstateAuctions(3, blockId, regionId, 
 			(successInfo) =>
 			{
+				if (null == this)
+				{
+					return;
+				}
+
 				List<AuctionInfo> auctionInfoList = successInfo.valueForKey("auctionList", (List<AuctionInfo>)null);
 				createAuctionFields(auctionInfoList);
 			},
