@@ -209,7 +209,7 @@ public class MoveableCamera : MonoBehaviour
 				{
 					isMoving = true;
 				}
-				else
+				else if (Input.touchCount == 0)
 				{
 					isMoving = false;
 				}
