@@ -2,6 +2,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// NotificationCenter
@@ -67,7 +68,7 @@ public class NotificationCenter
 
         // Invoke callback(s)
         Loom.QueueOnMainThread(()=>{
-            foreach (var callback in notiGrp.scPairs.Values)
+            foreach (var callback in notiGrp.scPairs.Values.ToArray())
             {
                 callback.Invoke(notify);
             }
