@@ -191,9 +191,9 @@ public class Npc : Player {
     }
 
     protected virtual void talk(){
-        // Any bound quest with a nonzero id overrides the type action, even for trade or merchant
-        // characters.
-        if(hasQuest()){
+        // Any bound quest with a nonzero id that is not completed overrides the type action, even
+        // for trade or merchant characters.
+        if(hasQuest() && quest.status != Quest.kStatus.completed){
             talkToQuestNpc();
             return;
         }
@@ -609,9 +609,11 @@ public class Npc : Player {
                     showQuestDialog();
                 }
                 
-                // Runs for both branches, including after the quest was set to null; the poll then
-                // stops on its first tick.
-                CoroutineHelper.current.StartCoroutine(_checkQuestStatusTask);
+                // Runs only while a quest is still bound, so the shared poll is not run to its end
+                // on a null quest.
+                if(quest != null){
+                    CoroutineHelper.current.StartCoroutine(_checkQuestStatusTask);
+                }
                 Destroy(dialog.gameObject);
                 LoadingPanel.remove();
 
