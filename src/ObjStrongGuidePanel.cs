@@ -26,7 +26,11 @@ public class ObjStrongGuidePanel : MonoBehaviour
 		// Only one guide exists at a time; a new one destroys the previous one.
 		if (current != null)
 		{
-			Destroy(current.gameObject);
+			if (current.target != null)
+			{
+				UIEventListener.Get(current.target).onClick -= current.didClickTarget;
+			}
+			current.removeSelf();
 		}
 
 		current = this;
@@ -74,7 +78,10 @@ public class ObjStrongGuidePanel : MonoBehaviour
 
 	protected void OnDestroy()
 	{
-		current = null;
+		if (current == this)
+		{
+			current = null;
+		}
 	}
 
 	void didClickTarget (GameObject go)
