@@ -275,6 +275,7 @@ public class Player : MonoBehaviour {
             if (this._moveTween != null) {
                 this._moveTween.Kill();
             }
+            this.model.setWalking(false);
             this.transform.position = pos;
             if (null != completion) {
                 completion();
