@@ -117,6 +117,10 @@ public class PropRevealer : MonoBehaviour {
 		}
 		
 		var lineContainer = lineContainers[line];
+		if (null == lineContainer)
+		{
+			return;
+		}
 		// Old tiles are cleared before the null checks below, so a page past the end shows empty
 		// rows.
 		NGUITools.DestroyChildren(lineContainer.transform);
@@ -175,7 +179,7 @@ public class PropRevealer : MonoBehaviour {
 		int currentIndex = lineContainer.maxPerLine;
 		for (int i = 0 ;i < line;i++)
 		{
-			startIndex += lineContainers[i].maxPerLine;
+			startIndex += lineContainers[i] == null ? 0 : lineContainers[i].maxPerLine;
 		}
 		if (props.Count < startIndex)
 		{
