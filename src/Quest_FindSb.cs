@@ -137,11 +137,13 @@ public class Quest_FindSb : Quest
     }
 
     /// <summary>
-    /// Makes the quest completable on any check, whatever the status, without the canAccept and
-    /// completed guard the other kinds use.
+    /// Makes the quest completable on any check, with the canAccept and completed guard the
+    /// other kinds use.
     /// </summary>
     public override void checkGoals()
     {
+        if (status == kStatus.canAccept || status == kStatus.completed)
+            return;
         status = kStatus.canComplete;
     }
 }
