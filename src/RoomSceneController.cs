@@ -772,7 +772,7 @@ public class RoomSceneController : MonoBehaviour
     {
         if (0 == npcId)
         {
-            // An id of 0 returns null. createNpcs does not check for that before it places the
+            // An id of 0 returns null. createNpcs skips such entries before it places the
             // NPC.
             return null;
         }
@@ -819,6 +819,10 @@ public class RoomSceneController : MonoBehaviour
             int r = npcInfo.valueForKey<int>("r", 0);
 
             Npc npc = this.createNpc(npcId);            
+            if (null == npc)
+            {
+                continue;
+            }
             // Uses the world position, whereas furniture is placed with localPosition.
             npc.transform.position = new Vector3(x, 1, z);            
             npc.transform.localEulerAngles = new Vector3(0, r, 0);
