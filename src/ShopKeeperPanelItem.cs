@@ -53,7 +53,7 @@ public class ShopKeeperPanelItem : PropItem
 			
 	void OnClick()
 	{
-		// Owners manage slots; visitors can only buy, even empty or locked cells.
+		// Owners manage slots; visitors can only buy from unlocked, stocked cells.
 		if (RoomSceneController.sharedController().isMyRoom())
 		{
 			if (locked)
@@ -69,7 +69,7 @@ public class ShopKeeperPanelItem : PropItem
 				showReplenish();
 			}
 		}
-		else
+		else if (!locked && null != prop && prop.propId > 0 && prop.number > 0)
 		{
 			showBuy();
 		}
