@@ -90,9 +90,8 @@ public class Skill_Breath : BossSkill
             // Multiplying by the scale turns caster-local units back into world distance, so they
             // can be compared with attackRange and breathWidth.
             Vector3 localTargetPos = caster.transform.InverseTransformPoint(target.transform.position) * caster.transform.localScale.x;
-            // There is no lower bound on x, so targets behind the caster inside the width band are
-            // hit as well.
-            if (localTargetPos.x < attackRange && Mathf.Abs(localTargetPos.z) < breathWidth / 2)
+            // The lower bound on x keeps targets behind the caster out of the width band.
+            if (localTargetPos.x >= 0f && localTargetPos.x < attackRange && Mathf.Abs(localTargetPos.z) < breathWidth / 2)
             {
                 targetList.Add(target);
             }
