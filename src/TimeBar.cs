@@ -25,6 +25,7 @@ public class TimeBar : MonoBehaviour
     public WhenRunning running = new WhenRunning();
 
     Timer _timer;
+    bool _runningBeforePause;
 
     public enum kTimeStyle
     {
@@ -47,6 +48,7 @@ public class TimeBar : MonoBehaviour
         // time spent in the background is not lost.
         if (pause)
         {
+            _runningBeforePause = _timer != null && _timer.Enabled;
             if (_timer != null)
             {
                 _timer.Stop();
@@ -56,7 +58,7 @@ public class TimeBar : MonoBehaviour
         {
             Loom.QueueOnMainThread(() => {
                 leftTime = Utils.dueTimeToLeftTime(dueTime);
-                if (_timer != null)
+                if (_timer != null && _runningBeforePause)
                 {
                     _timer.Start();
                 }
