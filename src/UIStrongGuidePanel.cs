@@ -130,6 +130,9 @@ public class UIStrongGuidePanel : MonoBehaviour
         // moved is not restored.
         if (originParent != null && target != null)
         {
+            UIEventListener.Get(target).onClick -= didClickTarget;
+            UIEventListener.Get(target).onPress -= didPressTarget;
+
             CommonUI.addChild(originParent.gameObject, target);
             target.transform.position = originPos;
             target.transform.SetSiblingIndex(originSibling);
