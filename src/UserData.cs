@@ -390,15 +390,16 @@ public class UserData
             {
                 foreach (PropInfo prop in propList)
                 {
-                    // getPropInfo never returns null, so unknown ids end up with a number on a
-                    // detached object. The loop stops at the first prop that reaches kPropNumMax
-                    // (99), and the props after it are not updated.
+                    // getPropInfo never returns null, so unknown ids are added to the list here.
+                    // A prop that reaches kPropNumMax (99) shows a warning, and the props after
+                    // it are still updated.
                     PropInfo myPropInfo = inventory.getPropInfo(prop.propId);
+                    if (!inventory.propList.Contains(myPropInfo))
+                        inventory.propList.Add(myPropInfo);
                     if (myPropInfo != null)
                     {
                         myPropInfo.number = prop.number;
-                        // myPropInfo is captured per iteration, and the loop breaks right after,
-                        // so the lambda sees the full prop.
+                        // myPropInfo is captured per iteration, so the lambda sees the full prop.
                         if (myPropInfo.number >= Inventory.kPropNumMax)
                         {
                             // The warning UI is queued to the main thread because this update can
@@ -407,7 +408,6 @@ public class UserData
                             {
                                 InventoryFullWarning.show(myPropInfo);
                             });
-                            break;
                         }
                     }
                 }

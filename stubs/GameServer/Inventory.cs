@@ -14,16 +14,6 @@ namespace GameServer
 		/// <summary>Each user's mount: mount id and colour.</summary>
 		public readonly Dictionary<string, MountInfoProto> mounts = new Dictionary<string, MountInfoProto>();
 
-		/// <summary>
-		/// The whole inventory as the client keeps it: every prop of the Prop table, with 0 for those
-		/// not held. The client only updates the props its fetched list holds.
-		/// </summary>
-		static List<PropInfoProto> allProps(Profile user)
-		{
-			var ids = table("Prop").Select(row => row.valueForKey<int>("id", 0)).Union(user.inventory.Keys);
-			return ids.Select(id => new PropInfoProto { propId = id, propCount = count(user, id) }).ToList();
-		}
-
 		static int count(Profile user, int propId)
 		{
 			int number;
@@ -32,13 +22,6 @@ namespace GameServer
 
 		partial void addInventory()
 		{
-			on<QueryUserInventoryProtoRequest, QueryUserInventoryProtoResponse>((request, response) => {
-				Profile user;
-				if (users.TryGetValue(request.userId, out user))
-					response.userProp.AddRange(allProps(user));
-				return response;
-			});
-
 			// The profile carries the pet and the mount chosen last, and the reputation.
 			around<QueryUserProfileRequest, QueryUserProfileResponse>((request, response) => {
 				int petId;
@@ -64,7 +47,7 @@ namespace GameServer
 				int medalId = pet.valueForKey<int>("medalId", 0);
 				user.inventory[pieceId] = count(user, pieceId) - pieces;
 				user.inventory[medalId] = count(user, medalId) + 1;
-				response.userProto.AddRange(allProps(user));
+				response.userProto.AddRange(user.props());
 				return response;
 			});
 

@@ -26,6 +26,10 @@ public class StoreTests
 			game.Await("UI Root/Camera/NotEnoughMoneyWarning");
 			Assert.Equal(10, server.users["u1"].diamond);
 			Assert.Equal(5, server.users["u1"].inventory[10002]);
+
+			// The pieces were new to my inventory; the pet panel counts them.
+			game.Do("click UI Root/MainScene/petBtn");
+			game.Await("PetPanel/container/PetPanelItem/pieceLabel  \"5/10\"");
 		}
 	}
 
