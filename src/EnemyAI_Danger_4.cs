@@ -74,7 +74,8 @@ public class EnemyAI_Danger_4 : MonoBehaviour {
 						}
 		} else if (!isescape) {
 			
-			Invoke ("startMove", 1.5f);
+			if (!IsInvoking ("startMove"))
+				Invoke ("startMove", 1.5f);
 			
 		}
 		
