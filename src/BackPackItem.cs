@@ -12,7 +12,7 @@ public class BackPackItem : PropItem {
         this.refresh();
 
         // Shows the count in red at 99 or more.
-        if(prop.number >= 99)
+        if(prop.number >= UserData.Inventory.kPropNumMax)
         {
             this.cntLabel.color = Color.red;
         }

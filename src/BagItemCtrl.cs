@@ -39,7 +39,7 @@ public class BagItemCtrl : MonoBehaviour
             // A count of 0 shows the black mask; any other count hides it.
             obj_black.SetActive(itemInfo.number == 0);
             // A count of exactly 99 gets the third background.
-            if (itemInfo.number == 99)
+            if (itemInfo.number == UserData.Inventory.kPropNumMax)
             {
                 sp_back.spriteName = "ui_bag_itembg03";
             }

@@ -49,7 +49,7 @@ public class ItemBuyConfirm : PropItem
 		int hasNum = UserData.sharedData ().inventory.getPropInfo (prop.propId).number;
 		// Owning more than 99 after the purchase triggers a warning, but the player may still
 		// confirm and buy. Example: holding 95 and buying 5 warns.
-		if (hasNum + prop.number > 99) {
+		if (hasNum + prop.number > UserData.Inventory.kPropNumMax) {
 			Destroy (gameObject);
 			
 			string title = Localization.Get ("hint");

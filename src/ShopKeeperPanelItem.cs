@@ -106,7 +106,7 @@ public class ShopKeeperPanelItem : PropItem
 
 		// Warns when returning the stock would push the inventory count past 99, e.g. 5 stocked
 		// with 97 owned gives 102.
-		if (prop.number + (null != info ? info.number : 0) > 99)
+		if (prop.number + (null != info ? info.number : 0) > UserData.Inventory.kPropNumMax)
 		{
 			osd.contextLabel.text = Localization.Get("cancelSellInvenoryFullConfirm");
 		}
