@@ -50,7 +50,8 @@ public class GuideTests
 			// A new start with the flags the server kept: no introduction, the pin is not pointed at again.
 			using (var game = JobTests.toMap(server, profile, firstGuide: true))
 			{
-				game.Await("UI Root/MainScene/mapBtn", 40);
+				// The minimap places its pins within the map, so it is opened once the map is built.
+				game.Await("goBar/regionLabel", 40);
 				game.Do("click UI Root/MainScene/mapBtn");
 				string shown = game.Await(ui + "MiniMapPanel/questBtnNode/container/questBtn");
 				Assert.DoesNotContain("UIStrongGuidePanel", shown);
