@@ -114,9 +114,9 @@ namespace GameServer
 						at.la += (random.NextDouble() < 0.5 ? -1 : 1) * (3 + random.Next(5)) * blockSize;
 						break;
 				}
-				at.dueTime = now() + (long)flyTime.TotalMilliseconds;
 				if (!free)
 					user.inventory[wingProp] = wings - 1;
+				at.dueTime = now() + (long)flyTime.TotalMilliseconds;
 				response.wingResource = new PropInfoProto { propId = wingProp, propCount = free ? wings : wings - 1 };
 				return response;
 			});
