@@ -67,8 +67,6 @@ public class AssetBundleLoader : MonoBehaviour
 	public IEnumerator loadBundle(AssetBundleType type, int version, string urlStr) {
 		
 		WWW response = WWW.LoadFromCacheOrDownload(urlStr, version);
-		// assetBundle is read before the download is done, so the stored entry may be empty.
-		bundles[type] = response.assetBundle;
 		
 		while (!response.isDone)
 		{
@@ -76,6 +74,7 @@ public class AssetBundleLoader : MonoBehaviour
 			Debug.Log("assetbundle loading progress: " + currentProgress);
 			yield return 1;
 		}
+		bundles[type] = response.assetBundle;
 		
 		// response was already used above, so this null branch is never reached.
 		if (response == null) {
