@@ -52,10 +52,10 @@ public class Skill_Angel : PlayerSkill {
                                       HitTargetInfo hurtInfo,
                                       int targetIdx)
     {
-        CoroutineHelper.current.StartCoroutine(hitTask(target, hurtInfo));
+        CoroutineHelper.current.StartCoroutine(hitTask(target, hurtInfo, targetIdx));
     }
 
-    private IEnumerator hitTask(Player target, HitTargetInfo hurtInfo)
+    private IEnumerator hitTask(Player target, HitTargetInfo hurtInfo, int targetIdx)
     {
         yield return new WaitForSeconds(0);
 
@@ -76,6 +76,9 @@ public class Skill_Angel : PlayerSkill {
             buff.caster = caster;
             buff.target = target;
         }
-        
+        else
+        {
+            base.hitTarget(target, hurtInfo, targetIdx);
+        }
     }
 }
