@@ -279,11 +279,11 @@ public class HttpManager : MonoBehaviour
     /// </summary>
     /// <param name="blockId"></param>
     /// <param name="success"></param>
-    public void fetchBlockLandform(int blockId, int regionId, Action<JsonData> success)
+    public void fetchBlockLandform(int blockId, int regionId, Action<JsonData> success, Action<WWW> failure)
     {
         string urlStr = absoulteUrl("map/v1/landform?blockId={0}&regionIndex={1}");
         urlStr = string.Format (urlStr, blockId, regionId);
-        StartCoroutine (getObject (urlStr, success, null));
+        StartCoroutine (getObject (urlStr, success, failure));
     }
 
     /// <summary>

@@ -476,14 +476,17 @@ public class MapBlock : MonoBehaviour
 						return;
 					}
 
-					// The cache is written only after the reply succeeds; no failure handler is
-					// given, so a failed fetch never sets landformLoadDone and loadDone waits
-					// indefinitely.
+					// The cache is written only after the reply succeeds.
 					dataList = JsonMapper.ToObject<List<LandformJson>>(result["landformData"].ToJson());
 					
 					createLandforms(dataList);
 
 					_cache.saveLandformList(dataList);
+				},
+				(failure) =>
+				{
+					// As for the block, a failed fetch still lets loadDone be set.
+					landformLoadDone = true;
 				}
 			);
 		}  

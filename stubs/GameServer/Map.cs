@@ -30,6 +30,8 @@ namespace GameServer
 		}
 
 		public readonly Dictionary<string, Position> positions = new Dictionary<string, Position>();
+		/// <summary>When set, the map server fails each block's landform request.</summary>
+		public bool landformDown;
 
 		/// <summary>The walk that fills the go bar, in metres, and the cubes of its rewards, one after another.</summary>
 		public const int goDistanceMax = 1000;
@@ -67,7 +69,11 @@ namespace GameServer
 					startLo = startLo, startLa = startLa, endLo = startLo + blockSize, endLa = startLa + blockSize
 				};
 			});
-			route("map/v1/landform", request => new { landformData = landforms(int.Parse(request.query["blockId"])) });
+			route("map/v1/landform", request => {
+				if (landformDown)
+					throw new InvalidOperationException("the landform service is down");
+				return new { landformData = landforms(int.Parse(request.query["blockId"])) };
+			});
 			route("map/v1/resourcepoint", request => new { resourcePointData = resourcePoints(int.Parse(request.query["blockId"])) });
 
 			on<UpdateUserLoLaProtoRequest, UpdateUserLoLaProtoResponse>((request, response) => {

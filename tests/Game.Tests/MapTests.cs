@@ -55,6 +55,22 @@ public class MapTests
 		}
 	}
 
+	/// <summary>The blocks whose landforms the map server fails to send still finish: the map is built, with no road plate.</summary>
+	[Fact]
+	public void TheMapIsBuiltWhenTheLandformsFailToCome()
+	{
+		using (var server = JobTests.started())
+		{
+			server.landformDown = true;
+			using (var game = JobTests.toMap(server, new Server.Profile { userId = "u1", name = "Walker" }))
+			{
+				string shown = mapShown(game);
+				Assert.Contains("resourcePointNode/ResourcePoint(Clone)  [button]", shown);
+				Assert.DoesNotContain("RoadPlate", shown);
+			}
+		}
+	}
+
 	[Fact]
 	public void TappingAResourcePointWalksThereAndPutsItsPropInTheInventoryOnce()
 	{
