@@ -199,7 +199,7 @@ public class SocketChannel
     private void startRecvLength(){
         Array.Clear(_recieveBuffer, 0, _recieveBuffer.Length);
         _dataLen = 0;
-        _leftLen = 0;
+        _leftLen = _kHeadLength;
         _readStatus = ReadStatus.waiting;
         _clientSocket.BeginReceive(_recieveBuffer,0, _kHeadLength, 0, new AsyncCallback(ReceiveCallback),null);
     }
@@ -211,11 +211,22 @@ public class SocketChannel
         } catch (Exception e) {
             // The socket was closed (logout, reset) while this receive was pending.
             Debug.Log("SocketChannel=> receive ended: " + e.Message);
+            return;
         }
         if(read <= 0){
+            // The server closed the connection; on logout or reset the status is no longer connected.
+            if(socketStatus == SocketStatus.connected){
+                resetSocket();
+            }
             return;
         }
         if(_readStatus == ReadStatus.waiting){
+            // The header may come in pieces: the rest of it is read at the next free offset.
+            if((ulong)read < _leftLen){
+                _leftLen = _leftLen - (ulong)read;
+                _clientSocket.BeginReceive(_recieveBuffer, _kHeadLength - (int)_leftLen, (int)_leftLen, 0, new AsyncCallback(ReceiveCallback), null);
+                return;
+            }
             // The header is a 4-byte big-endian length of the body alone, e.g. bytes 00 00 01 00
             // give 256.
             _dataLen = (ulong)(_recieveBuffer[0] << 24) + (ulong)(_recieveBuffer[1] << 16) + (ulong)(_recieveBuffer[2] << 8) + (ulong)(_recieveBuffer[3]);
@@ -227,7 +238,6 @@ public class SocketChannel
             }
             _leftLen =  _dataLen;
             _readStatus = ReadStatus.reading;
-            // A header read shorter than 4 bytes is still treated as a full header.
             _clientSocket.BeginReceive(_recieveBuffer, _kHeadLength, (int)_dataLen, 0, new AsyncCallback(ReceiveCallback), null);
         }else if(_readStatus == ReadStatus.reading){
 
@@ -309,7 +319,10 @@ public class SocketChannel
         socketStatus = SocketStatus.disconnecting;
 
         if (_clientSocket != null){
-            _clientSocket.Disconnect(false);
+            // A socket still connecting has no connection to end; Close alone stops it.
+            if (_clientSocket.Connected){
+                _clientSocket.Disconnect(false);
+            }
             if (!_clientSocket.Connected){
                 Debug.LogFormat("SocketChannel_{0}=> 连接已断开", channelId);
             }

@@ -37,6 +37,8 @@ namespace GameServer
 
 		/// <summary>Each signed-in user's socket, as its ReportClientUserIdRequest named it: where pushes go.</summary>
 		readonly Dictionary<string, Stream> clients = new Dictionary<string, Stream>();
+		/// <summary>When set, each reply goes out in two pieces, the first two bytes of its length alone, as TCP may deliver it.</summary>
+		public bool splitHeaders;
 		HttpListener http;
 		TcpListener tcp;
 		volatile bool running;
@@ -192,8 +194,15 @@ namespace GameServer
 						if (message == null)
 							break;
 						HmmSocketMessage reply = answer(message, stream);
+						var frame = new MemoryStream();
+						Serializer.SerializeWithLengthPrefix(frame, reply, PrefixStyle.Fixed32BigEndian);
+						int first = splitHeaders ? 2 : 0;
 						lock (stream)
-							Serializer.SerializeWithLengthPrefix(stream, reply, PrefixStyle.Fixed32BigEndian);
+						{
+							stream.Write(frame.GetBuffer(), 0, first);
+							Thread.Sleep(first * 25);
+							stream.Write(frame.GetBuffer(), first, (int)frame.Length - first);
+						}
 					}
 				}
 				catch (IOException) { }
@@ -201,6 +210,16 @@ namespace GameServer
 				lock (gate)
 					foreach (string userId in clients.Where(c => c.Value == stream).Select(c => c.Key).ToList())
 						clients.Remove(userId);
+			}
+		}
+
+		/// <summary>Ends a signed-in user's connection, as a server that closes it does.</summary>
+		public void drop(string userId)
+		{
+			lock (gate)
+			{
+				((NetworkStream)clients[userId]).Socket.Shutdown(SocketShutdown.Both);
+				clients.Remove(userId);
 			}
 		}
 

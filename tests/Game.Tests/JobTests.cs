@@ -125,6 +125,37 @@ public class JobTests
 		}
 	}
 
+	/// <summary>
+	/// The socket reads replies whose length comes in two pieces, all the way to the map; when the
+	/// server closes the connection, the player connects again at once and gets its pushes, a chat line.
+	/// </summary>
+	[Fact]
+	public void TheSocketReadsAHeaderInPiecesAndConnectsAgainWhenTheServerClosesIt()
+	{
+		using (var server = started())
+		{
+			server.splitHeaders = true;
+			using (var game = toMap(server, new Server.Profile { userId = "u1", name = "Walker" }))
+			{
+				// Once the map is built no request is on its way, whose time-outs (5 seconds each, two before
+				// a reconnect) would also connect again.
+				game.Await("goBar/regionLabel", 40);
+				game.Do("click UI Root/MainScene/chatBtn");
+				game.Await("UI Root/Camera/ChatPanel/worldBtn");
+				game.Do("click UI Root/Camera/ChatPanel/worldBtn");
+				server.drop("u1");
+				var line = new ZalteNo.BroadcastChatProtoServerPush { code = ZalteNo.BroadcastChatProtoServerPush.ResponseCode.SUCCESS, sender = "u2", senderName = "Bob", content = "welcome back" };
+				var clock = System.Diagnostics.Stopwatch.StartNew();
+				while (!server.push("u1", ZalteNo.HmmSocketMessage.MessageType.BroadcastChatNodeServerPush, line))
+				{
+					Assert.True(clock.Elapsed.TotalSeconds < 8, "the player did not connect again\n" + game.Output);
+					System.Threading.Thread.Sleep(200);
+				}
+				game.Await("talkContent  \"welcome back\"");
+			}
+		}
+	}
+
 	[Fact]
 	public void AnAnonymousAccountSignsInOnAChosenServerAndSignsInAgainByItself()
 	{
