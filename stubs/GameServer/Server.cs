@@ -196,12 +196,16 @@ namespace GameServer
 						HmmSocketMessage reply = answer(message, stream);
 						var frame = new MemoryStream();
 						Serializer.SerializeWithLengthPrefix(frame, reply, PrefixStyle.Fixed32BigEndian);
+						byte[] bytes = frame.ToArray();
 						int first = splitHeaders ? 2 : 0;
 						lock (stream)
 						{
-							stream.Write(frame.GetBuffer(), 0, first);
-							Thread.Sleep(first * 25);
-							stream.Write(frame.GetBuffer(), first, (int)frame.Length - first);
+							if (first > 0)
+							{
+								stream.Write(bytes, 0, first);
+								Thread.Sleep(50);
+							}
+							stream.Write(bytes, first, bytes.Length - first);
 						}
 					}
 				}
